@@ -1,0 +1,140 @@
+namespace ELDALIA.K700.Core.Ftp
+{
+    using System;
+    using System.IO;
+    using System.Net.Sockets;
+
+    /// <summary>
+    /// Sends STOR, REST or APPE on the control connection, then streams the local file over the
+    /// data socket.
+    /// </summary>
+    public abstract class FileUpload : FileTransfer
+    {
+        public FileUpload(FtpConnection ftpConnection, string localFilename, string remoteFilename, FileTransfer.TransferMode transferMode) : base(ftpConnection, localFilename, remoteFilename, transferMode)
+        {
+        }
+
+        /// <summary>
+        /// Unlike Upload, this keeps the data socket open on failure, because it has no finally
+        /// block.
+        /// </summary>
+        public virtual IDataTransferAsyncResult BeginUpload(AsyncCallback callback)
+        {
+            System.Net.Sockets.Socket dataConnection = null;
+            dataConnection = this.CreateDataConnection();
+            switch (base.Mode)
+            {
+                case FileTransfer.TransferMode.Overwrite:
+                    {
+                        base.Connection.SendCommand(FtpCommand.Stor, base.RemoteFilename);
+                        FtpPacket packet = base.Connection.ReceiveReply();
+                        // The STOR reply is checked against the rules for RETR.
+                        if (!base.Connection.IsSuccess(FtpCommand.Retr, packet))
+                        {
+                            throw new ApplicationException(packet.ToString());
+                        }
+                        break;
+                    }
+                case FileTransfer.TransferMode.Resume:
+                    {
+                        // REST is given the local file's own length, and OpenFile also starts
+                        // reading at that length.
+                        long length = new FileInfo(this.LocalFilename).Length;
+                        base.Connection.SendCommand(FtpCommand.Rest, length.ToString());
+                        FtpPacket packet2 = base.Connection.ReceiveReply();
+                        if (!base.Connection.IsSuccess(FtpCommand.Rest, packet2))
+                        {
+                            throw new ApplicationException(packet2.ToString());
+                        }
+                        break;
+                    }
+                case FileTransfer.TransferMode.Append:
+                    {
+                        // APPE is sent without a remote file name.
+                        base.Connection.SendCommand(FtpCommand.Appe, null);
+                        FtpPacket packet3 = base.Connection.ReceiveReply();
+                        if (!base.Connection.IsSuccess(FtpCommand.Appe, packet3))
+                        {
+                            throw new ApplicationException(packet3.ToString());
+                        }
+                        break;
+                    }
+                default:
+                    throw new ApplicationException("Unsupported TransferMode.");
+            }
+            return base.BeginTransfer(true, dataConnection, callback);
+        }
+
+        /// <summary>
+        /// Waits for the worker thread but does not close the local file and does not read the
+        /// server's final reply.
+        /// </summary>
+        public virtual long EndUpload(IDataTransferAsyncResult asyncResult)
+        {
+            if (asyncResult == null)
+            {
+                throw new ArgumentNullException("asyncResult");
+            }
+            DataTransferAsyncResult result = asyncResult as DataTransferAsyncResult;
+            if (!(result.Invoker is FileUpload))
+            {
+                throw new ArgumentException("This IDataTransferAsyncResult object was not created by calling BeginUpload on this class.");
+            }
+            result.Thread.Join();
+            return result.BytesTransferred;
+        }
+
+        /// <summary>
+        /// Synchronous upload. The data socket is closed whatever the outcome.
+        /// </summary>
+        public virtual long Upload()
+        {
+            System.Net.Sockets.Socket dataConnection = null;
+            try
+            {
+                dataConnection = this.CreateDataConnection();
+                switch (base.Mode)
+                {
+                    case FileTransfer.TransferMode.Overwrite:
+                        {
+                            base.Connection.SendCommand(FtpCommand.Stor, base.RemoteFilename);
+                            FtpPacket packet = base.Connection.ReceiveReply();
+                            if (!base.Connection.IsSuccess(FtpCommand.Retr, packet))
+                            {
+                                throw new ApplicationException(packet.ToString());
+                            }
+                            break;
+                        }
+                    case FileTransfer.TransferMode.Resume:
+                        {
+                            long length = new FileInfo(this.LocalFilename).Length;
+                            base.Connection.SendCommand(FtpCommand.Rest, length.ToString());
+                            FtpPacket packet2 = base.Connection.ReceiveReply();
+                            if (!base.Connection.IsSuccess(FtpCommand.Rest, packet2))
+                            {
+                                throw new ApplicationException(packet2.ToString());
+                            }
+                            break;
+                        }
+                    case FileTransfer.TransferMode.Append:
+                        {
+                            base.Connection.SendCommand(FtpCommand.Appe, null);
+                            FtpPacket packet3 = base.Connection.ReceiveReply();
+                            if (!base.Connection.IsSuccess(FtpCommand.Appe, packet3))
+                            {
+                                throw new ApplicationException(packet3.ToString());
+                            }
+                            break;
+                        }
+                    default:
+                        throw new ApplicationException("Unsupported TransferMode.");
+                }
+                return base.Transfer(true, dataConnection);
+            }
+            finally
+            {
+                base.CloseSocket(dataConnection);
+            }
+        }
+    }
+}
