@@ -91,17 +91,6 @@ namespace K700PCGateway
     #endregion Delegates
 
     /// <summary>
-    /// None is 0, so an unset meterType reads as None.
-    /// </summary>
-    public enum MeterTypes
-    {
-        None = 0,
-        K700 = 1,
-        DM100 = 2,
-        G900 = 3
-    }
-
-    /// <summary>
     /// twoRound is 0 and is therefore the default.
     /// </summary>
     public enum GraphicsRounds
@@ -146,14 +135,6 @@ namespace K700PCGateway
         public string ZoneDescription;
         public string ScaleCode;
         public string PictureFileName;
-    }
-
-    public struct PCNInfoList
-    {
-        public string MeterPCN;
-        public string PCNXmlFileName;
-        public string PCNBinFileName;
-        public string ScaleCodeInfo;
     }
 
     /// <summary>
