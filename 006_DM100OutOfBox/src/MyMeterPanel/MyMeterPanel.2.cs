@@ -19,6 +19,7 @@ namespace MyMeterPanel
     using ELDALIA.K700.UI;
     using ELDALIA.K700.MeterInterface;
     using K700PCGateway;
+    using ELDALIA.K700.UI.K700PCGateway;
 
     #endregion
 

@@ -9,11 +9,8 @@ using K700PCGateway;
 using ELDALIA.K700.MeterInterface;
 using ELDALIA.K700.UI;
 using ELDALIA.K700.UI.K700PCGateway;
-using ELDALIA.K700.UI.K700PCGateway.RegionalSettings;
 using ELDALIA.K700.UI.Properties;
-using K700ProgressBar;
 using System.Data;
-using ELDALIA.K700.UI.Controls;
 
 
 namespace MyMeterPanel

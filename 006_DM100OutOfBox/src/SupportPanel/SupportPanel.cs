@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using ELDALIA.K700.MeterInterface;
 using ELDALIA.K700.UI.K700PCGateway;
+using K700PCGateway;
 using K700Button;
 
 namespace SupportPanel
