@@ -753,11 +753,11 @@ namespace MyMeterPanel
             K700Utilities.WeightHolderEvent -= new OverallEventHandler<WeightHolderStatus>(K700Utilities_WeightHolderEvent);
             try
             {
-                if (WeightHolderStatus.Deactive == tObject)
+                if (WeightHolderStatus.Active == tObject)
                 {
                     comboBoxWeightHold.Text = Resources.FeatureOn;
                 }
-                else if(WeightHolderStatus.Active == tObject)
+                else if(WeightHolderStatus.Deactive == tObject)
                 {
                     comboBoxWeightHold.Text = Resources.FeatureOff;
                 }
