@@ -63,7 +63,57 @@ namespace ELDALIA.K700.MeterInterface
 		EventTypeSetOOBTimeRsp,
 		EventTypeSetScaleCodeRsp,		//46
 		EventTypeGetScreenInputRsp,
-		EventTypeUSBReadWrite
+		EventTypeUSBReadWrite,
+
+		// The same events under the names the main program's K700Utilities uses.
+		e_proxyError = EventTypeGeneralError,
+		e_InternetStateChange = EventTypeServerConnectionError,
+		e_USBConnectionState = EventTypeUSBConnection,
+		e_OutOfBoxComplete = EventTypeOutOfBoxComplete,
+		e_MSStateChange = EventTypeMeterStatus,
+		e_BalancesChange = EventTypeMeterBalances,
+		e_MeterInfoChange = EventTypeMeterInfo,
+		e_MeterConfigChange = EventTypeMeterConfig,
+		e_UpdatesAvailable = EventTypeAvailableUpdates,
+		e_InstallComplete = EventTypeInstallComplete,
+		e_FtpProgressChange = EventTypeFtpStatus,
+		e_FileTransferProgressChange = EventTypeFileTransferStatus,
+		e_RefillReceiptBalances = EventTypeRefillReceipt,
+		e_ProductConfigChange = EventTypeConfiguredFeatures,
+		e_GetPresetListResp = EventTypePresetList,
+		e_GetPresetInfoResp = EventTypePresetInfo,
+		e_EnablePresetResp = EventTypeEnablePreset,
+		e_SetPresetResp = EventTypeSetPresetResp,
+		e_StorePresetResp = EventTypeStorePresetResp,
+		e_WeightHolderRequest = EventTypeWeightHolder,
+		e_FundsReportEvent = EventTypeFundsReport,
+		e_SetFundsInfoResult = EventTypeFundsInfoResp,
+		e_SetTimeResult = EventTypeSetTimeResp,
+		e_SelectAdResp = EventTypeSelectAdResp,
+		e_SelectInscriptionResp = EventTypeSelectInscResp,
+		e_GetRefillReportResp = EventTypeRefillReport,
+		e_GetAccountReportResp = EventTypeAccountReport,
+		e_ReportScaleResp = EventTypeReportScaleStatus,
+		e_ResetScalseResp = EventTypeResetScaleResp,
+		e_SetDateResp = EventTypeSetDateResp,
+		e_ReportMeterDateResp = EventTypeReportDateResp,
+		e_SetPostageResp = EventTypeSetPostage,
+		e_FileDownloadMethodResp = EventTypeFileDownloadSetting,
+		e_SetWeightHolderResp = EventTypeSetWHResp,
+		e_GetFileRec = EventTypeGetFileResp,
+		e_GetAdListResp = EventTypeGetADList,
+		e_GetInscriptionListResp = EventTypeGetInsList,
+		e_GetTextAdListResp = EventTypeGetTextAdList,
+		e_GetGraphicsInfoResp = EventTypeGetGraphicsInfo,
+		e_GotoLanguageListResp = EventTypeLanguageList,
+		e_LanguageChangedResp = EventTypeSelectScreenLangRsp,
+		e_CurrentRefillPostageAmountResp = EveentTypeCurrentRefillAmount,
+		e_UpdateTimeReq = EventTypeUpdateTime,
+		e_ConfirmTimeResp = EventTypeConfirmTime,
+		e_SetOOBTimeRsp = EventTypeSetOOBTimeRsp,
+		e_SetScaleCodeRsp = EventTypeSetScaleCodeRsp,
+		e_ScreenInputRsp = EventTypeGetScreenInputRsp,
+		e_USBReadWrite = EventTypeUSBReadWrite
 	}
 
 	/// <summary>
@@ -170,7 +220,272 @@ namespace ELDALIA.K700.MeterInterface
 		OutOfBoxMeterError2 = 2210,
 		OutOfBoxMeterError3 = 2220,
 		OutOfBoxMeterError4 = 2230,
-		OutOfBoxMeterWarning = 2300
+		OutOfBoxMeterWarning = 2300,
+
+		// The main program's names for the states above. Values of their own (block 400-433)
+		// only where the meter state has no counterpart here.
+		// K700Utilities:
+		k700status_ready = MeterIdle,
+		k700status_busy = MeterBusy,
+		k700status_locked = MeterLocked,
+		k700status_sleep = MeterSleeping,
+		k700status_deepSleep = SoftPowerDown,
+		k700status_inspection = InspectionRequired,
+		k700status_dcCapture = DataCaptureUploadRequired,
+		k700status_dataUpdate = DataUpdateRequired,
+		k700status_gtsRecord = GTSUploadRequired,
+		k700status_inviewAccounting = InViewAccountingUploadRequired,
+		// Program: balloons; the "meter error" balloon shows the ErrCode of 200-230 and 2200-2230.
+		RetrieveBalances = CheckingBalance,
+		Refill = RefillInProgress,
+		DownloadingFiles = DownloadingUpdates,
+		LocalPendingInstall1 = MeterError1,
+		LocalPendingInstall2 = MeterError2,
+		LocalPendingInstall3 = MeterError3,
+		LocalPendingInstall4 = MeterError4,
+		ReadyToInstall1 = OutOfBoxMeterError1,
+		ReadyToInstall2 = OutOfBoxMeterError2,
+		ReadyToInstall3 = OutOfBoxMeterError3,
+		ReadyToInstall4 = OutOfBoxMeterError4,
+		// splashscreen: the two end the start-up sequence; STAT_ACCEPTMONEY to STAT_ACCTRAN_END
+		// (both included) count as ready, as STAT_IDLE does.
+		STAT_IDLE = MeterIdle,
+		CopyingDassFile = 400,
+		DriverConnectionHandleCreated = 401,
+		STAT_ACCEPTMONEY = 410,
+		STAT_ACCTRAN_END = 419,
+		// My Meter: shows the busy notice and ends the running operation.
+		MeterStatusIdle = MeterBusy,
+		// Postage panel and RetrieveBalance: K700_CMD_CHECK_DM to K700_CMD_CHECK_ABORT (both
+		// included) count as ready; METER_BUSY_301 to METER_BUSY_308 close the balance dialog.
+		K700_STS_USB_DISCONNECTED = MeterNotConnected,
+		K700_STS_READY = MeterIdle,
+		SUCCESS = MeterIdle,
+		K700_STS_CMD_ABORTED = MeterBusy,
+		METER_BUSY = MeterBusy,
+		K700_STS_REFILL_VALUE = RefillInProgress,
+		K700_STS_GET_BALANCE_DONE = CheckingBalance,
+		K700_STS_SLEEP = MeterSleeping,
+		K700_STS_MET_AUTO_SLEEP = SoftPowerDown,
+		METER_BUSY_301 = InspectionRequired,
+		METER_BUSY_308 = NeedWeight,
+		K700_CMD_CHECK_DM = 420,
+		K700_CMD_CHECK_ABORT = 429,
+		K700_STS_EXCEP_USB_HW_ERROR = 430,
+		K700_STS_EXCEP_REFILL_INVALID_DM = 431,
+		K700_STS_EXCEP_REFILL_INVALID_VALUE = 432,
+		K700_STS_EXCEP_SOAP_FAULT = 433,
+
+		// K700 setup wizard (K700OutofBox). A step handler and the controller name one meter
+		// screen twice; both names share the value. Values of their own: block 1200-1261. The
+		// old flow completes on any status from GotoConfigureMeter (1) up.
+		GotoConfigureMeter = MeterIdle,
+		NotConnected = MeterNotConnected,
+		K700MeterStatus_NA = NoStatus,
+		BreakCheck = OutOfBoxQuitInstall,
+		STAT_BUSY = OutOfBoxBusy,
+		NoError1 = 1200,
+		NoError2 = 1201,
+		Finishing = 1202,
+		ExitButton = 1203,
+		LanguageButton = 1204,
+		DownloadCheck = 1205,
+		Reopen = 1206,
+		// install and test ink (panels 0, 2, 9, 10, 11, 13)
+		NudgeStartWithInk1 = OutOfBoxAddInk,
+		NudgeStartWithInk2 = 1210,
+		NudgeStartWithInk3 = OutOfBoxIsCartridgeInstalled,
+		NudgeStartWithInk4 = OutOfBoxInkTestPattern,
+		NudgeStartWithInk5 = OutOfBoxTestPrintAcceptable,
+		NudgeStartWithInk6 = 1211,
+		vcdc_WARN_Q7_PressButtonToEnter = NudgeStartWithInk1,
+		vcdc_WARN_Q7_UserMustPressYesOrNo = NudgeStartWithInk2,
+		vcdc_PromptForUserYesNo = NudgeStartWithInk3,
+		vcdc_PrintTestPage = NudgeStartWithInk4,
+		vcdc_TestImageComplete = NudgeStartWithInk5,
+		vcdc_ManuallyInit = NudgeStartWithInk6,
+		vcdc_OwnerHasChangedMailPieceWeight = 1212,
+		K700Power = 1213,
+		K700Enabled = 1214,
+		// add postage (panels 0-4)
+		K700MeterStatusIDSetupOnline_StartAddPostage = OutOfBoxCheckingInternetConnection,
+		K700MeterStatusIDSetupOnline_InternetConnection_Passed = OutOfBoxCheckingBalance,
+		K700MeterStatusIDSetupCheckBalances = OutOfBoxDisplayBalance,
+		K700MeterStatusIDSetupWaitPostageRefillComplete = OutOfBoxEnterRefilAmount,
+		K700MeterStatusIDCompareMailStationTime = OutOfBoxConfirmRefillAmount,
+		K700MeterStatusIDSetupPostageRefillComplete_Failed_Retry = OutOfBoxRefillInProgress,
+		K700MeterStatusIDSetupPostageRefillComplete = OutOfBoxRefillSuccessful,
+		K700MeterStatusIDSetupAllComplete = OutOfBoxRefillReceiptReceived,
+		K700MeterStatusIDSetupPrintPostageRefillReceipt = OutOfBoxPrintReceipt,
+		K700MeterStatusIDSetupPostageRefillClose = OutOfBoxWaitingToPrintReceipt,
+		K700MeterStatusIDSetupWaitPostageRefillComplete_Failed_Retry = 1220,
+		DownloadToMeter = K700MeterStatusIDSetupOnline_StartAddPostage,
+		DownloadComplete = K700MeterStatusIDSetupOnline_InternetConnection_Passed,
+		ReceivingPCNFiles = K700MeterStatusIDSetupCheckBalances,
+		UpdatingMeter = K700MeterStatusIDSetupWaitPostageRefillComplete,
+		DownloadFailed = K700MeterStatusIDCompareMailStationTime,
+		DownloadFileNotReceived = 1221,
+		PostagePurchaseRequested = K700MeterStatusIDSetupPostageRefillComplete_Failed_Retry,
+		PostagePurchaseProcessed = K700MeterStatusIDSetupPostageRefillComplete,
+		PostageAdded = K700MeterStatusIDSetupAllComplete,
+		PostageNeedsProcessing = K700MeterStatusIDSetupPrintPostageRefillReceipt,
+		PostageTransactionProcessing = K700MeterStatusIDSetupPostageRefillClose,
+		OOBAddPostageStart = 1222,
+		OOBAddPostage = 1223,
+		OOBAddPostageDone = 1224,
+		// initialize meter (update check, download, install) and completion
+		BannerHasReceived = 1230,
+		K700MeterStatusIDGetUpdates_Status = OutOfBoxCheckingForUpdates,
+		K700MeterStatusIDUpdateDownload = OutOfBoxDownloadingUpdates,
+		K700MeterStatusIDCleanUp = OutOfBoxInstallingUpdates,
+		K700MeterStatusIDGetUpdates_Status_Failed = 1231,
+		K700MeterStatusIDTransToMain = OutOfBoxInstallSuccessful,
+		K700MeterStatusIDMainScreen = OutOfBoxInstallComplete,
+		OOBComplete = OutOfBoxInstallComplete,
+		OOBCompleteNoPostage = 1232,
+		// meter errors; the two ErrorCode1 statuses are warnings whose Desc holds the warning code
+		NoMeterFound = 1250,
+		NoModule = 1251,
+		NoScale = 1252,
+		NoMethod = 1253,
+		NoScaleNoModule = 1254,
+		Power_ErrorCode2 = 1255,
+		Printer_ErrorCode2 = 1256,
+		Printer_ErrorCode3 = 1257,
+		Power_ErrorCode1 = 1260,
+		Printer_ErrorCode1 = 1261,
+
+		// DM100 setup wizard (DM100OutOfBox). Values of their own: block 1300-1391, and
+		// UI_STATUS_IDLE = 0: the old flow completes on any status above it. The accessories
+		// step's MeterStatusEnum uses 1390-1391.
+		UI_STATUS_IDLE = 0,
+		Idle = UI_STATUS_IDLE,
+		STATUS_USB_ERROR = MeterNotConnected,
+		UI_STATUS_ASK_YES_NO = OutOfBoxQuitInstall,
+		MeterIsRunning = OutOfBoxQuitInstall,
+		UI_STATUS_INSTALL_NOT_COMPLETE = OutOfBoxInstallNotComplete,
+		UI_STATUS_METER_BUSY = OutOfBoxBusy,
+		UI_STATUS_NETWORK_ERROR = 1300,
+		UI_STATUS_IDLE_PENDING_POSTAGE_DOWNLOAD = 1301,
+		UI_STATUS_METER_REBOOTING = 1302,
+		// check meter connection: language, time, online
+		UI_STATUS_SELECT_LANGUAGE = 1303,
+		STATUS_OOB__UTILITY = UI_STATUS_SELECT_LANGUAGE,
+		MODE_30_SET_HOURS = OutOfBoxSetHours,
+		MODE_31_SET_MINUTES = OutOfBoxSetMinutes,
+		MODE_32_SET_AM_PM = OutOfBoxSetAMorPM,
+		MODE_33_CONFIRM_TIME = OutOfBoxConfirmTime,
+		STATUS_OOB__MOD_CURRENT_TIME = MODE_30_SET_HOURS,
+		STATUS_OOB__CONFIRM_MOD = MODE_33_CONFIRM_TIME,
+		STATUS_OOB__IPSRV_LOGIN = 1304,
+		STATUS_OOB__IPSRV_UPDATE = 1305,
+		// install print head
+		UI_INSTALLING_HARDWARE_PRINTHEAD = OutOfBoxInstallPrintHead,
+		UI_INSTALLING_HARDWARE_PRINTHEAD_RESUME = 1310,
+		UI_ERR_PRINT_HEAD_NOT_INSTALLED = 1311,
+		MainMenu = 1312,
+		Continue = 1313,
+		PrintHeadInstalled = 1314,
+		Errored = 1315,
+		// install ink cartridge and scale code
+		UI_INSTALLING_INK_CART = OutOfBoxAddInk,
+		InstallInkCartridge = UI_INSTALLING_INK_CART,
+		PillowOpen = OutOfBoxCoverOpen,
+		PillowClosed = OutOfBoxCoverClosed,
+		InkPriming = OutOfBoxPurgeing,
+		TestPattern = OutOfBoxInkTestPattern,
+		UI_STATUS_SCALE_CODES_ENTER_CODE = OutOfBoxEnterScaleCode,
+		ScaleCodeEntry = UI_STATUS_SCALE_CODES_ENTER_CODE,
+		UI_INSTALLING_INK_CART_RESUME = 1320,
+		UI_INK_CART_SHOW_WARNING = 1321,
+		UI_ERR_NEW_INK = 1322,
+		UI_ERR_INK_CART_VALUE_UNREADABLE = 1323,
+		ConsumableEncoder = UI_ERR_INK_CART_VALUE_UNREADABLE,
+		// contact data center, transfer postage
+		UI_STATUS_CONTACTING_DATA_CENTER = OutOfBoxCallingDataCenter,
+		UI_STATUS_CONTACT_DC_DOWNLOADING = 1330,
+		UI_TAKE_REFILL_AMOUNT = OutOfBoxEnterRefilAmount,
+		REFILL_RCV_APPLYING_POSTAGE = OutOfBoxRefillInProgress,
+		K700_REFILL_RECEIVED_NO_POSTAGE_DOWNLOADED = OutOfBoxRefillReceiptReceived,
+		UI_STATUS_GET_END = K700_REFILL_RECEIVED_NO_POSTAGE_DOWNLOADED,
+		K700_REFILL_RECEIVED_APPLIED_POSTAGE = OutOfBoxPrintReceipt,
+		UI_TAKE_REFILL_AMOUNT_RESUME = 1340,
+		UI_TAKE_REFILL_AMOUNT_MAX_AVAIL_1 = 1341,
+		UI_TAKE_REFILL_AMOUNT_MAX_AVAIL_2 = 1342,
+		UI_STATUS_GET_NET = 1343,
+		UI_STATUS_TRANSFER_FINALIZING = 1344,
+		UI_STATUS_TRANSFER_FINALIZING_LITE = 1345,
+		K700_TRANSACTION_GOOD = 1346,
+		K700_TRANSACTION_ERROR = 1347,
+		K700_REFILL_RECEIVED_POSTAGE_EXCEED_POSTAGE_COUNTER = 1348,
+		K700_REFILL_RECEIVED_ABOUT_TO_DOWNLOAD = 1349,
+		// finalize installation (Complete is also read by Program)
+		METER_UI_GET_MINIMUM_CODE_BASE = OutOfBoxCheckingForUpdates,
+		UI_STATUS_DOWNLOAD_IN_PROGRESS = OutOfBoxDownloadingUpdates,
+		UI_STATUS_DOWNLOAD_FAILED = DownloadFileFailed,
+		METER_UI_FINALIZING_INSTALL = OutOfBoxInstallingUpdates,
+		UI_STATUS_INSTALL_COMPLETE = OutOfBoxInstallComplete,
+		UI_STATUS_INSTALL_COMPLETE_LITE = 1350,
+		UI_STATUS_GET_END_WITH_WARNING = 1351,
+		Connecting = 1352,
+		Downloading = 1353,
+		Complete = 1354,
+		Accepted = 1355,
+		Registered = 1356,
+		Disconnected = 1357,
+		// meter errors; the first two are warnings whose Desc holds the warning code
+		UI_ERR_METER_SYSTEM_ERROR = 1360,
+		UI_ERR_POSTAGE_BALANCE_UNAVAILABLE = 1361,
+		UI_ERR_POSTAGE_TRANSFER_FAILED = 1370,
+		UI_ERR_PRINTER_NOT_FOUND = 1371,
+		UI_ERR_PRINT_HEAD_OVER_TEMP = 1372,
+		UI_ERR_INK_CARTRIDGE_NOT_INSTALLED = 1373,
+		UI_ERR_RECHARGE_BALANCE_UNAVAILABLE = 1374,
+		UI_ERR_METER_SYSTEM_ERROR_RECOVER = 1375,
+		UI_ERR_POSTAGE_BALANCE_UNAVAILABLE_RECOVER = 1376,
+		UI_ERR_POSTAGE_TRANSFER_FAILED_RECOVER = 1377,
+
+		// G900 setup wizard (G900OutOfBox), block 2400-2450: from
+		// PB_K700_StatusPostageReadyToConfigure up the meter counts as installed.
+		PB_K700_StatusCDCDisabled = 2400,
+		PB_K700_StatusCDCNotAvailable = 2401,
+		PB_K700_StatusMeterClear = 2410,
+		PB_K700_StatusMeterClearFailed = 2411,
+		PB_K700_StatusMeterImage = 2412,
+		PB_K700_StatusMeterImageFailed = 2413,
+		PB_K700_StatusMeterBink = 2414,
+		PB_K700_StatusMeterDispBride = 2415,
+		PB_K700_StatusMeterVMCalData = 2416,
+		PB_K700_StatusMeterVMCalDataFailed = 2417,
+		CON_Connected = 2420,
+		PB_K700_StatusPostageReadyToConfigure = 2450
+	}
+
+	/// <summary>
+	/// Meter statuses the DM100 and G900 setup wizards name as MeterStatusEnum; they are
+	/// compared with MeterStatus.status.
+	/// </summary>
+	public static class MeterStatusEnum
+	{
+		/// <summary>Any status from here up is a meter that answers (G900).</summary>
+		public const K700StatusEnum UNPROGRAMMED = K700StatusEnum.OutOfBoxStart;
+		/// <summary>Any status below this counts as idle on the accessories step (DM100).</summary>
+		public const K700StatusEnum txt_idle_mail_run = K700StatusEnum.OutOfBoxStart;
+		/// <summary>Taken without a panel change on the accessories step (DM100).</summary>
+		public const K700StatusEnum SELFTEST_RUNNING = (K700StatusEnum)1390;
+		/// <summary>Marks the DM100 wizard as finishing up on the accessories step.</summary>
+		public const K700StatusEnum scale_change_limits_in_standard_entry_mode = (K700StatusEnum)1391;
+	}
+
+	/// <summary>
+	/// Mode-switch results the K700 wizard's completion step compares with MeterStatus.status.
+	/// Every status below invalid is an ordinary one.
+	/// </summary>
+	public static class MeterStatusValue
+	{
+		public const K700StatusEnum invalid = (K700StatusEnum)3000;
+		public const K700StatusEnum meterAlreadyInTargetMode = (K700StatusEnum)3001;
+		public const K700StatusEnum invalidTargetMode = (K700StatusEnum)3002;
 	}
 
 	/// <summary>
@@ -191,7 +506,23 @@ namespace ELDALIA.K700.MeterInterface
 		WarningNeedAccount = 13,
 		WarningNeedClassCarrier = 14,
 		WarningNeedWeight = 15,
-		WarningGTSAvailForUpload = 16
+		WarningGTSAvailForUpload = 16,
+
+		// The main program's names (K700Utilities).
+		k700warning_inkLow = WarningLowInk,
+		k700warning_wasteNearFull = WarningWasteNearFull,
+		k700warning_fundsLow = WarningFundsLow,
+		k700warning_inspection = WarningInspectionDue,
+		k700warning_lowBatteryCMOS = WarningLowCmosBattery,
+		k700warning_lowBatteryPSD = WarningLowPSDBattery,
+		k700warning_connection = WarningConnectionDue,
+		k700warning_inkTankExpire = WarningInkTankExpiration,
+		k700warning_endOfLife = WarningEndOfLife,
+		k700warning_inkOut = WarningOutOfInk,
+		k700warning_needaccount = WarningNeedAccount,
+		k700warning_needcarrier_class = WarningNeedClassCarrier,
+		k700warning_needweight = WarningNeedWeight,
+		k700warning_GTSReadyToUpload = WarningGTSAvailForUpload
 	}
 
 
@@ -393,7 +724,16 @@ namespace ELDALIA.K700.MeterInterface
 		K700InkCartrideInstalled = 16,
 		K700InkInstallInProgress = 17,
 		K700TestPatternOK = 18,
-		K700CheckingInternetConnection = 19
+		K700CheckingInternetConnection = 19,
+
+		// The main program's names: Postage panel, then splashscreen.
+		None = K700DriverIdle,
+		GetAccountBalances = K700GetAccountBalances,
+		RefillMeter = K700RefillPostage,
+		RefillReceiptDone = K700RefillReceiptDone,
+		DRIVER_NONE = K700DriverIdle,
+		DRIVER_GET_ACCOUNTBALANCES = K700GetAccountBalances,
+		DRIVER_GET_METERUPDATE = K700CheckForUpdates
 	}
 	
 	
@@ -403,7 +743,11 @@ namespace ELDALIA.K700.MeterInterface
 	public enum K700AccountReportStatus
 	{
 		NotAvailable = -1,
-		Success = 0
+		Success = 0,
+
+		// My Meter's names.
+		NoReport = NotAvailable,
+		Read = Success
 	}
 
 	/// <summary>
@@ -412,7 +756,10 @@ namespace ELDALIA.K700.MeterInterface
 	public enum K700DownloadMethod
 	{
 		FTP = 0,
-		HTTP_HTTPS=1
+		HTTP_HTTPS=1,
+
+		// The method the main program always sets (K700Utilities); a value of its own.
+		HTTPAndUSB = 2
 	}
 	
 	/// <summary>
@@ -422,7 +769,14 @@ namespace ELDALIA.K700.MeterInterface
 	{
 		FeatureNotSupported = -1,
 		Disabled = 0,
-		Enabled = 1
+		Enabled = 1,
+
+		// My Meter's names, then EditMeterSettings' (which uses Disable and Enable as combo indexes).
+		K700PresetStatusNotApplicable = FeatureNotSupported,
+		K700PresetlistNotEnabled = Disabled,
+		K700PresetListEnabled = Enabled,
+		Disable = Disabled,
+		Enable = Enabled
 	}
 
 	/// <summary>
@@ -431,7 +785,19 @@ namespace ELDALIA.K700.MeterInterface
 	public enum ConfiguredFeatures {
 		NoFeatures,
 		ProxyOnly,
-		UI
+		UI,
+
+		// The main program's names (Program, K700Utilities, the K700 wizard's completion step).
+		// Values of their own (3-6): rates is K700Utilities' fallback when the meter does not
+		// report its features; WindowsOOB (K700) and kDM150 (DM100) run the wizard's full flow;
+		// Unknown shows MeterNotCompatible.
+		none = NoFeatures,
+		MailstationOnly = UI,
+		AllFeatures = UI,
+		rates = 3,
+		WindowsOOB = 4,
+		kDM150 = 5,
+		Unknown = 6
 	}
 	/// <summary>
 	/// Store preset status.
@@ -442,7 +808,19 @@ namespace ELDALIA.K700.MeterInterface
 		Successful = 0,
 		KIPNotAllowed = 1,
 		MWENotAllowed = 2,
-		KIPNotAllowedInNormalPreset = 3
+		KIPNotAllowedInNormalPreset = 3,
+
+		// My Meter's names, then EditMeterSettings'.
+		StorePresetFailed = Error,
+		StorePresetSuccess = Successful,
+		StorePresetNotAllowedInKeepInPostage = KIPNotAllowed,
+		StorePresetNotAllowedInManualWeighEntry = MWENotAllowed,
+		StorePresetNotAllowedInKIPNormalPrint = KIPNotAllowedInNormalPreset,
+		Fail = Error,
+		OK = Successful,
+		KIPChangeNotAllowed = KIPNotAllowed,
+		MWEChangeNotAllowed = MWENotAllowed,
+		KIPChangeNotAllowedInNormal = KIPNotAllowedInNormalPreset
 	}
 
 	/// <summary>
@@ -451,7 +829,10 @@ namespace ELDALIA.K700.MeterInterface
 	public enum K700RefillReportStatus
 	{
 		NoReport = -1,
-		Success = 0
+		Success = 0,
+
+		// My Meter's name.
+		Read = Success
 	}
 
 	/// <summary>
@@ -460,7 +841,11 @@ namespace ELDALIA.K700.MeterInterface
 	public enum K700AdInscriptionStatus
 	{
 		Fail = -1,
-		Success = 0
+		Success = 0,
+
+		// My Meter's and EditMeterSettings' names.
+		Communication = Fail,
+		OK = Success
 	}
 
 	/// <summary>
@@ -469,7 +854,13 @@ namespace ELDALIA.K700.MeterInterface
 	public enum SetScaleCodeRespStatus
 	{
 		Fail = -1,
-		Success = 0
+		Success = 0,
+
+		// The DM100 wizard's names: ink cartridge step, then accessories step.
+		NOK = Fail,
+		OK = Success,
+		fail = Fail,
+		success = Success
 	}
 
 	/// <summary>
@@ -489,7 +880,13 @@ namespace ELDALIA.K700.MeterInterface
 		Failed = -1,
 		Success = 0,
 		InvalidHours = 1,
-		InvalidMinutes = 2
+		InvalidMinutes = 2,
+
+		// The DM100 wizard's names.
+		SET_OOB_TIME_RSP_INVALID_PARAM = Failed,
+		SET_OOB_TIME_RSP_OK = Success,
+		SET_OOB_TIME_RSP_INVALID_HOURS = InvalidHours,
+		SET_OOB_TIME_RSP_INVALID_MINUTS = InvalidMinutes
 	}
 
 	/// <summary>
@@ -509,7 +906,16 @@ namespace ELDALIA.K700.MeterInterface
 		Fail = -1,
 		Success = 0,
 		TimeLimitExceedForward = 1,
-		TimeLimitExceedBack = 2
+		TimeLimitExceedBack = 2,
+
+		// My Meter's names, then EditMeterSettings'.
+		Timeout = Fail,
+		DateRangeExceedForward = TimeLimitExceedForward,
+		DateRangeExceedBackward = TimeLimitExceedBack,
+		TimeStatusFail = Fail,
+		TimeStatusOK = Success,
+		TimeStatusForwardTimeExceedLimit = TimeLimitExceedForward,
+		TimeStatusBackTimeExceedLimit = TimeLimitExceedBack
 	}
 
 	/// <summary>
@@ -521,7 +927,14 @@ namespace ELDALIA.K700.MeterInterface
 		Success = 0,
 		HighValueOutRange = 1,
 		LowValueOutRange = 2,
-		BothOutRange = 3
+		BothOutRange = 3,
+
+		// My Meter's and EditMeterSettings' names.
+		Communication = Fail,
+		OK = Success,
+		HValueOutRange = HighValueOutRange,
+		LowOutRange = LowValueOutRange,
+		LowAndHighOutRange = BothOutRange
 	}
 
 	/// <summary>
@@ -560,6 +973,11 @@ namespace ELDALIA.K700.MeterInterface
 		Success = 0,
 		FeatureNotSupport = 1,
 		NoAD = 2,
+
+		// My Meter's names; LocalAdDenied and Timeout have values of their own.
+		UnClassifiedError = Failure,
+		LocalAdDenied = 3,
+		Timeout = 4
 	}
 	/// <summary>
 	/// List of inscription status.
@@ -570,6 +988,10 @@ namespace ELDALIA.K700.MeterInterface
 		Success = 0,
 		FeatureNotSupport = 1,
 		NoInscription = 2,
+
+		// My Meter's names; Timeout has a value of its own.
+		SelectedNone = NoInscription,
+		Timeout = 3
 	}
 	/// <summary>
 	/// List pf type of graphics.
@@ -586,7 +1008,10 @@ namespace ELDALIA.K700.MeterInterface
 	public enum LanguageStatus
 	{
 		Success = 0,
-		Fail = -1
+		Fail = -1,
+
+		// The DM100 wizard's name.
+		LANGUAGE_OK = Success
 	}
 
 	/// <summary>
@@ -642,7 +1067,11 @@ namespace ELDALIA.K700.MeterInterface
 	{
 		FeatureNotEnabled = -1,
 		Successfully = 0,
-		Failed = 1
+		Failed = 1,
+
+		// My Meter's names.
+		K700PresetDetailStatusSuccessful = Successfully,
+		K700PresetDetailStatusFailed = Failed
 	}
 
 	/// <summary>
@@ -652,7 +1081,14 @@ namespace ELDALIA.K700.MeterInterface
 	{
 		GeneralError = -1,
 		Successful = 0,
-		CannotDisable = 1
+		CannotDisable = 1,
+
+		// My Meter's names, then EditMeterSettings'.
+		EnablePresetFailed = GeneralError,
+		EnablePresetSuccess = Successful,
+		EnablePresetNotAllowed = CannotDisable,
+		Fail = GeneralError,
+		OK = Successful
 	}
 
 	/// <summary>
@@ -672,7 +1108,13 @@ namespace ELDALIA.K700.MeterInterface
 	{
 		Fail = -1,
 		Success = 0,
-		NotSupport = 1
+		NotSupport = 1,
+
+		// My Meter's names, then EditMeterSettings'.
+		Communication = Fail,
+		OK = Success,
+		IllegalParameter = NotSupport,
+		WHNotSupport = NotSupport
 	}
 
 	/// <summary>
@@ -707,7 +1149,24 @@ namespace ELDALIA.K700.MeterInterface
 		PMODE_DIFFERENTIAL_WEIGH = 11,
 		PMODE_AD_TIME_STAMP = 12,
 		PMODE_AD_ONLY = 13,
-		PMODE_MANIFEST = 14
+		PMODE_MANIFEST = 14,
+
+		// The main program's names (K700Utilities).
+		k700presetPrintMode_manual = PMODE_MANUAL,
+		k700presetPrintMode_WOW = PMODE_WOW,
+		k700presetPrintMode_weigh1st = PMODE_WEIGH_1ST,
+		k700presetPrintMode_sealOnly = PMODE_SEAL_ONLY,
+		k700presetPrintMode_permit = PMODE_PERMIT,
+		k700presetPrintMode_timeStamp = PMODE_TIME_STAMP,
+		k700presetPrintMode_manualWgtEntry = PMODE_MANUAL_WGT_ENTRY,
+		k700presetPrintMode_platform = PMODE_PLATFORM,
+		k700presetPrintMode_postageCorrection = PMODE_POSTAGE_CORRECTION,
+		k700presetPrintMode_dateCorrection = PMODE_DATE_CORRECTION,
+		k700presetPrintMode_cancellation = PMODE_CANCELLATION,
+		k700presetPrintMode_differentialWeigh = PMODE_DIFFERENTIAL_WEIGH,
+		k700presetPrintMode_ADTimeStamp = PMODE_AD_TIME_STAMP,
+		k700presetPrintMode_ADOnly = PMODE_AD_ONLY,
+		k700presetPrintMode_manifest = PMODE_MANIFEST
 	}
 	/// <summary>
 	/// Current status pf meter scale on K700.
@@ -720,7 +1179,11 @@ namespace ELDALIA.K700.MeterInterface
 		PlatformInMotion = 3,
 		OverWeight = 4,
 		UnderWeight = 5,
-		PlatformError = 6
+		PlatformError = 6,
+
+		// My Meter's names; TutorialMode (no scale in use either) has a value of its own.
+		NoScale = NoPlatform,
+		TutorialMode = 7
 	}
 	/// <summary>
 	/// Define the K700 scale units.
@@ -826,7 +1289,19 @@ namespace ELDALIA.K700.MeterInterface
 		DATE_FORMAT_MMMDDYYYY = 6,
 		DATE_FORMAT_DDMMYYYY = 7,
 		DATE_FORMAT_MMDDYYYY = 8,
-		DATE_FORMAT_YYYYMMDD = 9
+		DATE_FORMAT_YYYYMMDD = 9,
+
+		// The main program's names (K700Utilities).
+		MMM_SPACE_dd_SPACE_yy = DATE_FORMAT_MMMDDYY,
+		MM_SPACE_dd_SPACE_yy = DATE_FORMAT_MMDDYY,
+		dd_SPACE_MM_SPACE_yy = DATE_FORMAT_DDMMYY,
+		yy_SPACE_MM_SPACE_dd = DATE_FORMAT_YYMMDD,
+		dd_SPACE_MMM_SPACE_yy = DATE_FORMAT_DDMMMYY,
+		dd_SPACE_MMM_SPACE_yyyy = DATE_FORMAT_DDMMMYYYY,
+		MMM_SPACE_dd_SPACE_yyyy = DATE_FORMAT_MMMDDYYYY,
+		dd_SPACE_MM_SPACE_yyyy = DATE_FORMAT_DDMMYYYY,
+		MM_SPACE_dd_SPACE_yyyy = DATE_FORMAT_MMDDYYYY,
+		yyyy_SPACE_MM_SPACE_dd = DATE_FORMAT_YYYYMMDD
 	};
 
 
@@ -836,7 +1311,11 @@ namespace ELDALIA.K700.MeterInterface
 	public enum CurrencySymbolPlace
 	{
 		BeforeCurrencyValue,
-		AfterCurrencyValue
+		AfterCurrencyValue,
+
+		// The main program's names (K700Utilities).
+		SymbolBeforeNumber = BeforeCurrencyValue,
+		SymbolAfterNumber = AfterCurrencyValue
 	}
 
 	[GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCodeAttribute, System.Runtime.CompilerServices.CompilerGeneratedAttribute]

@@ -12,7 +12,16 @@ namespace ELDALIA.K700.MeterInterface
         /// <summary>
         /// 24-Hour time format.
         /// </summary>
-        TIME_FORMAT_24
+        TIME_FORMAT_24,
+
+        // The main program's names: K700Utilities, the DM100 wizard (two spellings), My Meter.
+        HHMMtt = TIME_FORMAT_12,
+        HHMM = TIME_FORMAT_24,
+        HOUR_12 = TIME_FORMAT_12,
+        HOUR_24 = TIME_FORMAT_24,
+        t12h = TIME_FORMAT_12,
+        t24h = TIME_FORMAT_24,
+        TimeFormat12 = TIME_FORMAT_12
     }
 
     /// <summary>
@@ -31,7 +40,12 @@ namespace ELDALIA.K700.MeterInterface
         /// <summary>
         /// Whether it is currently AM or PM.
         /// </summary>
-        AMorPM
+        AMorPM,
+
+        // The DM100 wizard's names.
+        PART_HEAR = Hours,
+        PART_MINUTE = Minutes,
+        PART_AM_PM = AMorPM
     }
 
     /// <summary>

@@ -22,6 +22,12 @@ namespace ELDALIA.K700.MeterInterface
         /// <summary>
         /// Set if the K700 in question does not support the weight-holding feature. 
         /// </summary>
-        NotSupported = 2
+        NotSupported = 2,
+
+        // My Meter's names, then EditMeterSettings'.
+        Active = Enabled,
+        Deactive = Disabled,
+        Connected = Enabled,
+        Disconnected = Disabled
     };
 }
