@@ -32,7 +32,18 @@ namespace ELDALIA.K700.Common
         DisableKeyboard = 7,
         EnableKeyboard = 8,
         ProxyGeneral = 9,
-        ProxyServerStatus = 10
+        ProxyServerStatus = 10,
+        // The names the proxy server uses for the same numbers.
+        Unknown = NoResponse,
+        TYPE_INVALID = NoResponse,
+        TYPE_SCALE_STATUS = ScaleStatus,
+        TYPE_METER_STATUS = MeterStatus,
+        TYPE_METER_INFO = MeterInfo,
+        TYPE_SCALE_RESET_RSP = ScaleResetRsp,
+        TYPE_SET_POSTAGE_RSP = SetPostageRsp,
+        TYPE_SET_DATE_RSP = SetDateRsp,
+        TYPE_PROXY_GENERAL = ProxyGeneral,
+        TYPE_PROXY_SERVER_STATUS = ProxyServerStatus
     }
     #endregion
 

@@ -9,6 +9,7 @@ using System.Xml;
 using ELDALIA.K700.Core;
 using ELDALIA.K700.Core.Modules;
 using ELDALIA.K700.ProxyServer;
+using Utils = ELDALIA.K700.ProxyServer.Utils;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using ELDALIA.ProxyServer;
 using System.Resources;
 using System.Globalization;
 using System.CodeDom.Compiler;

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
-using ELDALIA.ProxyServer;
 
 namespace ELDALIA.K700.MeterInterface
 {

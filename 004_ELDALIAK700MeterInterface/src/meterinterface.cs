@@ -8,7 +8,6 @@ using System.Threading;
 using System.Drawing.Imaging;
 using System.Globalization;
 using ELDALIA.K700.ProxyServer;
-using ELDALIA.Shared;
 using System.Security.Authentication;
 
 namespace ELDALIA.K700.MeterInterface
@@ -66,7 +65,7 @@ namespace ELDALIA.K700.MeterInterface
     /// </summary>
     public struct AccountReport
     {
-        public ELDALIA.K700.K700AccountReportStatus status;
+        public K700AccountReportStatus status;
         public int Count;
         public int TotalChunks;
         public int AcctsPerChunk;

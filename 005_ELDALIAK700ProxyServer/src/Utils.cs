@@ -331,6 +331,10 @@ namespace ELDALIA.K700.ProxyServer
             }
             return uiInfo;
         }
+        internal static void LogMessagning(string src, string dst, string msg)
+        {
+            ELDALIA.K700.Core.Modules.Utils.LogMessagning("MESSAGE :  ", src, dst, msg, DateTime.Now);
+        }
         public static string ParseItemByString(string strData,string sFilter)
         {
             string result = "";

@@ -7,12 +7,6 @@ using ELDALIA.K700.Core.Modules;
 
 namespace ELDALIA.K700.Core.Ftp
 {
-	public interface IDataTransferAsyncResult : IAsyncResult
-	{
-		Stream Stream{get;}
-		Exception Error{get;}
-	}//IDataTransferAsyncResult
-
 	/// <summary>
 	/// Summary description for DataTransferAsyncResult.
 	/// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Security.Cryptography.X509Certificates;
 
 namespace ELDALIA.K700.Core.Ftp {
@@ -18,5 +19,7 @@ namespace ELDALIA.K700.Core.Ftp {
             // stopped after Abort.
             get;
         }
+        Stream Stream { get; }
+        Exception Error { get; }
     }
 }

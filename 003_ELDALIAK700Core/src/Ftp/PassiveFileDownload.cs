@@ -1,7 +1,6 @@
 using System;
 using System.Net.Sockets;
 using ELDALIA.K700.Core.Modules;
-using ELDALIA.K700.Core.Ftp.DataTransfer;
 
 namespace ELDALIA.K700.Core.Ftp
 {

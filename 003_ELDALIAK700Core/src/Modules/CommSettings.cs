@@ -10,7 +10,7 @@ namespace ELDALIA.K700.Core.Modules
     /// </summary>
     [Serializable]
     [XmlRoot("CommSettings")]
-    internal class CommSettings
+    public class CommSettings
     {
         private NetworkCommSettings networkCommSettings;
 

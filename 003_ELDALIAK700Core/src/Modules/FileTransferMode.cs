@@ -13,6 +13,10 @@ namespace ELDALIA.K700.Core.Modules {
         /// <summary>
         /// File transfe is using HTTP-WebRequest
         /// </summary>
-        HTTP
+        HTTP,
+        /// <summary>
+        /// The meter downloads over HTTP, through the USB relay.
+        /// </summary>
+        HTTPAndUSB
     }
 }
