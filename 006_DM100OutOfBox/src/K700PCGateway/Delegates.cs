@@ -1,7 +1,5 @@
 using System;
 using ELDALIA.K700.MeterInterface;
-using Permutil = ELDALIA.K700.MeterInterface.PermitUtilityFunctions;
-using ELDALIA.K700.PBMP;
 using Microsoft.Win32;
 using ELDALIA.K700.UI.Properties;
 using System.Windows.Forms;

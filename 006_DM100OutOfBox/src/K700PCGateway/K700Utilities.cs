@@ -22,7 +22,7 @@ using ELDALIA.K700.UI.Properties;
 using ELDALIA.K700.Core.Modules;
 using ELDALIA.K700.UI.K700PCGateway;
 using ELDALIA.K700.MeterInterface;
-using ELDALIA.AutoUpdator;
+using ELDALIA.AutoUpdateInstaller;
 using Properties = ELDALIA.K700.UI.Properties;
 
 namespace K700PCGateway

@@ -12,7 +12,6 @@ using SuppliesPanel;
 using UpdatesPanel;
 using System.Diagnostics;
 using ELDALIA.K700.MeterInterface;
-using AutoUpdator;
 using System.Text;
 
 namespace K700PCGateway

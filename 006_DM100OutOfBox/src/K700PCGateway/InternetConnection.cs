@@ -1,0 +1,106 @@
+using System;
+using System.Windows.Forms;
+using ELDALIA.K700.MeterInterface;
+using ELDALIA.K700.UI.Properties;
+using ELDALIA.K700.UI.K700PCGateway;
+
+namespace K700PCGateway
+{
+    /// <summary>
+    /// The internet connection is lost. The main window closes this dialog when it comes back;
+    /// Exit answers No, which ends the program.
+    /// </summary>
+    public class InternetConnection : System.Windows.Forms.Form
+    {
+        private System.Windows.Forms.Label labelTitle;
+        private System.Windows.Forms.Label labelMessage;
+        private K700Button.k700Button k700ButtonOK;
+        private K700Button.k700Button k700ButtonExit;
+        private System.ComponentModel.IContainer components = null;
+
+        public InternetConnection()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+        private void InitializeComponent()
+        {
+            this.labelTitle = new System.Windows.Forms.Label();
+            this.labelMessage = new System.Windows.Forms.Label();
+            this.k700ButtonOK = new K700Button.k700Button();
+            this.k700ButtonExit = new K700Button.k700Button();
+            this.SuspendLayout();
+            // 
+            // labelTitle
+            // 
+            this.labelTitle.Location = new System.Drawing.Point(20, 20);
+            this.labelTitle.Size = new System.Drawing.Size(360, 25);
+            this.labelTitle.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
+            this.labelTitle.Name = "labelTitle";
+            this.labelTitle.Text = Resources.Title_InternetNotDetected;
+            // 
+            // labelMessage
+            // 
+            this.labelMessage.Location = new System.Drawing.Point(20, 50);
+            this.labelMessage.Size = new System.Drawing.Size(360, 55);
+            this.labelMessage.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular);
+            this.labelMessage.Name = "labelMessage";
+            this.labelMessage.Text = Resources.Info_InternetNotDetected;
+            // 
+            // k700ButtonOK
+            // 
+            this.k700ButtonOK.Location = new System.Drawing.Point(190, 115);
+            this.k700ButtonOK.Size = new System.Drawing.Size(90, 30);
+            this.k700ButtonOK.Name = "k700ButtonOK";
+            this.k700ButtonOK.Text = "OK";
+            this.k700ButtonOK.ButtonClick += new System.EventHandler(this.k700ButtonOK_ButtonClick);
+            // 
+            // k700ButtonExit
+            // 
+            this.k700ButtonExit.Location = new System.Drawing.Point(290, 115);
+            this.k700ButtonExit.Size = new System.Drawing.Size(90, 30);
+            this.k700ButtonExit.Name = "k700ButtonExit";
+            this.k700ButtonExit.Text = Resources.Infor_Exit;
+            this.k700ButtonExit.ButtonClick += new System.EventHandler(this.k700ButtonExit_ButtonClick);
+            // 
+            // InternetConnection
+            // 
+            this.ClientSize = new System.Drawing.Size(400, 160);
+            this.BackColor = System.Drawing.SystemColors.Window;
+            this.Controls.Add(this.labelTitle);
+            this.Controls.Add(this.labelMessage);
+            this.Controls.Add(this.k700ButtonOK);
+            this.Controls.Add(this.k700ButtonExit);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Name = "InternetConnection";
+            this.Text = Resources.Info_ProductName;
+            this.ResumeLayout(false);
+        }
+        #endregion
+
+        private void k700ButtonOK_ButtonClick(object sender, EventArgs e)
+        {
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+        }
+
+        private void k700ButtonExit_ButtonClick(object sender, EventArgs e)
+        {
+            this.DialogResult = System.Windows.Forms.DialogResult.No;
+        }
+    }
+}
