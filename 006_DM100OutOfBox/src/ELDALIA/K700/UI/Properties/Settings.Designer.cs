@@ -103,7 +103,7 @@ namespace ELDALIA.K700.UI.Properties {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("PCMeterConnectDriver.txt")]
+        [global::System.Configuration.DefaultSettingValueAttribute("K700DriverMessages.txt")]
         public string FileName_K700DriveMessagesTXT {
             get {
                 return ((string)(this["FileName_K700DriveMessagesTXT"]));
@@ -111,7 +111,7 @@ namespace ELDALIA.K700.UI.Properties {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("PCMeterConnectProxy.txt")]
+        [global::System.Configuration.DefaultSettingValueAttribute("K700Messaging.txt")]
         public string FileName_K700MessagingTXT {
             get {
                 return ((string)(this["FileName_K700MessagingTXT"]));
@@ -119,7 +119,7 @@ namespace ELDALIA.K700.UI.Properties {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("PCMeterConnectProxy.bak.txt")]
+        [global::System.Configuration.DefaultSettingValueAttribute("K700Messaging.bak.txt")]
         public string FileName_K700MessagingTXTBackup {
             get {
                 return ((string)(this["FileName_K700MessagingTXTBackup"]));
@@ -143,7 +143,7 @@ namespace ELDALIA.K700.UI.Properties {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("config.xml")]
+        [global::System.Configuration.DefaultSettingValueAttribute("MAProxyConfig.xml")]
         public string FileName_ProxyConfig {
             get {
                 return ((string)(this["FileName_ProxyConfig"]));
