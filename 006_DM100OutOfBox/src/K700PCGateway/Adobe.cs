@@ -51,6 +51,13 @@ namespace K700PCGateway
             // 
             // k700ButtonGetReader
             // 
+            this.k700ButtonGetReader.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonGetReader.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonGetReader.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonGetReader.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonGetReader.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonGetReader.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonGetReader.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonGetReader.Location = new System.Drawing.Point(20, 105);
             this.k700ButtonGetReader.Size = new System.Drawing.Size(180, 30);
             this.k700ButtonGetReader.Name = "k700ButtonGetReader";
@@ -59,6 +66,13 @@ namespace K700PCGateway
             // 
             // k700ButtonOpen
             // 
+            this.k700ButtonOpen.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonOpen.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonOpen.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonOpen.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonOpen.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonOpen.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonOpen.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonOpen.Location = new System.Drawing.Point(210, 105);
             this.k700ButtonOpen.Size = new System.Drawing.Size(100, 30);
             this.k700ButtonOpen.Name = "k700ButtonOpen";
@@ -67,6 +81,13 @@ namespace K700PCGateway
             // 
             // k700ButtonCancel
             // 
+            this.k700ButtonCancel.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonCancel.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonCancel.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonCancel.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonCancel.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonCancel.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonCancel.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonCancel.Location = new System.Drawing.Point(320, 105);
             this.k700ButtonCancel.Size = new System.Drawing.Size(100, 30);
             this.k700ButtonCancel.Name = "k700ButtonCancel";

@@ -60,6 +60,13 @@ namespace K700PCGateway
             // 
             // k700ButtonOK
             // 
+            this.k700ButtonOK.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonOK.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonOK.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonOK.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonOK.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonOK.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonOK.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonOK.Location = new System.Drawing.Point(190, 115);
             this.k700ButtonOK.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonOK.Name = "k700ButtonOK";
@@ -68,6 +75,13 @@ namespace K700PCGateway
             // 
             // k700ButtonExit
             // 
+            this.k700ButtonExit.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonExit.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonExit.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonExit.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonExit.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonExit.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonExit.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonExit.Location = new System.Drawing.Point(290, 115);
             this.k700ButtonExit.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonExit.Name = "k700ButtonExit";

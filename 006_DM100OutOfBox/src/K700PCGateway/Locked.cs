@@ -74,6 +74,13 @@ namespace K700PCGateway
             // 
             // k700ButtonUnlock
             // 
+            this.k700ButtonUnlock.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonUnlock.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonUnlock.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonUnlock.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonUnlock.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonUnlock.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonUnlock.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonUnlock.Location = new System.Drawing.Point(190, 125);
             this.k700ButtonUnlock.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonUnlock.Name = "k700ButtonUnlock";
@@ -82,6 +89,13 @@ namespace K700PCGateway
             // 
             // k700ButtonCancel
             // 
+            this.k700ButtonCancel.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonCancel.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonCancel.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonCancel.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonCancel.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonCancel.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonCancel.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonCancel.Location = new System.Drawing.Point(290, 125);
             this.k700ButtonCancel.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonCancel.Name = "k700ButtonCancel";

@@ -67,6 +67,13 @@ namespace K700PCGateway
             // 
             // k700ButtonPrint
             // 
+            this.k700ButtonPrint.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonPrint.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonPrint.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonPrint.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonPrint.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonPrint.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonPrint.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonPrint.Location = new System.Drawing.Point(190, 180);
             this.k700ButtonPrint.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonPrint.Name = "k700ButtonPrint";
@@ -75,6 +82,13 @@ namespace K700PCGateway
             // 
             // k700ButtonClose
             // 
+            this.k700ButtonClose.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonClose.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonClose.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonClose.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonClose.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonClose.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonClose.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonClose.Location = new System.Drawing.Point(290, 180);
             this.k700ButtonClose.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonClose.Name = "k700ButtonClose";

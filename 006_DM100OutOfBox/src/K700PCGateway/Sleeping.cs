@@ -49,6 +49,13 @@ namespace K700PCGateway
             // 
             // k700ButtonOK
             // 
+            this.k700ButtonOK.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonOK.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonOK.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonOK.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonOK.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonOK.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonOK.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonOK.Location = new System.Drawing.Point(290, 105);
             this.k700ButtonOK.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonOK.Name = "k700ButtonOK";

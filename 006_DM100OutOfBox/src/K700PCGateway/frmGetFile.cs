@@ -64,6 +64,13 @@ namespace K700PCGateway
             // 
             // k700ButtonCancel
             // 
+            this.k700ButtonCancel.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonCancel.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonCancel.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonCancel.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonCancel.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonCancel.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonCancel.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonCancel.Location = new System.Drawing.Point(290, 100);
             this.k700ButtonCancel.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonCancel.Name = "k700ButtonCancel";

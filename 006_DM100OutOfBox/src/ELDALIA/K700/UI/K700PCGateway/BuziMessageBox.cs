@@ -52,6 +52,13 @@ namespace ELDALIA.K700.UI.K700PCGateway
             // 
             // k700ButtonYes
             // 
+            this.k700ButtonYes.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonYes.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonYes.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonYes.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonYes.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonYes.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonYes.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonYes.Location = new System.Drawing.Point(190, 105);
             this.k700ButtonYes.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonYes.Name = "k700ButtonYes";
@@ -60,6 +67,13 @@ namespace ELDALIA.K700.UI.K700PCGateway
             // 
             // k700ButtonNo
             // 
+            this.k700ButtonNo.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonNo.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonNo.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonNo.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonNo.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonNo.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonNo.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonNo.Location = new System.Drawing.Point(290, 105);
             this.k700ButtonNo.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonNo.Name = "k700ButtonNo";
@@ -68,6 +82,13 @@ namespace ELDALIA.K700.UI.K700PCGateway
             // 
             // k700ButtonOK
             // 
+            this.k700ButtonOK.BorderColor = System.Drawing.Color.FromArgb(14, 57, 149);
+            this.k700ButtonOK.DashColor = System.Drawing.Color.FromArgb(153, 204, 255);
+            this.k700ButtonOK.DownColor = System.Drawing.Color.Blue;
+            this.k700ButtonOK.FocusColor = System.Drawing.Color.RoyalBlue;
+            this.k700ButtonOK.ForeColor = System.Drawing.Color.White;
+            this.k700ButtonOK.GhostColor = System.Drawing.Color.FromArgb(204, 227, 245);
+            this.k700ButtonOK.NormalColor = System.Drawing.Color.FromArgb(0, 115, 203);
             this.k700ButtonOK.Location = new System.Drawing.Point(290, 105);
             this.k700ButtonOK.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonOK.Name = "k700ButtonOK";
