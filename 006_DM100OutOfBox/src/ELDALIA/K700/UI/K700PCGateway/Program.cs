@@ -153,11 +153,11 @@ namespace ELDALIA.K700.UI.K700PCGateway
             
             // If the splash file is missing, this throws inside the constructor, before the
             // message loop starts and outside Init's catch.
-            this.BackgroundImage = Image.FromFile(Application.StartupPath + @"\" + Properties.Settings.Default.FileName_Start_Splash);
+            this.BackgroundImage = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, Properties.Settings.Default.FileName_Start_Splash));
             pictureBoxWait.Visible = false;
             // The wait picture stays hidden until the asynchronous load finishes, so a slow or
             // missing file leaves the splash without it rather than blocking.
-            pictureBoxWait.LoadAsync(Application.StartupPath + @"\" + Properties.Settings.Default.FileName_Start_Wait);
+            pictureBoxWait.LoadAsync(System.IO.Path.Combine(Application.StartupPath, Properties.Settings.Default.FileName_Start_Wait));
         }
 
         private void Program_Load(object sender, EventArgs e)
