@@ -105,6 +105,7 @@ namespace ELDALIA.K700.UI.K700PCGateway
 
         private PictureBox pictureBoxWait;
         private static string[] MainArgs;
+        private bool initDone = false;
 
         [STAThread]
         private static void Main(string[] args)
@@ -167,6 +168,10 @@ namespace ELDALIA.K700.UI.K700PCGateway
 
         private void pictureBoxWait_LoadCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // After Application.Exit no form is open; Mono's DoEvents would then take the quit
+            // message meant for the message loop, and the program would not end.
+            if (Application.OpenForms.Count == 0)
+                return;
             pictureBoxWait.Visible = true;
             // Init runs synchronously on the UI thread, so pumping here lets the wait picture
             // paint while startup is still working.
@@ -176,7 +181,11 @@ namespace ELDALIA.K700.UI.K700PCGateway
         private void Program_Shown(object sender, EventArgs e)
         {
             // Startup work runs on Shown, not Load, so the splash is on screen before the long
-            // checks and the meter connection begin.
+            // checks and the meter connection begin. Mono raises Shown again each time the form is
+            // shown (ApplyResource hides and shows it), so Init runs on the first Shown only.
+            if (initDone)
+                return;
+            initDone = true;
             Init();
         }
 
