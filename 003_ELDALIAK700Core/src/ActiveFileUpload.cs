@@ -55,6 +55,17 @@ namespace ELDALIA.K700.Core
 			}
 
 			/// <summary>
+			/// Starts an asynchronous upload after the same TYPE command as Upload: a new session is in
+			/// ASCII mode, in which the server rewrites the line ends of a binary file.
+			/// </summary>
+			public override IDataTransferAsyncResult BeginUpload(AsyncCallback callback)
+			{
+				Connection.SendCommand(FtpCommand.Type, Type == FileTransfer.TransferType.Ascii ? "A" : "I");
+				Connection.ReceiveReply();
+				return base.BeginUpload(callback);
+			}
+
+			/// <summary>
 			/// Opens a data connection for an ActiveFileUpload transfer on the specified socket.
 			/// </summary>
 			/// <param name="socket">The DataSocket that will handle the data transfer for this ActiveFileUpload.</param>

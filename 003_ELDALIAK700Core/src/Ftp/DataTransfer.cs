@@ -91,6 +91,9 @@ namespace ELDALIA.K700.Core.Ftp
                 int port = 0x100 * int.Parse(parts[4]);
                 port += int.Parse(parts[5]);
                 System.Net.Dns.GetHostByName(ip);
+                // Bound like the control connection (FtpStream.OpenConnection): a server refuses a
+                // data connection that comes from another address than the control connection.
+                socket.Bind(new IPEndPoint(System.Net.Dns.Resolve(System.Net.Dns.GetHostName()).AddressList[0], 0));
                 IPEndPoint remoteEP = new IPEndPoint(System.Net.Dns.Resolve(ip).AddressList[0], port);
                 socket.Connect(remoteEP);
                 return socket;

@@ -7,7 +7,8 @@ namespace ELDALIA.K700.Core.Ftp
 
     /// <summary>
     /// Sends REST (resume only) and RETR on the control connection, then moves the data to the
-    /// local file. The data socket from CreateDataConnection is always closed in finally.
+    /// local file. Download closes the data socket from CreateDataConnection in finally;
+    /// BeginDownload closes it only when the start fails, as its worker then owns it.
     /// </summary>
     public abstract class FileDownload : FileTransfer
     {
@@ -21,9 +22,9 @@ namespace ELDALIA.K700.Core.Ftp
         }
 
         /// <summary>
-        /// In the finally block, CloseSocket runs on the socket passed to BeginTransfer. In active
-        /// mode that is the listener, which OpenActiveDataConnection has already replaced with the
-        /// accepted socket.
+        /// On a failed start, CloseSocket runs on the socket from CreateDataConnection. On success
+        /// the worker closes the data socket when it is done (in active mode OpenActiveDataConnection
+        /// has already closed the listener).
         /// </summary>
         public virtual IDataTransferAsyncResult BeginDownload(AsyncCallback callback)
         {
@@ -67,9 +68,10 @@ namespace ELDALIA.K700.Core.Ftp
                 }
                 return base.BeginTransfer(false, dataConnection, callback);
             }
-            finally
+            catch
             {
                 base.CloseSocket(dataConnection);
+                throw;
             }
         }
 

@@ -79,14 +79,14 @@ namespace ELDALIA.K700.Core.Ftp
                         return;
                     case TransferMode.Resume:
                         this.file = new System.IO.FileStream(this.LocalFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                        // Resume and Append both start reading at the end of the file, so the
-                        // upload sends no bytes unless Position is changed later.
+                        // Resume starts reading at the end of the file, so the upload sends no
+                        // bytes unless Position is changed later.
                         this.file.Position = this.file.Length;
                         return;
 
                     case TransferMode.Append:
+                        // The whole local file is sent; APPE adds it to the end of the remote file.
                         this.file = new System.IO.FileStream(this.LocalFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                        this.file.Position = this.file.Length;
                         return;
                 }
                 throw new ApplicationException("Unsupported TransferMode.");
@@ -134,8 +134,8 @@ namespace ELDALIA.K700.Core.Ftp
         }
 
         /// <summary>
-        /// Blocks until the transfer thread finishes, then closes the local file even when
-        /// validation throws.
+        /// Blocks until the transfer thread finishes and reads the server's completion reply, as
+        /// Transfer does, then closes the local file even when validation throws.
         /// </summary>
         protected long EndTransfer(IDataTransferAsyncResult asyncResult)
         {
@@ -155,6 +155,7 @@ namespace ELDALIA.K700.Core.Ftp
                     throw new ArgumentException("This IDataTransferAsyncResult object was not created by calling BeginTransfer on this class.");
                 }
                 result.Thread.Join();
+                Utils.LogDebugDetails("Inside FileTransfer.EndTransfer:" + this.Connection.ReceiveReply());
                 Utils.LogDebugDetails("Inside FileTransfer.EndTransfer:result.BytesTransferred" + result.BytesTransferred.ToString());
                 bytesTransferred = result.BytesTransferred;
             }

@@ -50,8 +50,7 @@ namespace ELDALIA.K700.Core.Ftp
                     }
                 case FileTransfer.TransferMode.Append:
                     {
-                        // APPE is sent without a remote file name.
-                        base.Connection.SendCommand(FtpCommand.Appe, null);
+                        base.Connection.SendCommand(FtpCommand.Appe, base.RemoteFilename);
                         FtpPacket packet3 = base.Connection.ReceiveReply();
                         if (!base.Connection.IsSuccess(FtpCommand.Appe, packet3))
                         {
@@ -66,8 +65,8 @@ namespace ELDALIA.K700.Core.Ftp
         }
 
         /// <summary>
-        /// Waits for the worker thread but does not close the local file and does not read the
-        /// server's final reply.
+        /// Waits for the worker thread, which closes the local file, then reads the server's final
+        /// reply so the next command's reply is not mixed up with it.
         /// </summary>
         public virtual long EndUpload(IDataTransferAsyncResult asyncResult)
         {
@@ -81,6 +80,7 @@ namespace ELDALIA.K700.Core.Ftp
                 throw new ArgumentException("This IDataTransferAsyncResult object was not created by calling BeginUpload on this class.");
             }
             result.Thread.Join();
+            base.Connection.ReceiveReply();
             return result.BytesTransferred;
         }
 
@@ -118,7 +118,7 @@ namespace ELDALIA.K700.Core.Ftp
                         }
                     case FileTransfer.TransferMode.Append:
                         {
-                            base.Connection.SendCommand(FtpCommand.Appe, null);
+                            base.Connection.SendCommand(FtpCommand.Appe, base.RemoteFilename);
                             FtpPacket packet3 = base.Connection.ReceiveReply();
                             if (!base.Connection.IsSuccess(FtpCommand.Appe, packet3))
                             {

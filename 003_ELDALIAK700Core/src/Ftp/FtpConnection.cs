@@ -244,7 +244,8 @@ namespace ELDALIA.K700.Core.Ftp
 				
 				case FtpCommand.Appe:
 				{
-					if(serverReply.ReplyCode==150)
+					// Like Stor: 125 when the data connection is already open.
+					if(serverReply.ReplyCode==150 || serverReply.ReplyCode==125)
 					{
 						return true;
 					}
