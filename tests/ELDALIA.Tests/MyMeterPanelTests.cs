@@ -29,7 +29,7 @@ namespace ELDALIA.Tests
             {
                 ListView list = tab.Get<ListView>("listViewRefillHistory");
                 tab.Click("k700LabelRefillHistory_LabelClick");
-                Assert.True(tab.Pump(() => list.Items.Count == 3)));
+                Assert.True(tab.Pump(() => list.Items.Count == 3));
                 Assert.Equal("400.00", list.Items[1].SubItems[3].Text);
                 Assert.Equal("600.00", list.Items[2].SubItems[3].Text);
                 Assert.Equal("12345678", tab.Get<Label>("labelRefillHistoryAccountNOValue").Text);
