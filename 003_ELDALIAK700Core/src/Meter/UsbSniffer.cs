@@ -223,12 +223,12 @@ namespace ELDALIA.K700.Core.Meter
                         }
                         Thread.Sleep(200);
                     }
+					// Reset before the wait so that an earlier Set cannot satisfy it, and before
+					// the cancel, which the reader may answer at once. The reader sets this after
+					// it sees m_bWriteSignal, so the device is idle when the write starts.
+					m_usbReadSignal.Reset();
                     // Unblock the Read Thread
                     PInvoke.SetEvent(m_hCancelIoEvent);
-					// Reset before the wait so that an earlier Set cannot satisfy it. The reader
-					// sets this after it sees m_bWriteSignal, so the device is idle when the write
-					// starts.
-					m_usbReadSignal.Reset();
                     Utils.LogDebugDetails("Write thread:Wait Read Signal");
 					m_usbReadSignal.WaitOne();                    
                     PInvoke.CancelIo(m_hDeviceObject);                    
@@ -499,8 +499,10 @@ namespace ELDALIA.K700.Core.Meter
                     // finishes.
                     if (m_bWriteSignal)
                     {
-                        m_usbReadSignal.Set();
+                        // Reset before the Set: the writer may finish, and set the write signal,
+                        // as soon as it sees the read signal.
                         m_usbWriteSignal.Reset();
+                        m_usbReadSignal.Set();
 
                         Utils.LogDebugDetails("Wait for the write signal");
                         m_usbWriteSignal.WaitOne();
@@ -851,6 +853,13 @@ namespace ELDALIA.K700.Core.Meter
             ProxyResources.MeterNotActiveNotified = false;
             //Write to USB to give the status of meter.
             WriteUsbThread("PROXY", ProxyResources.CMD_REPORT_METER_INFO);
+            // Return (and let Start report "AA") only once the answer has been read: the second
+            // completed read, which is not passed on. A write before it would take its place.
+            while (wrCount <= 1 && !bProxyStop)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
 
         /// <summary>
