@@ -39,6 +39,13 @@ namespace MeterStandIn
                 }
             }
             state.Pcn = pcn ?? state.Type.ToString();
+            if (!state.SetupComplete)
+            {
+                // A meter fresh out of its box: no postage, no ink cartridge yet.
+                state.DescendingRegister = state.AscendingRegister = 0;
+                state.Pieces = 0;
+                state.InkInstalled = false;
+            }
 
             Meter meter = new Meter(state);
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);

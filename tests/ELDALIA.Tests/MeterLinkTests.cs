@@ -104,7 +104,7 @@ namespace ELDALIA.Tests
                         Assert.Single(sink.Replies);
                     }
                     ELDALIA.K700.Common.MeterStatus status = (ELDALIA.K700.Common.MeterStatus)sink.Replies[0];
-                    Assert.Equal(MeterStatusEnum.MeterIdle, status.Status);
+                    Assert.Equal(ELDALIA.K700.Common.MeterStatusEnum.MeterIdle, status.Status);
                     Assert.Equal(125.50, status.PostageInMeter);
                 }
                 finally
