@@ -173,9 +173,15 @@ namespace ELDALIA.Tests
 
             public void Dispose()
             {
-                if (StandIn.Count("PC connected") > stops)
-                    StopProxy();
-                StandIn.Dispose();
+                try
+                {
+                    if (StandIn.Count("PC connected") > stops)
+                        StopProxy();
+                }
+                finally
+                {
+                    StandIn.Dispose();
+                }
             }
         }
     }

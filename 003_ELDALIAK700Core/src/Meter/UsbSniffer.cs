@@ -568,7 +568,8 @@ namespace ELDALIA.K700.Core.Meter
                                     {
                                         readWaitPoint = true;
                                     }
-                                    dwWaitResult              = PInvoke.WaitForMultipleObjects(iEventCount, EventList, false, -1);
+                                    // A Stop that came before the resets above has lost its signal: no wait then.
+                                    dwWaitResult              = bProxyStop ? 2 : PInvoke.WaitForMultipleObjects(iEventCount, EventList, false, -1);
                                     bSottping = false;
                                     // Stop sets bProxyStop before signalling the terminate event.
                                     // The bSottping flag makes finally set m_usbDisconnSignal,
