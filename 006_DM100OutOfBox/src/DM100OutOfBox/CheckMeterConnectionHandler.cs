@@ -34,7 +34,7 @@ namespace DM100OutOfBox
         /// Holds the last status from OnMeterStatus; DisplayNext reads it on panel 3, so it must be
         /// set before the user can press Next there.
         /// </summary>
-        MeterStatus _meterStatus = null;
+        MeterStatus _meterStatus;
         /// <summary>
         /// Set once panel 3 has been shown; WaitAndCheckNext uses it so it does not advance the
         /// wizard a second time.

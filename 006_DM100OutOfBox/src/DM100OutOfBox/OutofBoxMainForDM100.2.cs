@@ -88,11 +88,11 @@ namespace DM100OutOfBox
                     mainController = null;
                 }
 
-                if (gotoMailstationDelegate != null)
+                if (OutOfBoxClosedForDM100 != null)
                 {
                     // The callback runs after the meter is released. launchMailstation is true
                     // only when the Finish path set it.
-                    gotoMailstationDelegate(launchMailstation);
+                    OutOfBoxClosedForDM100(launchMailstation);
                 }
             }
             catch (Exception ex)

@@ -8,6 +8,7 @@ namespace DM100OutOfBox
     using K700OutofBox;
     using ELDALIA.K700.UI;
     using ELDALIA.K700.UI.K700PCGateway;
+    using K700PCGateway;
     using ELDALIA.K700.UI.OTA;
     using ELDALIA.K700.UI.Plugins;
     using System;
@@ -206,7 +207,7 @@ namespace DM100OutOfBox
 
             // The handler is attached to a static event on Program. The event keeps this form
             // reachable until the handler is detached again.
-            K700PCGateway.Program.ChangeLanguageEvent += new ChangeLanguageDelegate(Program_ChangeLanguageEvent);
+            ELDALIA.K700.UI.K700PCGateway.Program.ChangeLanguageEvent += new ChangeLanguageDelegate(Program_ChangeLanguageEvent);
         }
 
 

@@ -40,11 +40,15 @@ namespace K700OutofBox
     };
 	#endregion
 
-	#region outOfBoxDelegate
-	/// <summary>
-	/// Takes two bools, unlike the one-argument DM100 and G900 delegates.
-	/// </summary>
-	internal delegate void outOfBoxDelegate(bool arg1, bool arg2);
+    #region Handler_11_ServiceDialog
+    /// <summary>
+    /// Panels of the service dialog step, in ServiceDialogHandler's order.
+    /// </summary>
+    internal enum Handler_11_ServiceDialog
+    {
+        PanelAssemble = 0,
+        PanelInstallAndTestInk = 1
+    };
     #endregion
 
     #region IC_fsSteps

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using ELDALIA.K700.MeterInterface;
 using ELDALIA.K700.UI.K700PCGateway;
+using K700PCGateway;
 
 namespace K700OutofBox
 {
