@@ -325,8 +325,12 @@ namespace K700Button
         private void CaculateControlSize()
         {
 
-            Graphics gr = this.CreateGraphics();
-            SizeF sizef = gr.MeasureString(Text, Font);
+            // Measured on a bitmap: CreateGraphics would make the window before the button has a
+            // parent, and under Mono a button made so while hidden is never drawn once shown.
+            SizeF sizef;
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics gr = Graphics.FromImage(bmp))
+                sizef = gr.MeasureString(Text, Font);
             // The control only grows, never shrinks. Each added side gets twice the margin: with 5
             // pixel margins a 60 pixel wide caption makes the width 60 + 2*(5+5) = 80.
             if (this.Width < sizef.Width)
