@@ -417,6 +417,9 @@ namespace ELDALIA.K700.UI.K700PCGateway
                 {
                     components.Dispose();
                 }
+                // The tray icon is in no container here (the constructor replaces the designer's; Mono's
+                // NotifyIcon joins none); left to its finalizer, it fails after Windows Forms has shut down.
+                mailstationNotifyIcon.Dispose();
             }
             base.Dispose(disposing);
         }
