@@ -123,7 +123,8 @@ namespace ELDALIA.K700.Core
         private void OnUsbData(ProxyEventArgs e)
         {
             string sData = e.Data;
-            if (!e.IsNotify && (sData.Contains(ProxyResources.TAG_PROXY_CONNECT) || sData.Contains(ProxyResources.TAG_SEND_DATA)))
+            // IsNotify says nothing here: UsbSniffer's one args object keeps it from the "AA" notice.
+            if (sData.Contains(ProxyResources.TAG_PROXY_CONNECT) || sData.Contains(ProxyResources.TAG_SEND_DATA))
             {
                 Enqueue(netQ, netQSignal, "USB", sData);
                 return;

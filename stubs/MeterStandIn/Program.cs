@@ -4,9 +4,10 @@
 // meter's state (Meter*.cs), each ended by a NUL byte.
 //
 //   mono MeterStandIn.exe [--type K700|DM100|G900] [--pcn PCN] [--serial NUMBER]
-//                         [--setup complete|incomplete] [--port N]
+//                         [--setup complete|incomplete] [--port N] [--datacenter URL]
 //
-// The port defaults to METER_STANDIN_PORT, else 45700; --port 0 takes a free one. The first line
+// The port defaults to METER_STANDIN_PORT, else 45700; --port 0 takes a free one. The data centre
+// (stubs/DataCenterStandIn) defaults to http://127.0.0.1:8780. The first line
 // printed is "MeterStandIn listening on 127.0.0.1:<port>".
 using System;
 using System.Net;
@@ -33,6 +34,7 @@ namespace MeterStandIn
                     case "--serial": state.Serial = args[i + 1]; break;
                     case "--setup": state.SetupComplete = args[i + 1] == "complete"; break;
                     case "--port": port = int.Parse(args[i + 1]); break;
+                    case "--datacenter": state.DataCenterUrl = args[i + 1]; break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);
                         return 2;

@@ -120,7 +120,7 @@ namespace ELDALIA.Tests
         /// A K700Driver on a meter stand-in; Dispose stops the proxy before the stand-in ends, so
         /// no reconnect poller is left behind.
         /// </summary>
-        private sealed class MeterLink : IDisposable
+        internal sealed class MeterLink : IDisposable
         {
             public readonly StandIn StandIn;
             public readonly K700Driver Driver = new K700Driver();

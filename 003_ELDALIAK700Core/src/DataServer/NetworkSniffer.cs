@@ -1458,6 +1458,10 @@ namespace ELDALIA.K700.Core.DataServer
             {
                 myServer = new ProxyServer();
                 myServer.HostAddress = hostAddress;
+                // A URL that names its port is connected there, as the HTTPS path does.
+                Uri uri;
+                if (Uri.TryCreate(hostAddress, UriKind.Absolute, out uri) && !uri.IsDefaultPort)
+                    myServer.PortNumber = uri.Port;
                 m_oProxyRegistry.Add(myServer);
             }
             return myServer;
