@@ -149,9 +149,7 @@ namespace DataCenterStandIn
                         if (amount <= 0 || amount > funds)
                             return Funds(1, "Refill of " + Money(amount) + " refused: the account holds " + Money(funds)) + ";RefillAmount=0.00";
                         funds -= amount;
-                        return Funds(0, "Refill of " + Money(amount) + " to meter " + fields["Serial"]) + ";RefillAmount=" + Money(amount) +
-                               ";RefillDate=" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) +
-                               ";RefillTime=" + DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+                        return Funds(0, "Refill of " + Money(amount) + " to meter " + fields["Serial"]) + ";RefillAmount=" + Money(amount);
                     case "GET dstproduct.asp":
                         return "Status=0;Service=DST;Account=" + account + ";Time=" + DateTime.Now.ToString("s", CultureInfo.InvariantCulture);
                     case "GET prdupdate.dll":

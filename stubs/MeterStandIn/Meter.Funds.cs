@@ -30,7 +30,7 @@ namespace MeterStandIn
         {
             if (State.Calling)
                 return ReportStatus(null);
-            decimal amount = decimal.Parse(Text(msg, "Amount").Replace(State.DecimalSeparator, "."), CultureInfo.InvariantCulture);
+            decimal amount = ParseMoney(Text(msg, "Amount"));
             SetStatus(RefillInProgress, OobRefillInProgress);
             Call("refill", ";Amount=" + amount.ToString("0.00", CultureInfo.InvariantCulture), delegate(Dictionary<string, string> answer)
             {
@@ -39,13 +39,16 @@ namespace MeterStandIn
                     // Refused (or the data centre not reached): the meter shows it, then is ready again.
                     SetStatus(answer == null ? 1 : RefillRefused, OobRefillError);
                     Send(ReportStatus(null));
-                    SetStatus(1, OobEnterRefillAmount);
-                    if (!State.SetupComplete)
+                    if (answer != null || !State.SetupComplete)
+                    {
+                        SetStatus(1, OobEnterRefillAmount);
                         Send(ReportStatus(null));
+                    }
                     return;
                 }
                 decimal added = Amount(answer["RefillAmount"]);
                 State.DescendingRegister += added;
+                State.Refills.Add(new RefillRecord(State.Now, added));
                 Send(Reply("RefillReceipt",
                     new XElement("Status", 0),
                     new XElement("Account", State.DataCenterAccount),
@@ -53,8 +56,8 @@ namespace MeterStandIn
                     new XElement("CreditAvailable", Money(State.CreditAvailable)),
                     new XElement("DescendingRegister", Money(State.DescendingRegister)),
                     new XElement("RefillAmount", Money(added)),
-                    new XElement("RefillDate", answer["RefillDate"]),
-                    new XElement("RefillTime", answer["RefillTime"]),
+                    new XElement("RefillDate", DateText(State.Now)),
+                    new XElement("RefillTime", TimeText(State.Now)),
                     new XElement("MeterSerialNumber", State.Serial)));
                 // The Postage panel ends the refill with ReceiptDone; set-up goes on to its receipt step.
                 foreach (int step in new int[] { OobRefillSuccessful, OobReceiptReceived, OobPrintReceipt })
@@ -94,8 +97,8 @@ namespace MeterStandIn
                         new XElement("AccountBalance", Money(State.AccountBalance)),
                         new XElement("CreditAvailable", Money(State.CreditAvailable)),
                         new XElement("MeterSerialNumber", State.Serial),
-                        new XElement("Date", State.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)),
-                        new XElement("Time", State.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture))));
+                        new XElement("Date", DateText(State.Now)),
+                        new XElement("Time", TimeText(State.Now))));
                 if (setup)
                 {
                     State.Status = 1;

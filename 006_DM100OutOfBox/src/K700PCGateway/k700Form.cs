@@ -1335,7 +1335,6 @@ namespace K700PCGateway
             g.DrawRoundRectangle(pen1, roundedRectLocation.X - 2, roundedRectLocation.Y - 2, roundedRectSize.Width + 4, roundedRectSize.Height + 4, 6, GraphicsRounds.fourRound);
 
             pen1.Dispose();
-            g.Graphics.Dispose();
         }
 
 
