@@ -1,20 +1,24 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
+using System.Reflection;
+using System.Windows.Forms;
 using ELDALIA.K700.Core.Modules;
 using ELDALIA.K700.MeterInterface;
+using K700PCGateway;
+using Microsoft.Win32;
 using Xunit;
 using MeterLink = ELDALIA.Tests.MeterLinkTests.MeterLink;
+using Settings = ELDALIA.K700.UI.Properties.Settings;
 
 namespace ELDALIA.Tests
 {
     /// <summary>
     /// The meter's internet traffic (issue 5): a refill or balance asked of the meter stand-in reaches the
-    /// data-centre stand-in through the Win32 stand-in, 003's Proxy and NetworkSniffer, and back.
+    /// data-centre stand-in through the Win32 stand-in, 003's Proxy and NetworkSniffer, and back; the main
+    /// program's internet check and proxy settings.
     /// </summary>
     public class RelayTests
     {
@@ -81,38 +85,51 @@ namespace ELDALIA.Tests
         }
 
         [Fact]
-        public void ConnectionCheckSignsOnAtTheDataCentreAndFailsWhenItIsStopped()
+        public void InternetCheckPassesWithTheDataCentreUpAndFailsWhenItDoesNotAnswer()
         {
-            PBServer server;
+            // Windows always has this key, which ApplyIEProxySettings reads (README).
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings"))
+                if (key.GetValue("ProxyEnable") == null)
+                    key.SetValue("ProxyEnable", 0);
             using (DataCentre dataCentre = new DataCentre())
             {
-                server = new PBServer(dataCentre.Url + "/", "PCMC_CIC_0006");
-                server.URI = "t3cometserver.asp";
-                server.PostData = "<SignOnReq><MtrIdtSer>2807479</MtrIdtSer></SignOnReq>\r\n";
-                server.Expect = "<SignonRsp><Status>0</Status><MtrIdtSer>2807479</MtrIdtSer>";
-                Assert.True(server.ExecuteServerRequest());
+                foreach (string check in new string[] { "CIC_DST", "CIC_PBP", "CIC_DLA" })
+                    Settings.Default[check] = dataCentre.Url + "/";
+                Assert.True(K700Utilities.CheckInternetConnectedState());
+                Assert.True(K700Utilities.ApplyIEProxySettings());
+                Assert.True(K700Utilities.ConnectPBServices());
             }
-            Assert.False(server.ExecuteServerRequest());
+            Assert.False(K700Utilities.ConnectPBServices());
         }
 
         [Fact]
-        public void ProxySettingsAreWrittenToTheSettingsFileAndReadBack()
+        public void ProxySettingsSavedInTheInternetSettingDialogAreWrittenAndReadAtTheNextStart()
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MAProxyConfig.xml");
             string original = File.ReadAllText(file);
             try
             {
-                WebProxySettings proxy = new WebProxySettings(EnumWebProxySettingType.Manual, "clerk", "s3cret", true);
-                proxy.AddProtocols(new Protocol("HTTP", "127.0.0.1", 3128));
-                Assert.True(Utils.SaveMAProxyNetworkSettings(new NetworkCommSettings(false, false, proxy, FileTransferMode.HTTP)));
-                Assert.Contains("Address=\"127.0.0.1\"", File.ReadAllText(file));
-
-                ProxyResources.PROXY_HTTP_IP = ProxyResources.PROXY_FTP_IP = "";
-                NetworkCommSettings read = Utils.LoadMAProxyNetworkSettings();
-                Assert.Equal((int)EnumWebProxySettingType.Manual, read.WebProxySetting.SettingsType);
-                Assert.Equal("clerk", read.WebProxySetting.UserName);
-                Assert.Equal(3128, read.WebProxySetting.Protocols[0].Port);
+                using (InternetSetting dialog = new InternetSetting())
+                {
+                    ((RadioButton)dialog.Controls["radioButtonManual"]).Checked = true;
+                    dialog.Controls["textBoxHTTPAddress"].Text = "127.0.0.1";
+                    dialog.Controls["textBoxHTTPPort"].Text = "3128";
+                    ((CheckBox)dialog.Controls["checkBoxUseHttpForAll"]).Checked = true;
+                    dialog.Controls["textBoxUserName"].Text = "clerk";
+                    // A left click on OK, as k700Button takes it.
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(dialog.Controls["k700ButtonOK"], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+                Assert.Contains("<Protocols Type=\"HTTP\" Address=\"127.0.0.1\" Port=\"3128\" />", File.ReadAllText(file));
                 Assert.Equal("127.0.0.1", ProxyResources.PROXY_FTP_IP);
+
+                using (InternetSetting next = new InternetSetting())
+                {
+                    Assert.True(((RadioButton)next.Controls["radioButtonManual"]).Checked);
+                    Assert.Equal("3128", next.Controls["textBoxHTTPPort"].Text);
+                    Assert.Equal("clerk", next.Controls["textBoxUserName"].Text);
+                }
             }
             finally
             {
