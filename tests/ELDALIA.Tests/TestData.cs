@@ -29,6 +29,7 @@ namespace ELDALIA.Tests
                 Directory.Delete(DataFolder, true);
             Copy(RepositoryData, DataFolder);
             Directory.CreateDirectory(Path.Combine(DataFolder, "log"));
+            Directory.CreateDirectory(Path.Combine(DataFolder, "Ftp"));
         }
 
         private static void Copy(string from, string to)

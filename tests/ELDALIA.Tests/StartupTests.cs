@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+using System.Threading;
+using System.Windows.Forms;
+using ELDALIA.K700.Core;
+using ELDALIA.K700.MeterInterface;
+using ELDALIA.K700.UI.K700PCGateway;
+using K700PCGateway;
+using Xunit;
+using Program = ELDALIA.K700.UI.K700PCGateway.Program;
+
+namespace ELDALIA.Tests
+{
+    /// <summary>
+    /// The main program's start (issue 4): Program.Main on the meter stand-in, up to the main window, a switch of
+    /// the meter's feature mode, a meter without its PCN file.
+    /// </summary>
+    [Collection("data folder")]
+    public class StartupTests
+    {
+        public StartupTests()
+        {
+            TestData.Install();
+        }
+
+        /// <summary>
+        /// Runs Program.Main in an application domain of its own (the program keeps its state in statics), on the
+        /// meter stand-in and the data-centre stand-in. watch runs on the program's thread every 200 ms and tells what
+        /// it sees; "done: ..." ends the program as its tray Exit does. Returns the last answer once Main has returned,
+        /// or "timeout: ..." after 90 s. Error boxes that the stand-ins cause are closed.
+        /// </summary>
+        private static string RunProgram(Func<string> watch, params string[] standInArgs)
+        {
+            // A remoting server left by another test would hold the program's IPC port.
+            foreach (IChannel channel in ChannelServices.RegisteredChannels)
+                if (channel is IpcChannel)
+                    ChannelServices.UnregisterChannel(channel);
+            using (DataCentre dataCentre = new DataCentre())
+            using (new StandIn(standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
+            {
+                AppDomain domain = AppDomain.CreateDomain("PCMeterConnect", null, AppDomain.CurrentDomain.SetupInformation);
+                Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+                return runner.Run(watch);
+            }
+        }
+
+        private sealed class Runner : MarshalByRefObject
+        {
+            public string Run(Func<string> watch)
+            {
+                string seen = "nothing";
+                DateTime until = DateTime.Now.AddSeconds(90);
+                bool busy = false, ending = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    if (busy || K700Utilities.mainProgram == null)
+                        return;
+                    busy = true;
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (form.Modal && (ending || form is BuziMessageBox || form is ServerException))
+                            form.DialogResult = DialogResult.Cancel;
+                    if (!ending)
+                    {
+                        seen = watch();
+                        ending = seen.StartsWith("done: ") || DateTime.Now > until;
+                        if (ending)
+                        {
+                            if (DateTime.Now > until)
+                                seen = "timeout: " + seen + " (" + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name)) + ")";
+                            K700Utilities.mainProgram.OnApplicationExit();
+                        }
+                    }
+                    busy = false;
+                };
+                timer.Start();
+                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+                timer.Stop();
+                foreach (IChannel channel in ChannelServices.RegisteredChannels)
+                    ChannelServices.UnregisterChannel(channel);
+                return seen;
+            }
+        }
+
+        private static T Open<T>() where T : Form
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form is T && form.Visible)
+                    return (T)form;
+            return null;
+        }
+
+        /// <summary>The main window once it shows the meter's funds.</summary>
+        private static k700Form MainWindowWithFunds()
+        {
+            k700Form main = Open<k700Form>();
+            return main != null && main.Controls["labelPostageInMeter"].Text == "$125.50" ? main : null;
+        }
+
+        [Fact]
+        public void StartOpensTheMainWindowOnItsPostageTabWithTheMetersFunds()
+        {
+            string seen = RunProgram(delegate
+            {
+                k700Form main = MainWindowWithFunds();
+                if (main == null)
+                    return "no main window";
+                string tabs = "";
+                foreach (string panel in new string[] { "postagePanel", "suppliesPanel", "updatesPanel", "supportPanel", "myMeterPanel" })
+                    tabs += main.Controls.Find(panel, true)[0].Visible ? panel + " " : "";
+                return "done: " + tabs + K700Utilities.configInfo.MeterInfo.meterPcn;
+            }, "--type", "K700", "--setup", "complete");
+
+            Assert.Equal("done: postagePanel K700", seen);
+        }
+
+        /// <summary>Set in the program's domain once the meter has reported its new mode, and once the wait screen showed.</summary>
+        private static bool reported, waited;
+
+        [Fact]
+        public void MeterSwitchedToProxyOnlyClosesTheMainWindowAndIsSaved()
+        {
+            string seen = RunProgram(delegate
+            {
+                if (!reported && MainWindowWithFunds() != null)
+                {
+                    reported = true;
+                    // The meter's answer to the feature query after an update, as the driver receives it.
+                    ProxyEventArgs answer = new ProxyEventArgs(true, "<MeterToPcHostMsg><Cmd>ProxyFeature</Cmd><Status>1</Status></MeterToPcHostMsg>", "", "");
+                    MethodInfo receive = typeof(K700Driver).GetMethod("ReceiveProxyMessage", BindingFlags.NonPublic | BindingFlags.Instance);
+                    new Thread(() => receive.Invoke(K700Utilities.k700Driver, new object[] { answer })).Start();
+                }
+                bool waiting = Open<frmSwitchMode>() != null;
+                waited |= waiting;
+                return waited && !waiting && Open<k700Form>() == null ? "done: " + K700Utilities.AppConfiguredFeature : "waited=" + waited;
+            }, "--type", "K700");
+
+            Assert.Equal("done: " + ConfiguredFeatures.ProxyOnly, seen);
+            Assert.Contains("<ConfiguredMeterFeatures>ProxyOnly</ConfiguredMeterFeatures>",
+                File.ReadAllText(Path.Combine(TestData.DataFolder, "mailstation.xml")));
+        }
+
+        [Fact]
+        public void MeterWhosePcnFileIsMissingIsNotCompatibleAndTheProgramEnds()
+        {
+            File.Delete(Path.Combine(TestData.DataFolder, "PCNS", "DM100.Bin"));
+            string seen = RunProgram(delegate
+            {
+                MeterNotCompatible box = Open<MeterNotCompatible>();
+                if (box != null)
+                    box.DialogResult = DialogResult.OK;
+                return box != null ? "not compatible" : Open<k700Form>() != null ? "done: main window" : "no answer";
+            }, "--type", "DM100", "--setup", "complete");
+
+            Assert.Equal("not compatible", seen);
+        }
+    }
+}
