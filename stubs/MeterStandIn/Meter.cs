@@ -35,6 +35,8 @@ namespace MeterStandIn
         public void Connected(Action<string> send)
         {
             this.send = send;
+            lock (State)
+                SetupStarting();
         }
 
         /// <summary>Sends a message the meter makes on its own (not an answer).</summary>
