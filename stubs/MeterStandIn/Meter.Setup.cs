@@ -50,7 +50,6 @@ namespace MeterStandIn
             if (State.SetupStarted)
                 return;
             State.SetupStarted = true;
-            stepWatch = new Timer(WatchSteps, null, 1000, 1000);
             switch (State.Type)
             {
                 case MeterType.K700:
@@ -67,6 +66,8 @@ namespace MeterStandIn
                     StepAfter(StartSeconds, G900Ready);
                     break;
             }
+            State.WalkedStep = State.OutOfBoxStep;
+            stepWatch = new Timer(WatchSteps, null, 1000, 1000);
         }
 
         /// <summary>The meter shows another out-of-box screen and tells the PC.</summary>
