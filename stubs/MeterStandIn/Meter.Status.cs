@@ -15,12 +15,13 @@ namespace MeterStandIn
             get { return State.SetupComplete ? State.Status : State.OutOfBoxStep; }
         }
 
-        /// <summary>Warning numbers (1 low ink, 3 low funds) the state calls for.</summary>
+        /// <summary>Warning numbers (1 low ink, 3 low funds, 4 inspection due) the state calls for.</summary>
         protected List<int> Warnings()
         {
             List<int> w = new List<int>();
             if (State.InkInstalled && State.InkLevel < 15) w.Add(1);
             if (State.SetupComplete && State.DescendingRegister < State.LowFundsWarning) w.Add(3);
+            if (State.SetupComplete && State.InspectionDue) w.Add(4);
             return w;
         }
 
@@ -44,6 +45,9 @@ namespace MeterStandIn
                 case 1: return "Meter idle";
                 case 2: return "Meter busy";
                 case 3: return "Meter locked";
+                case 6: return "Checking for updates";
+                case 7: return "Downloading updates";
+                case 8: return "Installing updates";
                 default: return "Meter status " + status;
             }
         }

@@ -5,10 +5,12 @@
 //
 //   mono MeterStandIn.exe [--type K700|DM100|G900] [--pcn PCN] [--serial NUMBER]
 //                         [--setup complete|incomplete] [--port N] [--datacenter URL]
+//                         [--updates UIC,RM,...] [--last-inspection DAYS]
 //
 // The port defaults to METER_STANDIN_PORT, else 45700; --port 0 takes a free one. The data centre
-// (stubs/DataCenterStandIn) defaults to http://127.0.0.1:8780. The first line
-// printed is "MeterStandIn listening on 127.0.0.1:<port>".
+// (stubs/DataCenterStandIn) defaults to http://127.0.0.1:8780. --updates lists the updates waiting
+// for the meter, --last-inspection the days since its last inspection (default 30; one is due
+// after 90). The first line printed is "MeterStandIn listening on 127.0.0.1:<port>".
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -35,6 +37,8 @@ namespace MeterStandIn
                     case "--setup": state.SetupComplete = args[i + 1] == "complete"; break;
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--datacenter": state.DataCenterUrl = args[i + 1]; break;
+                    case "--updates": state.PendingUpdates.AddRange(args[i + 1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); break;
+                    case "--last-inspection": state.LastInspection = DateTime.Now.AddDays(-int.Parse(args[i + 1])); break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);
                         return 2;
