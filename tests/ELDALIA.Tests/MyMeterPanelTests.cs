@@ -101,18 +101,27 @@ namespace ELDALIA.Tests
         }
 
         /// <summary>
-        /// The main window's My Meter panel connected to a stand-in meter whose setup is complete.
-        /// The driver's events reach the panel through K700Utilities on this thread; dialogs the
-        /// panel opens are closed as they appear.
+        /// The main window's My Meter panel (or another of its panels, UpdatesPanelTests) connected to
+        /// a stand-in meter whose setup is complete. The driver's events reach the panel through
+        /// K700Utilities on this thread; dialogs the panel opens are closed as they appear.
         /// </summary>
-        public sealed class MyMeterTab : IDisposable
+        public class MyMeterTab : IDisposable
         {
             internal readonly StandIn Standin;
             private readonly k700Form form;
             private readonly object panel;
             private readonly System.Windows.Forms.Timer dialogCloser = new System.Windows.Forms.Timer();
 
-            public MyMeterTab()
+            public MyMeterTab() : this("myMeterPanel", "--type", "K700", "--setup", "complete")
+            {
+                // What the program's start keeps of the meter's answers, and the panel's Load.
+                K700Utilities.configInfo.MeterInfo = K700Utilities.K700MeterInfo;
+                Click("MyMeterPanel_Load");
+                ((MyMeterPanel.MyMeterPanel)panel).Init();
+            }
+
+            /// <summary>The main window's panel of this name, on a meter stand-in started with these arguments.</summary>
+            internal MyMeterTab(string panelName, params string[] standInArgs)
             {
                 TestData.Install();
                 dialogCloser.Interval = 300;
@@ -127,7 +136,7 @@ namespace ELDALIA.Tests
                 FieldInfo setting = typeof(K700Utilities).GetField("objSetting");
                 setting.SetValue(null, setting.FieldType.GetMethod("ReadFromBinary").Invoke(null,
                     new object[] { System.IO.Path.Combine(TestData.DataFolder, "PCNS", "K700.Bin") }));
-                Standin = new StandIn("--type", "K700", "--setup", "complete");
+                Standin = new StandIn(standInArgs);
                 // K700Utilities hands the driver's events to the UI thread through the program's
                 // form; a bare form stands for it here.
                 Program program = (Program)FormatterServices.GetUninitializedObject(typeof(Program));
@@ -143,12 +152,7 @@ namespace ELDALIA.Tests
                     && K700Utilities.K700MeterStatus.status == K700.MeterInterface.K700StatusEnum.MeterIdle));
 
                 form = new k700Form();
-                panel = Field(form, "myMeterPanel");
-                // What the program's start keeps of the meter's answers, and the panel's Load.
-                K700Utilities.configInfo.MeterInfo = K700Utilities.K700MeterInfo;
-                Click("MyMeterPanel_Load");
-                ((MyMeterPanel.MyMeterPanel)panel).Init();
-
+                panel = Field(form, panelName);
             }
 
             public T Get<T>(string name)
@@ -158,7 +162,7 @@ namespace ELDALIA.Tests
 
             public void Click(string handler)
             {
-                typeof(MyMeterPanel.MyMeterPanel).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                panel.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(panel, new object[] { null, EventArgs.Empty });
             }
 
@@ -186,6 +190,10 @@ namespace ELDALIA.Tests
                 form.Dispose();
                 K700Utilities.OperationInProgress = false;
                 K700Utilities.DisconnnectFromMeter();
+                // As MeterLink.StopProxy: the link is closed before the stand-in ends, so no
+                // reconnect poller is left behind for the next connection.
+                Standin.WaitFor("PC disconnected", 1);
+                Thread.Sleep(500);
                 Standin.Dispose();
             }
         }
