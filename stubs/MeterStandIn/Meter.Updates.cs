@@ -2,7 +2,8 @@
 // check-in with its data centre, which also counts as its inspection: it reports the updates
 // waiting for it (--updates); GetUpdates downloads and installs them (statuses 7 and 8, then
 // InstallComplete), after which none are waiting. The PC sets and reads the way the meter
-// downloads its files (SetDownloadMethod, GetDownloadMethod).
+// downloads its files (SetDownloadMethod, GetDownloadMethod). What the meter sends later goes to
+// the connection that asked.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,13 +24,13 @@ namespace MeterStandIn
             if (!State.SetupComplete)
                 return UpdatesAvailable();
             State.Status = CheckingForUpdates;
-            Later(delegate
+            Later(delegate(Action<string> send)
             {
                 State.LastInspection = State.Now;
                 Console.WriteLine("inspection recorded " + State.LastInspection.ToString("u"));
-                Send(UpdatesAvailable());
+                send(UpdatesAvailable());
                 State.Status = 1;
-                Send(ReportStatus(null));
+                send(ReportStatus(null));
             });
             return ReportStatus(null);
         }
@@ -49,19 +50,19 @@ namespace MeterStandIn
             if (Text(msg, "Status") != "0" || State.PendingUpdates.Count == 0 || !State.SetupComplete)
                 return ReportStatus(null);
             State.Status = DownloadingUpdates;
-            Later(delegate
+            Later(delegate(Action<string> send)
             {
                 State.Status = InstallingUpdates;
-                Send(ReportStatus(null));
+                send(ReportStatus(null));
                 Later(delegate
                 {
                     foreach (string update in State.PendingUpdates)
                         State.InstalledUpdates.Add(new KeyValuePair<DateTime, string>(State.Now, update));
                     Console.WriteLine("installed " + string.Join(",", State.PendingUpdates));
                     State.PendingUpdates.Clear();
-                    Send(Reply("InstallComplete", new XElement("Status", 0)));
+                    send(Reply("InstallComplete", new XElement("Status", 0)));
                     State.Status = 1;
-                    Send(ReportStatus(null));
+                    send(ReportStatus(null));
                 });
             });
             return ReportStatus(null);
@@ -80,15 +81,19 @@ namespace MeterStandIn
             return Reply("FileDnldSetting", new XElement("Method", State.DownloadMethod));
         }
 
-        /// <summary>The meter's own work: runs the action (under the state's lock) a few seconds after the answer.</summary>
-        private void Later(Action action)
+        /// <summary>
+        /// The meter's own work: runs the action (under the state's lock) a few seconds after the
+        /// answer, handing it the connection that asked.
+        /// </summary>
+        private void Later(Action<Action<string>> action)
         {
+            Action<string> to = Requester;
             Timer timer = null;
             timer = new Timer(delegate
             {
                 timer.Dispose();
                 lock (State)
-                    action();
+                    action(to);
             }, null, WorkSeconds * 1000, Timeout.Infinite);
         }
     }

@@ -22,6 +22,8 @@ namespace MeterStandIn
         public readonly MeterState State;
         private readonly Dictionary<string, MethodInfo> handlers = new Dictionary<string, MethodInfo>();
         private Action<string> send;
+        /// <summary>The connection whose command is being handled.</summary>
+        protected Action<string> Requester;
 
         public Meter(MeterState state)
         {
@@ -55,6 +57,7 @@ namespace MeterStandIn
             {
                 try
                 {
+                    Requester = reply;
                     XmlDocument doc = new XmlDocument();
                     doc.LoadXml(text);
                     XmlElement msg = doc.DocumentElement;

@@ -42,7 +42,8 @@ namespace ELDALIA.Tests
                 ListBox list = tab.Get<ListBox>("listBoxUpdates");
                 Label status = tab.Get<Label>("labelStatus");
                 tab.Click("k700LabelCheckForUpdates_Click");
-                Assert.True(tab.Pump(() => !K700Utilities.OperationInProgress && list.Items.Count == 1));
+                Assert.True(tab.Pump(() => !K700Utilities.OperationInProgress));
+                Assert.Equal(new object[] { Resources.RMText }, list.Items.Cast<object>());
 
                 tab.Click("k700LabelUpdateMeter_Click");
                 Assert.True(tab.Pump(() => !K700Utilities.OperationInProgress, 30));
