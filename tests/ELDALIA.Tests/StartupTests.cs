@@ -40,11 +40,16 @@ namespace ELDALIA.Tests
                 if (channel is IpcChannel)
                     ChannelServices.UnregisterChannel(channel);
             using (DataCentre dataCentre = new DataCentre())
-            using (new StandIn(standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
+            using (StandIn standIn = new StandIn(standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
             {
                 AppDomain domain = AppDomain.CreateDomain("PCMeterConnect", null, AppDomain.CurrentDomain.SetupInformation);
                 Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                return runner.Run(watch);
+                string seen = runner.Run(watch);
+                // As MeterLink.StopProxy: the program's link is closed before the stand-in ends, so no
+                // reconnect poller is left behind for the next test's meter.
+                standIn.WaitFor("PC disconnected", standIn.Count("PC connected"));
+                Thread.Sleep(500);
+                return seen;
             }
         }
 
