@@ -7,8 +7,14 @@
 // and the requests of the program's connection check (006 K700Utilities.ConnectPBServices
 // through 003's PBServer): GET dstproduct.asp, POST t3cometserver.asp (a SignOnReq), GET
 // prdupdate.dll. Answers are "Name=value;..." text, which the meter reads inside its XML messages.
+// It is also the PC software update server (006's AutoUpdateManager, Settings.CIC_DLA):
+//   POST prdupdate.dll  an AppClientManifest (PrdPcn, PCID, the software installed on the PC)
+//                       -> a WorkflowManager listing each file of the --pc-update folder whose part
+//                          (file name without extension) the PC lacks at version --pc-version
+//   GET  /pcupdate/FILE the file's bytes
 //
 //   mono DataCenterStandIn.exe [--port N] [--account NUMBER] [--funds AMOUNT] [--credit AMOUNT]
+//                              [--pc-update FOLDER] [--pc-version VERSION]
 //
 // The port defaults to DATACENTER_STANDIN_PORT, else 8780; --port 0 takes a free one. The first
 // line printed is "DataCenterStandIn listening on 127.0.0.1:<port>"; then each request (<-) and
@@ -16,11 +22,14 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Xml.Linq;
 
 namespace DataCenterStandIn
 {
@@ -28,12 +37,13 @@ namespace DataCenterStandIn
     {
         private static string account = "12345678";
         private static decimal funds = 500.00m, credit = 0.00m;
-        private static int sessions;
+        private static int sessions, port;
+        private static string pcUpdate, pcVersion = "1.0";
 
         public static int Main(string[] args)
         {
             string env = Environment.GetEnvironmentVariable("DATACENTER_STANDIN_PORT");
-            int port = string.IsNullOrEmpty(env) ? 8780 : int.Parse(env);
+            port = string.IsNullOrEmpty(env) ? 8780 : int.Parse(env);
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -42,6 +52,8 @@ namespace DataCenterStandIn
                     case "--account": account = args[i + 1]; break;
                     case "--funds": funds = decimal.Parse(args[i + 1], CultureInfo.InvariantCulture); break;
                     case "--credit": credit = decimal.Parse(args[i + 1], CultureInfo.InvariantCulture); break;
+                    case "--pc-update": pcUpdate = args[i + 1]; break;
+                    case "--pc-version": pcVersion = args[i + 1]; break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);
                         return 2;
@@ -49,8 +61,10 @@ namespace DataCenterStandIn
             }
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
+            port = ((IPEndPoint)listener.LocalEndpoint).Port;
             Console.WriteLine("DataCenterStandIn listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
-            Console.WriteLine("account " + account + " funds " + Money(funds) + " credit " + Money(credit));
+            Console.WriteLine("account " + account + " funds " + Money(funds) + " credit " + Money(credit) +
+                              (pcUpdate == null ? "" : ", PC software " + pcVersion + " in " + pcUpdate));
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
@@ -88,6 +102,20 @@ namespace DataCenterStandIn
                 string path = request[1];
                 int query = path.IndexOf('?');
                 if (query >= 0) path = path.Substring(0, query);
+                if (request[0] == "GET" && path.StartsWith("/pcupdate/") && pcUpdate != null)
+                {
+                    string file = Path.Combine(pcUpdate, Path.GetFileName(Uri.UnescapeDataString(path)));
+                    if (File.Exists(file))
+                    {
+                        byte[] bytes = File.ReadAllBytes(file);
+                        Write(stream, "HTTP/1.1 200 OK\r\nContent-Type: application/octet-stream\r\nContent-Length: " + bytes.Length +
+                                      "\r\nConnection: close\r\n\r\n");
+                        stream.Write(bytes, 0, bytes.Length);
+                        Console.WriteLine("<- GET " + path + "\n-> 200 OK " + bytes.Length + " bytes");
+                        client.Close();
+                        return;
+                    }
+                }
                 path = path.Substring(path.LastIndexOf('/') + 1);
                 Console.WriteLine("<- " + request[0] + " /" + path + " " + text.Trim());
 
@@ -153,7 +181,9 @@ namespace DataCenterStandIn
                     case "GET dstproduct.asp":
                         return "Status=0;Service=DST;Account=" + account + ";Time=" + DateTime.Now.ToString("s", CultureInfo.InvariantCulture);
                     case "GET prdupdate.dll":
-                        return "Status=0;Service=PRD;Updates=0";
+                        return "Status=0;Service=PRD;Updates=" + Packages().Length;
+                    case "POST prdupdate.dll":
+                        return PcUpdates(XElement.Parse(body.Substring(body.IndexOf('<'))));  // after the UTF-8 mark read as ASCII
                     case "POST t3cometserver.asp":
                         Match serial = Regex.Match(body, "<MtrIdtSer>([^<]*)</MtrIdtSer>");
                         if (!serial.Success)
@@ -164,6 +194,34 @@ namespace DataCenterStandIn
                         return null;
                 }
             }
+        }
+
+        private static string[] Packages()
+        {
+            return pcUpdate == null ? new string[0] : Directory.GetFiles(pcUpdate).OrderBy(f => f).ToArray();
+        }
+
+        /// <summary>
+        /// The workflow of the PC software update for the PC whose client manifest this is: every package whose
+        /// part the PC has not installed at the offered version, still to download and install.
+        /// </summary>
+        private static string PcUpdates(XElement client)
+        {
+            XElement requests = client.Element("FileUpdateRequests");
+            XElement state = new XElement("WorkFlowStateObject",
+                new XElement("PrdPcn", (string)requests.Element("PrdPcn")), new XElement("PCID", (string)requests.Element("PCID")));
+            foreach (string file in Packages())
+            {
+                string part = Path.GetFileNameWithoutExtension(file);
+                if (requests.Elements("Software").Any(s => (string)s.Element("SoftPrt") == part && (string)s.Element("SoftVer") == pcVersion))
+                    continue;
+                state.Add(new XElement("WorkflowList", new XAttribute("Type", "PCMC"),
+                    new XElement("SoftPrt", part), new XElement("SoftVer", pcVersion), new XElement("FileName", Path.GetFileName(file)),
+                    new XElement("FileSize", new FileInfo(file).Length), new XElement("UpdateMode", "Silent"),
+                    new XElement("FilePath", "http://127.0.0.1:" + port + "/pcupdate/"),
+                    new XElement("DownloadStatus", "P"), new XElement("DownloadedLocation", ""), new XElement("InstallationStatus", "P")));
+            }
+            return new XElement("WorkflowManager", state).ToString(SaveOptions.DisableFormatting);
         }
 
         private static string Funds(int status, string desc)

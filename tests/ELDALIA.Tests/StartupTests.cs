@@ -35,23 +35,33 @@ namespace ELDALIA.Tests
         /// </summary>
         private static string RunProgram(Func<string> watch, params string[] standInArgs)
         {
+            return RunProgram(new string[0], new string[0], watch, standInArgs);
+        }
+
+        /// <summary>
+        /// The same with Main's arguments and the data-centre stand-in's, which the program's update check
+        /// (Settings.CIC_DLA) also calls.
+        /// </summary>
+        internal static string RunProgram(string[] mainArgs, string[] dataCentreArgs, Func<string> watch, params string[] standInArgs)
+        {
             // A remoting server left by another test would hold the program's IPC port.
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
                 if (channel is IpcChannel)
                     ChannelServices.UnregisterChannel(channel);
-            using (DataCentre dataCentre = new DataCentre())
+            using (DataCentre dataCentre = new DataCentre(dataCentreArgs))
             using (new StandIn(standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
             {
                 AppDomain domain = AppDomain.CreateDomain("PCMeterConnect", null, AppDomain.CurrentDomain.SetupInformation);
                 Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                return runner.Run(watch);
+                return runner.Run(watch, mainArgs, dataCentre.Url + "/");
             }
         }
 
         private sealed class Runner : MarshalByRefObject
         {
-            public string Run(Func<string> watch)
+            public string Run(Func<string> watch, string[] mainArgs, string dataCentre)
             {
+                ELDALIA.K700.UI.Properties.Settings.Default["CIC_DLA"] = dataCentre;
                 string seen = "nothing";
                 DateTime until = DateTime.Now.AddSeconds(90);
                 bool busy = false, ending = false;
@@ -79,7 +89,7 @@ namespace ELDALIA.Tests
                     busy = false;
                 };
                 timer.Start();
-                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { mainArgs });
                 timer.Stop();
                 foreach (IChannel channel in ChannelServices.RegisteredChannels)
                     ChannelServices.UnregisterChannel(channel);
@@ -87,7 +97,7 @@ namespace ELDALIA.Tests
             }
         }
 
-        private static T Open<T>() where T : Form
+        internal static T Open<T>() where T : Form
         {
             foreach (Form form in Application.OpenForms)
                 if (form is T && form.Visible)
@@ -96,7 +106,7 @@ namespace ELDALIA.Tests
         }
 
         /// <summary>The main window once it shows the meter's funds.</summary>
-        private static k700Form MainWindowWithFunds()
+        internal static k700Form MainWindowWithFunds()
         {
             k700Form main = Open<k700Form>();
             return main != null && main.Controls["labelPostageInMeter"].Text == "$125.50" ? main : null;
@@ -122,6 +132,14 @@ namespace ELDALIA.Tests
         /// <summary>Set in the program's domain once the meter has reported its new mode, and once the wait screen showed.</summary>
         private static bool reported, waited;
 
+        /// <summary>The meter's answer to the feature query after an update (proxy only), as the driver receives it.</summary>
+        internal static void MeterReportsProxyOnly()
+        {
+            ProxyEventArgs answer = new ProxyEventArgs(true, "<MeterToPcHostMsg><Cmd>ProxyFeature</Cmd><Status>1</Status></MeterToPcHostMsg>", "", "");
+            MethodInfo receive = typeof(K700Driver).GetMethod("ReceiveProxyMessage", BindingFlags.NonPublic | BindingFlags.Instance);
+            new Thread(() => receive.Invoke(K700Utilities.k700Driver, new object[] { answer })).Start();
+        }
+
         [Fact]
         public void MeterSwitchedToProxyOnlyClosesTheMainWindowAndIsSaved()
         {
@@ -130,10 +148,7 @@ namespace ELDALIA.Tests
                 if (!reported && MainWindowWithFunds() != null)
                 {
                     reported = true;
-                    // The meter's answer to the feature query after an update, as the driver receives it.
-                    ProxyEventArgs answer = new ProxyEventArgs(true, "<MeterToPcHostMsg><Cmd>ProxyFeature</Cmd><Status>1</Status></MeterToPcHostMsg>", "", "");
-                    MethodInfo receive = typeof(K700Driver).GetMethod("ReceiveProxyMessage", BindingFlags.NonPublic | BindingFlags.Instance);
-                    new Thread(() => receive.Invoke(K700Utilities.k700Driver, new object[] { answer })).Start();
+                    MeterReportsProxyOnly();
                 }
                 bool waiting = Open<frmSwitchMode>() != null;
                 waited |= waiting;

@@ -2505,7 +2505,10 @@ namespace ELDALIA.K700.UI.K700PCGateway
 
                 }
             }
-            System.Windows.Forms.Application.DoEvents();
+            // Once the installation has closed this form, Mono's DoEvents would take the quit message
+            // meant for the message loop, and the program would not end.
+            if (!IsDisposed)
+                System.Windows.Forms.Application.DoEvents();
         }
         
         /// <summary>
@@ -2806,7 +2809,9 @@ namespace ELDALIA.K700.UI.K700PCGateway
 
         private void UpdatePCSoftware()
         {
-            
+            K700Utilities.OperationInProgress = true;
+            TSMIUpdatePCSoftware.Enabled = false;
+            autoUpdateManager = new AutoUpdateManager(onAutoUpdateEvent);
         }
 
         private void SystemEvents_PowerModeChanged(object sender, PowerModeChangedEventArgs e)
