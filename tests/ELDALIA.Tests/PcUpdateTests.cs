@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ELDALIA.AutoUpdateInstaller;
 using ELDALIA.K700.UI.K700PCGateway;
@@ -102,14 +103,29 @@ namespace ELDALIA.Tests
         {
             File.WriteAllText(Path.Combine(packages, "PCMeterConnect.msi"), "package 2.1");
 
+            // The program started again with DONE, seen while it runs (without its meter it may not run for long).
+            Process restarted = null;
+            DateTime until = DateTime.MaxValue;
+            Thread watcher = new Thread(delegate()
+            {
+                while (restarted == null && DateTime.Now < until)
+                {
+                    restarted = Process.GetProcesses().FirstOrDefault(p =>
+                    {
+                        try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").EndsWith("PCMeterConnect.exe\0DONE\0"); }
+                        catch (IOException) { return false; }
+                    });
+                    Thread.Sleep(50);
+                }
+            });
+            watcher.Start();
             string seen = StartupTests.RunProgram(new string[0], new string[] { "--pc-update", packages, "--pc-version", "2.1" },
                 UpdateFromTheTray, "--type", "K700", "--setup", "complete");
+            until = DateTime.Now.AddSeconds(5);
+            watcher.Join();
+            try { restarted.Kill(); } catch (Exception) { }
 
-            // The program ended by itself, and started itself again with DONE.
-            Process restarted = Process.GetProcesses().FirstOrDefault(p =>
-                File.Exists("/proc/" + p.Id + "/cmdline") && File.ReadAllText("/proc/" + p.Id + "/cmdline").EndsWith("PCMeterConnect.exe\0DONE\0"));
-            if (restarted != null)
-                restarted.Kill();
+            // The program ended by itself after the click.
             Assert.StartsWith("step 2: ", seen);
             Assert.NotNull(restarted);
             Assert.Contains("/PCMeterConnect.msi (11 bytes)", File.ReadAllText(installs));
