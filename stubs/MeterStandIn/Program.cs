@@ -38,6 +38,7 @@ namespace MeterStandIn
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--datacenter": state.DataCenterUrl = args[i + 1]; break;
                     case "--updates": state.PendingUpdates.AddRange(args[i + 1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); break;
+                    case "--features": state.ConfiguredFeatures = int.Parse(args[i + 1]); break;
                     case "--last-inspection": state.LastInspection = DateTime.Now.AddDays(-int.Parse(args[i + 1])); break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);
