@@ -144,17 +144,20 @@ namespace MeterStandIn
         }
 
         /// <summary>
-        /// Calls a data-centre service on a thread of its own (the answers come in through this
-        /// connection's messages); then, under the state's lock, takes the account's funds from the
-        /// answer and hands it (null when the data centre was not reached) to done.
+        /// Calls a data-centre service on a thread of its own, once the meter has reached it
+        /// (CallSetupTime; the answers come in through this connection's messages); then, under the
+        /// state's lock, takes the account's funds from the answer and hands it (null when the data
+        /// centre was not reached) to done.
         /// </summary>
         private void Call(string service, string fields, Action<Dictionary<string, string>> done)
         {
             State.Calling = true;
             string url = State.DataCenterUrl;
             string body = "Account=" + State.DataCenterAccount + ";Serial=" + State.Serial + fields;
+            int setup = State.CallSetupTime;
             Thread t = new Thread(delegate()
             {
+                Thread.Sleep(setup);
                 Dictionary<string, string> answer = Exchange(url, "/" + service, body);
                 lock (State)
                 {

@@ -1,12 +1,7 @@
 using System;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Threading;
 using System.Windows.Forms;
-using ELDALIA.K700.UI.K700PCGateway;
 using K700PCGateway;
 using Xunit;
-using Program = ELDALIA.K700.UI.K700PCGateway.Program;
 
 namespace ELDALIA.Tests
 {
@@ -100,93 +95,26 @@ namespace ELDALIA.Tests
             }
         }
 
-        /// <summary>
-        /// The main window's My Meter panel connected to a stand-in meter whose setup is complete.
-        /// The driver's events reach the panel through K700Utilities on this thread; dialogs the
-        /// panel opens are closed as they appear.
-        /// </summary>
-        public sealed class MyMeterTab : IDisposable
+        /// <summary>The main window's My Meter panel, loaded and opened (MainWindow).</summary>
+        public sealed class MyMeterTab : MainWindow
         {
-            internal readonly StandIn Standin;
-            private readonly k700Form form;
             private readonly object panel;
-            private readonly System.Windows.Forms.Timer dialogCloser = new System.Windows.Forms.Timer();
 
             public MyMeterTab()
             {
-                TestData.Install();
-                dialogCloser.Interval = 300;
-                dialogCloser.Tick += delegate
-                {
-                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                        if (f.Modal)
-                            f.Close();
-                };
-                dialogCloser.Start();
-                // The settings of the meter's PCN file, as the program's start reads them.
-                FieldInfo setting = typeof(K700Utilities).GetField("objSetting");
-                setting.SetValue(null, setting.FieldType.GetMethod("ReadFromBinary").Invoke(null,
-                    new object[] { System.IO.Path.Combine(TestData.DataFolder, "PCNS", "K700.Bin") }));
-                Standin = new StandIn("--type", "K700", "--setup", "complete");
-                // K700Utilities hands the driver's events to the UI thread through the program's
-                // form; a bare form stands for it here.
-                Program program = (Program)FormatterServices.GetUninitializedObject(typeof(Program));
-                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(program, null);
-                IntPtr handle = program.Handle;
-                K700Utilities.mainProgram = program;
-                Assert.True(K700Utilities.ConnectToMeter());
-                Assert.True(Pump(() => K700Utilities.USBConnection));
-                // The program's start-up queries, which its own form would chain.
-                K700Utilities.GetMeterInfo();
-                K700Utilities.GetMeterStatus();
-                Assert.True(Pump(() => K700Utilities.K700MeterInfo.meterPcn == "K700"
-                    && K700Utilities.K700MeterStatus.status == K700.MeterInterface.K700StatusEnum.MeterIdle));
-
-                form = new k700Form();
-                panel = Field(form, "myMeterPanel");
-                // What the program's start keeps of the meter's answers, and the panel's Load.
-                K700Utilities.configInfo.MeterInfo = K700Utilities.K700MeterInfo;
+                panel = Panel("myMeterPanel");
                 Click("MyMeterPanel_Load");
                 ((MyMeterPanel.MyMeterPanel)panel).Init();
-
             }
 
             public T Get<T>(string name)
             {
-                return (T)Field(panel, name);
+                return Get<T>(panel, name);
             }
 
             public void Click(string handler)
             {
-                typeof(MyMeterPanel.MyMeterPanel).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(panel, new object[] { null, EventArgs.Empty });
-            }
-
-            public bool Pump(Func<bool> done, int seconds = 20)
-            {
-                DateTime until = DateTime.Now.AddSeconds(seconds);
-                while (!done())
-                {
-                    if (DateTime.Now > until)
-                        return false;
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                return true;
-            }
-
-            private static object Field(object owner, string name)
-            {
-                return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-            }
-
-            public void Dispose()
-            {
-                dialogCloser.Dispose();
-                form.Dispose();
-                K700Utilities.OperationInProgress = false;
-                K700Utilities.DisconnnectFromMeter();
-                Standin.Dispose();
+                Click(panel, handler);
             }
         }
     }
