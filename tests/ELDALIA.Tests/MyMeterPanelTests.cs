@@ -95,6 +95,24 @@ namespace ELDALIA.Tests
             }
         }
 
+        [Fact]
+        public void FundsWarningLevelsSetAreReadBack()
+        {
+            TextBox low = tab.Get<TextBox>("textBoxLow"), high = tab.Get<TextBox>("textBoxHigh");
+            tab.Click("k700LabelWarning_LabelClick");
+            Assert.True(tab.Pump(() => low.Text == "20.00" && !K700Utilities.OperationInProgress));
+            Assert.Equal("10.00", high.Text);
+
+            low.Text = "35.5";
+            high.Text = "25";
+            tab.Click("k700ButtonApplyWarning_ButtonClick");
+            Assert.True(tab.Pump(() => tab.Shows(tab.Get<Control>("k700LabelSetFundsSuccess")) && !K700Utilities.OperationInProgress));
+
+            tab.Click("k700LabelWarning_LabelClick");
+            Assert.True(tab.Pump(() => low.Text == "35.50" && !K700Utilities.OperationInProgress));
+            Assert.Equal("25.00", high.Text);
+        }
+
         /// <summary>The main window's My Meter panel, loaded and opened (MainWindow).</summary>
         public sealed class MyMeterTab : MainWindow
         {
