@@ -354,6 +354,9 @@ namespace MyMeterPanel
             // 
             // panelControls: My Meter menu and its sub-panels
             // 
+            // Sized as the panel itself before the anchored sub-panels go in: a docked panel keeps its
+            // default size until it is first laid out.
+            this.panelControls.Size = new Size(560, 300);
             this.panelControls.Controls.Add(this.panelMeterSettings);
             this.panelControls.Controls.Add(this.panelRefillHistory);
             this.panelControls.Controls.Add(this.panelAccountReports);
@@ -428,6 +431,7 @@ namespace MyMeterPanel
             // 
             // panelMyMeter: meter settings menu and its sub-panels
             // 
+            this.panelMyMeter.Size = new Size(560, 300);
             this.panelMyMeter.Controls.Add(this.panelDateTime);
             this.panelMyMeter.Controls.Add(this.panelAdInscription);
             this.panelMyMeter.Controls.Add(this.panelWarning);
@@ -727,7 +731,7 @@ namespace MyMeterPanel
             list.HeaderStyle = ColumnHeaderStyle.None;
             list.Location = new Point(0, 46);
             list.Name = name;
-            list.Size = new Size(330, 206);
+            list.Size = new Size(330, 196);
             list.View = View.Details;
         }
 
@@ -736,7 +740,7 @@ namespace MyMeterPanel
             button.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             button.Name = name;
             button.Text = text;
-            button.Location = new Point(330 - 10 - button.Width, 258);
+            button.Location = new Point(330 - 10 - button.Width, 284 - 4 - button.Height);
             button.ButtonClick += click;
         }
 
