@@ -30,6 +30,7 @@ namespace MyMeterPanel
             // k700ButtonClose
             // 
             this.k700ButtonClose.Name = "k700ButtonClose";
+            this.k700ButtonClose.State = K700Button.K700ButtonState.normal;
             this.k700ButtonClose.Text = "Close";
             this.k700ButtonClose.Location = new Point(488 - this.k700ButtonClose.Width, 284);
             this.k700ButtonClose.ButtonClick += new System.EventHandler(this.k700ButtonClose_ButtonClick);
@@ -37,6 +38,7 @@ namespace MyMeterPanel
             // k700ButtonPrint
             // 
             this.k700ButtonPrint.Name = "k700ButtonPrint";
+            this.k700ButtonPrint.State = K700Button.K700ButtonState.normal;
             this.k700ButtonPrint.Text = "Print";
             this.k700ButtonPrint.Location = new Point(this.k700ButtonClose.Left - 10 - this.k700ButtonPrint.Width, 284);
             this.k700ButtonPrint.ButtonClick += new System.EventHandler(this.k700ButtonPrint_ButtonClick);

@@ -58,6 +58,7 @@ namespace MyMeterPanel
             // k700ButtonOK
             // 
             this.k700ButtonOK.Name = "k700ButtonOK";
+            this.k700ButtonOK.State = K700Button.K700ButtonState.normal;
             this.k700ButtonOK.Text = "OK";
             this.k700ButtonOK.Location = new Point(260, 100);
             this.k700ButtonOK.ButtonClick += new System.EventHandler(this.k700ButtonOK_ButtonClick);

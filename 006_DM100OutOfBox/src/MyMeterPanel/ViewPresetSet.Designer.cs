@@ -99,6 +99,7 @@ namespace MyMeterPanel
             // k700ButtonClose
             // 
             this.k700ButtonClose.Name = "k700ButtonClose";
+            this.k700ButtonClose.State = K700Button.K700ButtonState.normal;
             this.k700ButtonClose.Text = "Close";
             this.k700ButtonClose.Location = new Point(490 - this.k700ButtonClose.Width, 224);
             this.k700ButtonClose.ButtonClick += new System.EventHandler(this.k700ButtonClose_ButtonClick);
