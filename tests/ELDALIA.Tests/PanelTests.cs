@@ -177,13 +177,16 @@ namespace ELDALIA.Tests
             typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(program, null);
             IntPtr handle = program.Handle;
             K700Utilities.mainProgram = program;
-            Assert.True(K700Utilities.ConnectToMeter());
-            Assert.True(Pump(() => K700Utilities.USBConnection));
+            Assert.True(K700Utilities.ConnectToMeter(), "meter link");
+            Assert.True(Pump(() => K700Utilities.USBConnection), "USB connection");
+            // The program domains of the start-up tests keep their meter links, which reconnect to the
+            // port named here and would take the meter's own messages: they find none now.
+            Environment.SetEnvironmentVariable("METER_STANDIN_PORT", DataCentre.FreePort().ToString());
             // The program's start-up queries, which its own form would chain.
             K700Utilities.GetMeterInfo();
             K700Utilities.GetMeterStatus();
             Assert.True(Pump(() => K700Utilities.K700MeterInfo.meterPcn == "K700"
-                && K700Utilities.K700MeterStatus.status == K700.MeterInterface.K700StatusEnum.MeterIdle));
+                && K700Utilities.K700MeterStatus.status == K700.MeterInterface.K700StatusEnum.MeterIdle), "meter information");
 
             form = new k700Form();
             // What the program's start keeps of the meter's answers.
@@ -245,6 +248,9 @@ namespace ELDALIA.Tests
             form.Dispose();
             K700Utilities.OperationInProgress = false;
             K700Utilities.DisconnnectFromMeter();
+            // The link closes on a thread of its own: the next fixture's link waits for it.
+            Standin.WaitFor("PC disconnected", 1);
+            Thread.Sleep(500);
             Standin.Dispose();
             dataCentre.Dispose();
         }
