@@ -1,12 +1,7 @@
 using System;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Threading;
 using System.Windows.Forms;
-using ELDALIA.K700.UI.K700PCGateway;
 using K700PCGateway;
 using Xunit;
-using Program = ELDALIA.K700.UI.K700PCGateway.Program;
 
 namespace ELDALIA.Tests
 {
@@ -100,101 +95,52 @@ namespace ELDALIA.Tests
             }
         }
 
-        /// <summary>
-        /// The main window's My Meter panel (or another of its panels, UpdatesPanelTests) connected to
-        /// a stand-in meter whose setup is complete. The driver's events reach the panel through
-        /// K700Utilities on this thread; dialogs the panel opens are closed as they appear.
-        /// </summary>
-        public class MyMeterTab : IDisposable
+        [Fact]
+        public void FundsWarningLevelsSetAreReadBack()
         {
-            internal readonly StandIn Standin;
-            private readonly k700Form form;
-            private readonly object panel;
-            private readonly System.Windows.Forms.Timer dialogCloser = new System.Windows.Forms.Timer();
+            TextBox low = tab.Get<TextBox>("textBoxLow"), high = tab.Get<TextBox>("textBoxHigh");
+            tab.Click("k700LabelWarning_LabelClick");
+            Assert.True(tab.Pump(() => low.Text == "20.00" && !K700Utilities.OperationInProgress));
+            Assert.Equal("10.00", high.Text);
 
-            public MyMeterTab() : this("myMeterPanel", "--type", "K700", "--setup", "complete")
+            low.Text = "35.5";
+            high.Text = "25";
+            tab.Click("k700ButtonApplyWarning_ButtonClick");
+            Assert.True(tab.Pump(() => tab.Shows(tab.Get<Control>("k700LabelSetFundsSuccess")) && !K700Utilities.OperationInProgress));
+
+            tab.Click("k700LabelWarning_LabelClick");
+            Assert.True(tab.Pump(() => low.Text == "35.50" && !K700Utilities.OperationInProgress));
+            Assert.Equal("25.00", high.Text);
+        }
+
+        /// <summary>
+        /// The main window's My Meter panel, loaded and opened (MainWindow), or another of its panels
+        /// (UpdatesPanelTests) on a meter stand-in started with further arguments.
+        /// </summary>
+        public sealed class MyMeterTab : MainWindow
+        {
+            private readonly object panel;
+
+            public MyMeterTab()
             {
-                // What the program's start keeps of the meter's answers, and the panel's Load.
-                K700Utilities.configInfo.MeterInfo = K700Utilities.K700MeterInfo;
+                panel = Panel("myMeterPanel");
                 Click("MyMeterPanel_Load");
                 ((MyMeterPanel.MyMeterPanel)panel).Init();
             }
 
-            /// <summary>The main window's panel of this name, on a meter stand-in started with these arguments.</summary>
-            internal MyMeterTab(string panelName, params string[] standInArgs)
+            internal MyMeterTab(string panelName, params string[] standInArgs) : base(standInArgs)
             {
-                TestData.Install();
-                dialogCloser.Interval = 300;
-                dialogCloser.Tick += delegate
-                {
-                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                        if (f.Modal)
-                            f.Close();
-                };
-                dialogCloser.Start();
-                // The settings of the meter's PCN file, as the program's start reads them.
-                FieldInfo setting = typeof(K700Utilities).GetField("objSetting");
-                setting.SetValue(null, setting.FieldType.GetMethod("ReadFromBinary").Invoke(null,
-                    new object[] { System.IO.Path.Combine(TestData.DataFolder, "PCNS", "K700.Bin") }));
-                Standin = new StandIn(standInArgs);
-                // K700Utilities hands the driver's events to the UI thread through the program's
-                // form; a bare form stands for it here.
-                Program program = (Program)FormatterServices.GetUninitializedObject(typeof(Program));
-                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(program, null);
-                IntPtr handle = program.Handle;
-                K700Utilities.mainProgram = program;
-                Assert.True(K700Utilities.ConnectToMeter());
-                Assert.True(Pump(() => K700Utilities.USBConnection));
-                // The program's start-up queries, which its own form would chain.
-                K700Utilities.GetMeterInfo();
-                K700Utilities.GetMeterStatus();
-                Assert.True(Pump(() => K700Utilities.K700MeterInfo.meterPcn == "K700"
-                    && K700Utilities.K700MeterStatus.status == K700.MeterInterface.K700StatusEnum.MeterIdle));
-
-                form = new k700Form();
-                panel = Field(form, panelName);
+                panel = Panel(panelName);
             }
 
             public T Get<T>(string name)
             {
-                return (T)Field(panel, name);
+                return Get<T>(panel, name);
             }
 
             public void Click(string handler)
             {
-                panel.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(panel, new object[] { null, EventArgs.Empty });
-            }
-
-            public bool Pump(Func<bool> done, int seconds = 20)
-            {
-                DateTime until = DateTime.Now.AddSeconds(seconds);
-                while (!done())
-                {
-                    if (DateTime.Now > until)
-                        return false;
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                return true;
-            }
-
-            private static object Field(object owner, string name)
-            {
-                return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-            }
-
-            public void Dispose()
-            {
-                dialogCloser.Dispose();
-                form.Dispose();
-                K700Utilities.OperationInProgress = false;
-                K700Utilities.DisconnnectFromMeter();
-                // As MeterLink.StopProxy: the link is closed before the stand-in ends, so no
-                // reconnect poller is left behind for the next connection.
-                Standin.WaitFor("PC disconnected", 1);
-                Thread.Sleep(500);
-                Standin.Dispose();
+                Click(panel, handler);
             }
         }
     }

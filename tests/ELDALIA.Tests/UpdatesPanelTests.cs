@@ -16,7 +16,7 @@ namespace ELDALIA.Tests
     {
         private static UpdatesTab Open(params string[] standInArgs)
         {
-            UpdatesTab tab = new UpdatesTab("updatesPanel", new[] { "--type", "K700", "--setup", "complete" }.Concat(standInArgs).ToArray());
+            UpdatesTab tab = new UpdatesTab("updatesPanel", standInArgs);
             K700Utilities.gotoTab(tabButton.enumUpdatesTab);
             return tab;
         }
