@@ -12,7 +12,24 @@ namespace MeterStandIn
         /// <summary>The status number: the out-of-box step until set-up is complete.</summary>
         public int CurrentStatus
         {
-            get { return State.SetupComplete ? State.Status : State.OutOfBoxStep; }
+            get { return !State.SetupComplete ? State.OutOfBoxStep : State.Status == 1 && ShownWarning() != 0 ? 300 : State.Status; }
+        }
+
+        /// <summary>
+        /// The first low-ink or low-funds warning not acknowledged yet, which an idle meter shows as status 300; 0
+        /// when none. The inspection warning (4) is only listed.
+        /// </summary>
+        protected int ShownWarning()
+        {
+            return Warnings().FirstOrDefault(w => w != 4 && !State.AcknowledgedWarnings.Contains(w));
+        }
+
+        /// <summary>The user has seen the shown warning: the meter is idle again (its warnings stay listed).</summary>
+        [Command("AcknowledgeWarning")]
+        private string AcknowledgeWarning(XmlElement msg)
+        {
+            State.AcknowledgedWarnings.Add(ShownWarning());
+            return ReportStatus(msg);
         }
 
         /// <summary>Warning numbers (1 low ink, 3 low funds, 4 inspection due) the state calls for.</summary>
@@ -32,7 +49,7 @@ namespace MeterStandIn
             bool error = (status >= 200 && status <= 220) || (status >= 2200 && status <= 2220);
             return Reply("MeterStatus",
                 new XElement("Status", status.ToString("D4")),
-                error ? new XElement("ErrCode", State.ErrorCode) : new XElement("Desc", StatusText(status)),
+                error ? new XElement("ErrCode", State.ErrorCode) : new XElement("Desc", status == 300 ? ShownWarning().ToString() : StatusText(status)),
                 new XElement("DescReg", Money(State.DescendingRegister)),
                 Warnings().Select(w => new XElement("Warning", w)));
         }

@@ -60,6 +60,7 @@ namespace MeterStandIn
         public decimal AscendingRegister = 874.50m;
         public int Pieces = 1750;
         public decimal LowFundsWarning = 20.00m;
+        public HashSet<int> AcknowledgedWarnings = new HashSet<int>();
         public decimal HighValueWarning = 10.00m;
         public decimal PostageSetting = 0.00m;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ELDALIA.K700.MeterInterface;
 using K700PCGateway;
 using Xunit;
 
@@ -111,6 +112,30 @@ namespace ELDALIA.Tests
             tab.Click("k700LabelWarning_LabelClick");
             Assert.True(tab.Pump(() => low.Text == "35.50" && !K700Utilities.OperationInProgress));
             Assert.Equal("25.00", high.Text);
+        }
+
+        [Fact]
+        public void FundsBelowTheLowFundsLevelAreAWarningUntilItIsAcknowledged()
+        {
+            TextBox low = tab.Get<TextBox>("textBoxLow");
+            tab.Click("k700LabelWarning_LabelClick");
+            Assert.True(tab.Pump(() => low.Text != "" && !K700Utilities.OperationInProgress));
+            string level = low.Text;
+            // The meter holds 125.50: a low-funds level above it is warning 3, status 300.
+            low.Text = "200";
+            tab.Click("k700ButtonApplyWarning_ButtonClick");
+            Assert.True(tab.Pump(() => !K700Utilities.OperationInProgress));
+            K700Utilities.GetMeterStatus();
+            Assert.True(tab.Pump(() => K700Utilities.K700MeterStatus.status == K700StatusEnum.MeterWarning));
+            Assert.Equal("3", K700Utilities.K700MeterStatus.description);
+
+            // The warning dialog's OK.
+            K700Utilities.AcknowledgeWarning();
+            Assert.True(tab.Pump(() => K700Utilities.K700MeterStatus.status == K700StatusEnum.MeterIdle));
+
+            low.Text = level;
+            tab.Click("k700ButtonApplyWarning_ButtonClick");
+            Assert.True(tab.Pump(() => !K700Utilities.OperationInProgress));
         }
 
         /// <summary>
