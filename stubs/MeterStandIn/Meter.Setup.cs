@@ -22,17 +22,26 @@ namespace MeterStandIn
         // Out-of-box statuses (the driver's K700StatusEnum values).
         const int K700Starting = 1200, K700Language = 1204, K700PressInkButton = 1010, K700InstallInk = 1210,
             K700InkInstalled = 1020, K700TestPrint = 1030, K700TestPrinted = 1040, K700TestPrintOK = 1211,
-            K700CheckInternet = 1070, K700CheckBalance = 1075, K700ShowBalance = 1080, K700EnterAmount = 1085,
+            K700CheckInternet = 1070, K700CheckBalance = 1075, K700ShowBalance = 1080, K700EnterAmount = 1085, K700ConfirmAmount = 1090,
             K700ReceiptClosed = 1111, K700InitStart = 1222, K700CheckUpdates = 1120,
             K700Download = 1121, K700Install = 1122, K700ToMain = 1130, K700Complete = 1150, K700Exit = 1203;
         const int DMOffline = 1300, DMLanguage = 1303, DMSetHours = 1013, DMConfirmTime = 1016,
             DMPrintHead = 1017, DMPrintHeadInstalled = 1314, DMInstallInk = 1010, DMCoverClosed = 1024,
             DMTestPattern = 1030, DMTestPatternOK = 1323, DMScaleCode = 1043, DMCallDataCenter = 1071,
-            DMShowBalance = 1085, DMEnterAmount = 1340, DMReceiptClosed = 1111, DMCheckUpdates = 1120, DMDownload = 1121, DMFinalize = 1122, DMComplete = 1150;
+            DMShowBalance = 1085, DMEnterAmount = 1340, DMConfirmAmount = 1349, DMReceiptClosed = 1111, DMCheckUpdates = 1120, DMDownload = 1121, DMFinalize = 1122, DMComplete = 1150;
         const int G900Connected = 2420, G900Ready = 2450;
 
-        /// <summary>Seconds the meter takes to start, for its user's work at the meter, for its own work.</summary>
-        const int StartSeconds = 45, UserSeconds = 15, WorkSeconds = 4;
+        /// <summary>
+        /// Seconds the meter takes to start, for its user's work at the meter, for its own work;
+        /// METER_STANDIN_SETUP_SECONDS (a number of seconds) shortens each to at most that.
+        /// </summary>
+        static readonly int StartSeconds = SetupSeconds(45), UserSeconds = SetupSeconds(15), WorkSeconds = SetupSeconds(4);
+
+        static int SetupSeconds(int usual)
+        {
+            string most = Environment.GetEnvironmentVariable("METER_STANDIN_SETUP_SECONDS");
+            return string.IsNullOrEmpty(most) ? usual : Math.Min(usual, int.Parse(most));
+        }
 
         /// <summary>Called by Connected (Meter.cs) on each connection of the PC.</summary>
         partial void SetupStarting();
@@ -47,6 +56,8 @@ namespace MeterStandIn
                 return;
             // On every connection the meter shows the PC its current screen.
             After(2, delegate { Send(ReportStatus(null)); });
+            // A refill waits for its user's confirmation while set-up runs.
+            handlers["PerformRefill"] = ((Func<XmlElement, string>)RefillToConfirm).Method;
             if (State.SetupStarted)
                 return;
             State.SetupStarted = true;
@@ -228,6 +239,8 @@ namespace MeterStandIn
             {
                 if (step == K700ShowBalance && next) Step(K700EnterAmount);
                 else if (step == K700EnterAmount && back) Step(K700ShowBalance);
+                else if (step == K700ConfirmAmount && key == "101") Send(PerformRefill(State.RefillToConfirm));
+                else if (step == K700ConfirmAmount && key == "69") Step(K700EnterAmount);
             }
             else if (State.Type == MeterType.DM100)
             {
@@ -239,9 +252,27 @@ namespace MeterStandIn
                 else if (step == DMScaleCode && back) Step(DMTestPatternOK);
                 else if (step == DMShowBalance && key == "2") Step(DMEnterAmount);
                 else if (step == DMEnterAmount && back) Step(DMShowBalance);
+                else if (step == DMConfirmAmount && key == "101") Send(PerformRefill(State.RefillToConfirm));
+                else if (step == DMConfirmAmount && key == "69") Step(DMEnterAmount);
                 else if (step == DMComplete && key == "2") Step(0);
             }
             return null;
+        }
+
+        /// <summary>
+        /// The PC's PerformRefill while set-up runs: on its amount-entry screen the meter shows the
+        /// amount (answer CurRefillAmt) on its confirmation screen and refills (Meter.Funds.cs) only
+        /// when its user confirms with key 101; 69 goes back to the amount entry.
+        /// </summary>
+        string RefillToConfirm(XmlElement msg)
+        {
+            int entry = State.Type == MeterType.K700 ? K700EnterAmount : DMEnterAmount;
+            if (State.SetupComplete || State.OutOfBoxStep != entry)
+                return PerformRefill(msg);
+            State.RefillToConfirm = msg;
+            decimal amount = ParseMoney(Text(msg, "Amount"));
+            AfterAnswer(delegate { Step(State.Type == MeterType.K700 ? K700ConfirmAmount : DMConfirmAmount); });
+            return Reply("CurRefillAmt", new XElement("Amt", Money(amount)));
         }
 
         [Command("ReqScreenLangList")]

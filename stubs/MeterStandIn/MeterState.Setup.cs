@@ -1,5 +1,6 @@
 // Stand-in for the postage meter: the state of its out-of-box set-up (Meter.Setup.cs).
 using System.Collections.Generic;
+using System.Xml;
 
 namespace MeterStandIn
 {
@@ -13,5 +14,7 @@ namespace MeterStandIn
         /// <summary>The screen languages the meter offers (LangID = culture name).</summary>
         public List<string> ScreenLanguages = new List<string> { "en-US", "fr-FR", "es-ES" };
         public int ScaleCode = -1;
+        /// <summary>The PC's PerformRefill while its amount waits for the user's confirmation.</summary>
+        public XmlElement RefillToConfirm;
     }
 }
