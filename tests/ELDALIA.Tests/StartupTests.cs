@@ -33,7 +33,7 @@ namespace ELDALIA.Tests
         /// it sees; "done: ..." ends the program as its tray Exit does. Returns the last answer once Main has returned,
         /// or "timeout: ..." after 90 s. Error boxes that the stand-ins cause are closed.
         /// </summary>
-        private static string RunProgram(Func<string> watch, params string[] standInArgs)
+        internal static string RunProgram(Func<string> watch, params string[] standInArgs)
         {
             // A remoting server left by another test would hold the program's IPC port.
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
@@ -44,14 +44,17 @@ namespace ELDALIA.Tests
             {
                 AppDomain domain = AppDomain.CreateDomain("PCMeterConnect", null, AppDomain.CurrentDomain.SetupInformation);
                 Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                return runner.Run(watch);
+                return runner.Run(watch, dataCentre.Url);
             }
         }
 
         private sealed class Runner : MarshalByRefObject
         {
-            public string Run(Func<string> watch)
+            public string Run(Func<string> watch, string dataCentreUrl)
             {
+                // The program's connection check asks the data centre.
+                foreach (string check in new string[] { "CIC_DST", "CIC_PBP", "CIC_DLA" })
+                    ELDALIA.K700.UI.Properties.Settings.Default[check] = dataCentreUrl + "/";
                 string seen = "nothing";
                 DateTime until = DateTime.Now.AddSeconds(90);
                 bool busy = false, ending = false;
@@ -87,7 +90,7 @@ namespace ELDALIA.Tests
             }
         }
 
-        private static T Open<T>() where T : Form
+        internal static T Open<T>() where T : Form
         {
             foreach (Form form in Application.OpenForms)
                 if (form is T && form.Visible)

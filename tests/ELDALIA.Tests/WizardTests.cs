@@ -1,0 +1,166 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ELDALIA.K700.MeterInterface;
+using ELDALIA.K700.UI.K700PCGateway;
+using K700OutofBox;
+using K700PCGateway;
+using Xunit;
+using Program = ELDALIA.K700.UI.K700PCGateway.Program;
+
+namespace ELDALIA.Tests
+{
+    /// <summary>
+    /// The out-of-box set-up wizards (issue 7): Program.Main on a meter stand-in whose set-up is not complete opens
+    /// the wizard of the meter's type, which is clicked through as its user would, against the stand-in's set-up.
+    /// </summary>
+    [Collection("data folder")]
+    public class WizardTests : IDisposable
+    {
+        public WizardTests()
+        {
+            TestData.Install();
+            // The meter's start, its user's work at the meter and its own work take a second each.
+            Environment.SetEnvironmentVariable("METER_STANDIN_SETUP_SECONDS", "1");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("METER_STANDIN_SETUP_SECONDS", null);
+        }
+
+        [Fact]
+        public void K700WizardEndsInTheTrayWithTheMeterSetUp()
+        {
+            Assert.Equal("done: tray, meter set up",
+                StartupTests.RunProgram(WalkThrough, "--type", "K700", "--setup", "incomplete"));
+        }
+
+        [Fact]
+        public void DM100WizardOpensTheMainWindowWithTheMeterSetUp()
+        {
+            Assert.Equal("done: main window, meter set up",
+                StartupTests.RunProgram(WalkThrough, "--type", "DM100", "--setup", "incomplete"));
+        }
+
+        [Fact]
+        public void G900WizardOpensTheMainWindowWithTheMeterSetUp()
+        {
+            Assert.Equal("done: main window, meter set up",
+                StartupTests.RunProgram(WalkThrough, "--type", "G900", "--setup", "incomplete"));
+        }
+
+        [Fact]
+        public void ClosingTheK700WizardMidwayAsksAndGoesToTheTray()
+        {
+            Assert.Equal("done: install not complete, then tray",
+                StartupTests.RunProgram(CloseAtTheInkStep, "--type", "K700", "--setup", "incomplete"));
+        }
+
+        /// <summary>The buttons the user clicks: on each screen the first of them that is shown and enabled.</summary>
+        private static readonly string[] Buttons =
+            { "k700ButtonSkip", "k700ButtonInkYes", "k700ButtonYes2", "k700ButtonConfirmTimeOK", "k700ButtonFinished", "k700ButtonNext" };
+
+        // Kept in the program's application domain (a new one for each test).
+        private static bool wizardSeen;
+        private static string clicked, asked, shown;
+        private static DateTime clickedAt, shownAt, closedAt;
+
+        /// <summary>Clicks the wizard through; once it has closed, tells where the program went and whether the meter is set up.</summary>
+        private static string WalkThrough()
+        {
+            OOBIconMenuView iconMenu = StartupTests.Open<OOBIconMenuView>();
+            if (iconMenu != null)
+                iconMenu.DialogResult = DialogResult.OK;
+            Form wizard = Wizard();
+            if (wizard != null)
+                return Click(wizard);
+            if (!wizardSeen)
+                return "no wizard";
+            if (K700Utilities.K700MeterStatus.status != K700StatusEnum.MeterIdle)
+                return "meter at " + K700Utilities.K700MeterStatus.status;
+            return MainWindow() ? "done: main window, meter set up"
+                : InTheTray() ? "done: tray, meter set up" : "wizard closed";
+        }
+
+        /// <summary>Closes the wizard once the meter waits for its ink, answers Yes to the question that follows.</summary>
+        private static string CloseAtTheInkStep()
+        {
+            InstallNotComplete box = StartupTests.Open<InstallNotComplete>();
+            if (box != null)
+            {
+                asked = "install not complete";
+                box.DialogResult = DialogResult.Yes;
+                return asked;
+            }
+            Form wizard = Wizard();
+            if (wizard == null)
+                return asked == null ? "closed without asking" : MainWindow() ? "done: " + asked + ", then main window"
+                    : InTheTray() ? "done: " + asked + ", then tray" : "wizard closed";
+            if (K700Utilities.K700MeterStatus.status != K700StatusEnum.NudgeStartWithInk1)
+                return Click(wizard);
+            wizard.BeginInvoke((MethodInvoker)wizard.Close);
+            return "closing";
+        }
+
+        private static Form Wizard()
+        {
+            Form wizard = (Form)StartupTests.Open<OutofBoxMain>() ?? (Form)StartupTests.Open<DM100OutOfBox.OutofBoxMainForDM100>()
+                ?? StartupTests.Open<G900OutOfBox.OutofBoxMainForG900>();
+            wizardSeen |= wizard != null;
+            return wizard;
+        }
+
+        /// <summary>
+        /// Clicks the user's button on the screen shown (the K700 wizard ends on its Close button) once the screen has
+        /// shown for 0.7 s, once for each screen and meter status, again after 5 s. The click runs after this tick: a
+        /// dialog it opens is closed by a later tick.
+        /// </summary>
+        private static string Click(Form wizard)
+        {
+            Panel screen = wizard.Controls.OfType<Panel>().FirstOrDefault(p => p.Visible);
+            Control button = Buttons.Select(name => wizard.Controls.Find(name, true).FirstOrDefault())
+                .FirstOrDefault(b => b != null && b.Visible && b.Enabled);
+            Control cancel = wizard.Controls.Find("k700ButtonCancel", true).FirstOrDefault();
+            Control close = wizard.Controls.Find("k700ButtonClose", true).FirstOrDefault();
+            if (button == null && close != null && cancel != null && cancel.Enabled && cancel.Text == close.Text)
+                button = cancel;
+            string seen = (screen == null ? "no screen" : screen.Name) + " " + K700Utilities.K700MeterStatus.status;
+            if (seen != shown)
+            {
+                shown = seen;
+                shownAt = DateTime.Now;
+            }
+            // The user reads a screen before clicking; a step that waits with Application.DoEvents (a check, a pause
+            // to show a result) is not finished yet.
+            if (button == null || DateTime.Now < shownAt.AddSeconds(0.7)
+                || (seen + button.Name == clicked && DateTime.Now < clickedAt.AddSeconds(5)) || new StackTrace().GetFrames().Any(f => f.GetMethod().Name == "DoEvents"))
+                return seen;
+            clicked = seen + button.Name;
+            clickedAt = DateTime.Now;
+            MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+            wizard.BeginInvoke((MethodInvoker)delegate
+            {
+                mouseUp.Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            });
+            return seen + ": " + button.Name;
+        }
+
+        /// <summary>The main window shows, its start (the splash screen, the boxes that follow) is over.</summary>
+        private static bool MainWindow()
+        {
+            return StartupTests.Open<k700Form>() != null && !Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible);
+        }
+
+        /// <summary>The tray icon shows, and no main window has opened 2 s after the wizard closed.</summary>
+        private static bool InTheTray()
+        {
+            if (closedAt == DateTime.MinValue)
+                closedAt = DateTime.Now;
+            return DateTime.Now > closedAt.AddSeconds(2) && ((NotifyIcon)typeof(Program)
+                .GetField("mailstationNotifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(K700Utilities.mainProgram)).Visible;
+        }
+    }
+}
