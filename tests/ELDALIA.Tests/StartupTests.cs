@@ -76,6 +76,8 @@ namespace ELDALIA.Tests
                         {
                             if (DateTime.Now > until)
                                 seen = "timeout: " + seen + " (" + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name)) + ")";
+                            // A box the exit asks (an open wizard's) is closed by the later ticks.
+                            busy = false;
                             K700Utilities.mainProgram.OnApplicationExit();
                         }
                     }
