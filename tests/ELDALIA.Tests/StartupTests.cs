@@ -33,7 +33,7 @@ namespace ELDALIA.Tests
         /// it sees; "done: ..." ends the program as its tray Exit does. Returns the last answer once Main has returned,
         /// or "timeout: ..." after 90 s. Error boxes that the stand-ins cause are closed.
         /// </summary>
-        private static string RunProgram(Func<string> watch, params string[] standInArgs)
+        internal static string RunProgram(Func<string> watch, params string[] standInArgs)
         {
             return RunProgram(new string[0], new string[0], watch, standInArgs);
         }
@@ -66,7 +66,9 @@ namespace ELDALIA.Tests
         {
             public string Run(Func<string> watch, string[] mainArgs, string dataCentre)
             {
-                ELDALIA.K700.UI.Properties.Settings.Default["CIC_DLA"] = dataCentre;
+                // The program's connection check and update check ask the data centre.
+                foreach (string check in new string[] { "CIC_DST", "CIC_PBP", "CIC_DLA" })
+                    ELDALIA.K700.UI.Properties.Settings.Default[check] = dataCentre;
                 string seen = "nothing";
                 DateTime until = DateTime.Now.AddSeconds(90);
                 bool busy = false, ending = false;
@@ -88,6 +90,8 @@ namespace ELDALIA.Tests
                         {
                             if (DateTime.Now > until)
                                 seen = "timeout: " + seen + " (" + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name)) + ")";
+                            // A box the exit asks (an open wizard's) is closed by the later ticks.
+                            busy = false;
                             K700Utilities.mainProgram.OnApplicationExit();
                         }
                     }
