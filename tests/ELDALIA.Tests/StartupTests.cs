@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,7 +72,7 @@ namespace ELDALIA.Tests
                     ELDALIA.K700.UI.Properties.Settings.Default[check] = dataCentre;
                 string seen = "nothing";
                 DateTime until = DateTime.Now.AddSeconds(90);
-                bool busy = false, ending = false;
+                bool busy = false, ending = false, exited = false;
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 200;
                 timer.Tick += delegate
@@ -79,21 +80,26 @@ namespace ELDALIA.Tests
                     if (busy || K700Utilities.mainProgram == null)
                         return;
                     busy = true;
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                        if (form.Modal && (ending || form is BuziMessageBox || form is ServerException))
-                            form.DialogResult = DialogResult.Cancel;
                     if (!ending)
                     {
                         seen = watch();
                         ending = seen.StartsWith("done: ") || DateTime.Now > until;
-                        if (ending)
-                        {
-                            if (DateTime.Now > until)
-                                seen = "timeout: " + seen + " (" + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name)) + ")";
-                            // A box the exit asks (an open wizard's) is closed by the later ticks.
-                            busy = false;
-                            K700Utilities.mainProgram.OnApplicationExit();
-                        }
+                        if (ending && DateTime.Now > until)
+                            seen = "timeout: " + seen + " (" + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Name)) + ")";
+                    }
+                    // The boxes the watch has not answered.
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (form.Modal && form.DialogResult == DialogResult.None && (ending || form is BuziMessageBox || form is ServerException))
+                            form.DialogResult = DialogResult.Cancel;
+                    // Under Mono a dialog's loop (the splash screen's, a warning's, even in the moment after it closed)
+                    // keeps the other forms disabled, which ignores their Close, and takes the quit message the exit
+                    // posts: the exit waits for a tick of the program's own loop.
+                    if (ending && !exited && !new StackTrace().GetFrames().Any(f => f.GetMethod() != null && (f.GetMethod().Name == "ShowDialog" || f.GetMethod().Name == "DoEvents")))
+                    {
+                        exited = true;
+                        // A box the exit asks (an open wizard's) is closed by the later ticks.
+                        busy = false;
+                        K700Utilities.mainProgram.OnApplicationExit();
                     }
                     busy = false;
                 };

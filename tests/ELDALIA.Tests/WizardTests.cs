@@ -38,25 +38,27 @@ namespace ELDALIA.Tests
                 StartupTests.RunProgram(WalkThrough, "--type", "K700", "--setup", "incomplete"));
         }
 
-        [Fact(Skip = "Hangs here under Mono: after the walk the program's message loop does not end (issue 7 note)")]
+        [Fact]
         public void DM100WizardOpensTheMainWindowWithTheMeterSetUp()
         {
             Assert.Equal("done: main window, meter set up",
                 StartupTests.RunProgram(WalkThrough, "--type", "DM100", "--setup", "incomplete"));
         }
 
-        [Fact(Skip = "Hangs here under Mono: after the walk the program's message loop does not end (issue 7 note)")]
+        [Fact]
         public void G900WizardOpensTheMainWindowWithTheMeterSetUp()
         {
             Assert.Equal("done: main window, meter set up",
                 StartupTests.RunProgram(WalkThrough, "--type", "G900", "--setup", "incomplete"));
         }
 
-        [Fact]
-        public void ClosingTheK700WizardMidwayAsksAndGoesToTheTray()
+        [Theory]
+        [InlineData("K700")]
+        [InlineData("DM100")]
+        public void ClosingAWizardMidwayAsksAndGoesToTheTray(string type)
         {
             Assert.Equal("done: install not complete, then tray",
-                StartupTests.RunProgram(CloseAtTheInkStep, "--type", "K700", "--setup", "incomplete"));
+                StartupTests.RunProgram(CloseOnTheSecondScreen, "--type", type, "--setup", "incomplete"));
         }
 
         /// <summary>The buttons the user clicks: on each screen the first of them that is shown and enabled.</summary>
@@ -64,8 +66,8 @@ namespace ELDALIA.Tests
             { "k700ButtonSkip", "k700ButtonInkYes", "k700ButtonYes2", "k700ButtonConfirmTimeOK", "k700ButtonFinished", "k700ButtonNext" };
 
         // Kept in the program's application domain (a new one for each test).
-        private static bool wizardSeen;
-        private static string clicked, asked, shown;
+        private static bool wizardSeen, closing;
+        private static string clicked, asked, shown, firstScreen;
         private static DateTime clickedAt, shownAt, closedAt;
 
         /// <summary>Clicks the wizard through; once it has closed, tells where the program went and whether the meter is set up.</summary>
@@ -77,6 +79,10 @@ namespace ELDALIA.Tests
             Form wizard = Wizard();
             if (wizard != null)
                 return Click(wizard);
+            // The G900 set-up adds no postage: the main window warns of the meter's low funds, and the user clicks OK.
+            Warning warning = StartupTests.Open<Warning>();
+            if (warning != null)
+                return Press(warning, warning.Controls.Find("k700ButtonOK", true)[0]);
             if (!wizardSeen)
                 return "no wizard";
             if (K700Utilities.K700MeterStatus.status != K700StatusEnum.MeterIdle)
@@ -85,10 +91,10 @@ namespace ELDALIA.Tests
                 : InTheTray() ? "done: tray, meter set up" : "wizard closed";
         }
 
-        /// <summary>Closes the wizard once the meter waits for its ink, answers Yes to the question that follows.</summary>
-        private static string CloseAtTheInkStep()
+        /// <summary>Closes the wizard once it shows its second screen, answers Yes to the question that follows.</summary>
+        private static string CloseOnTheSecondScreen()
         {
-            InstallNotComplete box = StartupTests.Open<InstallNotComplete>();
+            Form box = closing ? (Form)StartupTests.Open<InstallNotComplete>() ?? StartupTests.Open<BuziMessageBox>() : null;
             if (box != null)
             {
                 asked = "install not complete";
@@ -99,8 +105,11 @@ namespace ELDALIA.Tests
             if (wizard == null)
                 return asked == null ? "closed without asking" : MainWindow() ? "done: " + asked + ", then main window"
                     : InTheTray() ? "done: " + asked + ", then tray" : "wizard closed";
-            if (K700Utilities.K700MeterStatus.status != K700StatusEnum.NudgeStartWithInk1)
-                return Click(wizard);
+            Panel screen = wizard.Controls.OfType<Panel>().FirstOrDefault(p => p.Visible);
+            firstScreen = firstScreen ?? (screen == null ? null : screen.Name);
+            if (closing || screen == null || screen.Name == firstScreen)
+                return closing ? "closing" : Click(wizard);
+            closing = true;
             wizard.BeginInvoke((MethodInvoker)wizard.Close);
             return "closing";
         }
@@ -125,7 +134,9 @@ namespace ELDALIA.Tests
                 .FirstOrDefault(b => b != null && b.Visible && b.Enabled);
             Control cancel = wizard.Controls.Find("k700ButtonCancel", true).FirstOrDefault();
             Control close = wizard.Controls.Find("k700ButtonClose", true).FirstOrDefault();
-            if (button == null && close != null && cancel != null && cancel.Enabled && cancel.Text == close.Text)
+            // The completion screen's Close, once the meter has reported its set-up complete: before that the
+            // wizard asks whether to leave the set-up.
+            if (button == null && close != null && cancel != null && cancel.Enabled && cancel.Text == close.Text && K700Utilities.OutofBoxComplete)
                 button = cancel;
             string seen = (screen == null ? "no screen" : screen.Name) + " " + K700Utilities.K700MeterStatus.status;
             if (seen != shown)
@@ -140,12 +151,18 @@ namespace ELDALIA.Tests
                 return seen;
             clicked = seen + button.Name;
             clickedAt = DateTime.Now;
+            return seen + ": " + Press(wizard, button);
+        }
+
+        /// <summary>Clicks the button after this tick.</summary>
+        private static string Press(Form form, Control button)
+        {
             MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
-            wizard.BeginInvoke((MethodInvoker)delegate
+            form.BeginInvoke((MethodInvoker)delegate
             {
                 mouseUp.Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
             });
-            return seen + ": " + button.Name;
+            return button.Name;
         }
 
         /// <summary>The main window shows, its start (the splash screen, the boxes that follow) is over.</summary>
@@ -159,7 +176,7 @@ namespace ELDALIA.Tests
         {
             if (closedAt == DateTime.MinValue)
                 closedAt = DateTime.Now;
-            return DateTime.Now > closedAt.AddSeconds(2) && ((NotifyIcon)typeof(Program)
+            return DateTime.Now > closedAt.AddSeconds(2) && StartupTests.Open<k700Form>() == null && ((NotifyIcon)typeof(Program)
                 .GetField("mailstationNotifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(K700Utilities.mainProgram)).Visible;
         }
     }
