@@ -107,11 +107,12 @@ namespace ELDALIA.Tests
                     : InTheTray() ? "done: " + asked + ", then tray" : "wizard closed";
             Panel screen = wizard.Controls.OfType<Panel>().FirstOrDefault(p => p.Visible);
             firstScreen = firstScreen ?? (screen == null ? null : screen.Name);
-            if (closing || screen == null || screen.Name == firstScreen)
-                return closing ? "closing" : Click(wizard);
-            closing = true;
-            wizard.BeginInvoke((MethodInvoker)wizard.Close);
-            return "closing";
+            if (!closing && screen != null && screen.Name != firstScreen)
+            {
+                closing = true;
+                wizard.BeginInvoke((MethodInvoker)wizard.Close);
+            }
+            return closing ? "closing" : Click(wizard);
         }
 
         private static Form Wizard()
