@@ -24,11 +24,17 @@ namespace MeterStandIn
             return Warnings().FirstOrDefault(w => w != 4 && !State.AcknowledgedWarnings.Contains(w));
         }
 
-        /// <summary>The user has seen the shown warning: the meter is idle again (its warnings stay listed).</summary>
+        /// <summary>
+        /// The user has seen the shown warning: the meter is idle again (its warnings stay listed). A notice of
+        /// statuses 301 to 305 (inspection, uploads required) is over once seen.
+        /// </summary>
         [Command("AcknowledgeWarning")]
         private string AcknowledgeWarning(XmlElement msg)
         {
-            State.AcknowledgedWarnings.Add(ShownWarning());
+            if (State.Status >= 301 && State.Status <= 305)
+                State.Status = 1;
+            else
+                State.AcknowledgedWarnings.Add(ShownWarning());
             return ReportStatus(msg);
         }
 

@@ -5,12 +5,15 @@
 //
 //   mono MeterStandIn.exe [--type K700|DM100|G900] [--pcn PCN] [--serial NUMBER]
 //                         [--setup complete|incomplete] [--port N] [--datacenter URL]
-//                         [--updates UIC,RM,...] [--last-inspection DAYS]
+//                         [--updates UIC,RM,...] [--last-inspection DAYS] [--features 1|2]
+//                         [--status N]
 //
 // The port defaults to METER_STANDIN_PORT, else 45700; --port 0 takes a free one. The data centre
 // (stubs/DataCenterStandIn) defaults to http://127.0.0.1:8780. --updates lists the updates waiting
 // for the meter, --last-inspection the days since its last inspection (default 30; one is due
-// after 90). The first line printed is "MeterStandIn listening on 127.0.0.1:<port>".
+// after 90). --features is the mode the meter reports (1 proxy only, 2 the full program); --status
+// the status it reports while idle (301 to 305: an inspection or upload required, until the PC
+// acknowledges it). The first line printed is "MeterStandIn listening on 127.0.0.1:<port>".
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -39,6 +42,7 @@ namespace MeterStandIn
                     case "--datacenter": state.DataCenterUrl = args[i + 1]; break;
                     case "--updates": state.PendingUpdates.AddRange(args[i + 1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); break;
                     case "--features": state.ConfiguredFeatures = int.Parse(args[i + 1]); break;
+                    case "--status": state.Status = int.Parse(args[i + 1]); break;
                     case "--last-inspection": state.LastInspection = DateTime.Now.AddDays(-int.Parse(args[i + 1])); break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);

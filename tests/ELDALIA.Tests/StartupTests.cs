@@ -120,11 +120,11 @@ namespace ELDALIA.Tests
             return null;
         }
 
-        /// <summary>The main window once it shows the meter's funds.</summary>
+        /// <summary>The main window once it shows the meter's funds and its start (the splash screen's checks) is over.</summary>
         internal static k700Form MainWindowWithFunds()
         {
             k700Form main = Open<k700Form>();
-            return main != null && main.Controls["labelPostageInMeter"].Text == "$125.50" ? main : null;
+            return main != null && main.Controls["labelPostageInMeter"].Text == "$125.50" && Open<splashscreen>() == null ? main : null;
         }
 
         [Fact]
@@ -173,6 +173,29 @@ namespace ELDALIA.Tests
             Assert.Equal("done: " + ConfiguredFeatures.ProxyOnly, seen);
             Assert.Contains("<ConfiguredMeterFeatures>ProxyOnly</ConfiguredMeterFeatures>",
                 File.ReadAllText(Path.Combine(TestData.DataFolder, "mailstation.xml")));
+        }
+
+        /// <summary>Set in the program's domain once the warning's OK was pressed.</summary>
+        private static bool acknowledged;
+
+        [Fact]
+        public void AWarningThatAMeterStatusOpensClosesOnTheMetersNextStatus()
+        {
+            // The main window opens the inspection warning from its status handler; its OK sends AcknowledgeWarning,
+            // and the meter's next status closes it.
+            string seen = RunProgram(delegate
+            {
+                Warning warning = Open<Warning>();
+                if (warning != null && !acknowledged)
+                {
+                    acknowledged = true;
+                    WizardTests.Press(warning, warning.Controls.Find("k700ButtonOK", true)[0]);
+                }
+                return acknowledged && warning == null && MainWindowWithFunds() != null
+                    ? "done: warning closed, meter " + K700Utilities.K700MeterStatus.status : "warning open: " + (warning != null);
+            }, "--type", "K700", "--status", "301");
+
+            Assert.Equal("done: warning closed, meter " + K700StatusEnum.MeterIdle, seen);
         }
 
         [Fact]

@@ -156,7 +156,7 @@ namespace ELDALIA.Tests
         }
 
         /// <summary>Clicks the button after this tick.</summary>
-        private static string Press(Form form, Control button)
+        internal static string Press(Form form, Control button)
         {
             MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
             form.BeginInvoke((MethodInvoker)delegate

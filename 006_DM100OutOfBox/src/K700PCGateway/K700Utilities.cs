@@ -1008,7 +1008,9 @@ namespace K700PCGateway
                 try
                 {
                     safeEventThread safeThread = new safeEventThread(OnDriverEventSafeThread);
-                    mainProgram.Invoke(safeThread, new object[] { eventType, obj });
+                    // Queued, not waited for: the meter link goes on reading, so a dialog that a handler opens gets the
+                    // meter's next message.
+                    mainProgram.BeginInvoke(safeThread, new object[] { eventType, obj });
                 }
                 catch (Exception ex) 
                 {

@@ -650,53 +650,48 @@ namespace K700PCGateway
                     listBoxWarnings.Items.AddRange(messages.ToArray());
                     listBoxWarnings.Visible = true;
 
-                    // The warning closes on the meter's next status, which the meter link hands over only once
-                    // this status has been handled: it opens after this handler returns.
-                    BeginInvoke(new MethodInvoker(delegate
+                    // Index 1 gets the advert-style dialog, and only while CheckInkAddDisplayed
+                    // reports it has not been shown yet. Every other index uses the plain warning
+                    // dialog.
+                    if (index == 1)
                     {
-                        // Index 1 gets the advert-style dialog, and only while CheckInkAddDisplayed
-                        // reports it has not been shown yet. Every other index uses the plain warning
-                        // dialog.
-                        if (index == 1)
+                        if (K700Utilities.CheckInkAddDisplayed() == false)
                         {
-                            if (K700Utilities.CheckInkAddDisplayed() == false)
-                            {
-                                if (dlgAd == null)
-                                {
-                                    try
-                                    {
-                                        dlgAd = new WarningAd(K700Utilities.GetWarningMessageText(index));
-                                        dlgAd.Owner = this;
-                                        dlgAd.ShowDialog();
-                                        dlgAd.Dispose(); dlgAd = null;
-                                    }
-                                    catch
-                                    {
-                                    }
-                                }
-                            }
-                        }
-                        else
-                        {
-                            // If a warning is already open, only its text is replaced. The user sees
-                            // the latest warning instead of a queue of dialogs.
-                            if (dlgWarning == null)
+                            if (dlgAd == null)
                             {
                                 try
                                 {
-                                    dlgWarning = new Warning(K700Utilities.GetWarningMessageText(index));
-                                    dlgWarning.Owner = this;
-                                    dlgWarning.ShowDialog();
-                                    dlgWarning.Dispose(); dlgWarning = null;
+                                    dlgAd = new WarningAd(K700Utilities.GetWarningMessageText(index));
+                                    dlgAd.Owner = this;
+                                    dlgAd.ShowDialog();
+                                    dlgAd.Dispose(); dlgAd = null;
                                 }
                                 catch
                                 {
                                 }
                             }
-                            else
-                                dlgWarning.WarningMessage = K700Utilities.GetWarningMessageText(index);
                         }
-                    }));
+                    }
+                    else
+                    {
+                        // If a warning is already open, only its text is replaced. The user sees
+                        // the latest warning instead of a queue of dialogs.
+                        if (dlgWarning == null)
+                        {
+                            try
+                            {
+                                dlgWarning = new Warning(K700Utilities.GetWarningMessageText(index));
+                                dlgWarning.Owner = this;
+                                dlgWarning.ShowDialog();
+                                dlgWarning.Dispose(); dlgWarning = null;
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        else
+                            dlgWarning.WarningMessage = K700Utilities.GetWarningMessageText(index);
+                    }
                 }
                 else if (meterStatus.status == StatusCodes.GenericError ||
                     meterStatus.status == StatusCodes.MechanicalError ||

@@ -976,23 +976,18 @@ namespace PostagePanel
             {
                 if (currentCommandToMeter == ELDALIA.K700.MeterInterface.K700DriverCommands.GetAccountBalances)
                 {
-                    // The balance view waits for the meter's next statuses, which the meter link hands
-                    // over only once this status has been handled: it opens after this handler returns.
-                    BeginInvoke(new MethodInvoker(delegate
+                    dateTimeEnd = DateTime.Now;
+                    dateTimeEnd.Subtract(dateTimeStart);
+                    dlgRetrieveBalance = new RetrieveBalance(false);
+                    dlgRetrieveBalance.ShowDialog(this);
+                    if (dlgRetrieveBalance != null)
                     {
-                        dateTimeEnd = DateTime.Now;
-                        dateTimeEnd.Subtract(dateTimeStart);
-                        dlgRetrieveBalance = new RetrieveBalance(false);
-                        dlgRetrieveBalance.ShowDialog(this);
-                        if (dlgRetrieveBalance != null)
-                        {
-                           dlgRetrieveBalance.Dispose();
-                           dlgRetrieveBalance = null;
-                        }
-                        currentCommandToMeter = ELDALIA.K700.MeterInterface.K700DriverCommands.None;
-                        K700Utilities.OperationInProgress = false;
-                        k700ButtonGetBalance.Select();
-                    }));
+                       dlgRetrieveBalance.Dispose();
+                       dlgRetrieveBalance = null;
+                    }
+                    currentCommandToMeter = ELDALIA.K700.MeterInterface.K700DriverCommands.None;
+                    K700Utilities.OperationInProgress = false;
+                    k700ButtonGetBalance.Select();
                 }
             }
             else if (meterStatus.status == ELDALIA.K700.MeterInterface.K700StatusEnum.K700_STS_CMD_ABORTED)
