@@ -9,7 +9,7 @@ using System.Drawing.Printing;
 namespace K700PCGateway
 {
     /// <summary>
-    /// The receipt of the last refill, from the meter's balances: shown, and printed on the PC's default printer.
+    /// The receipt of the last refill, from the meter's refill receipt: shown, and printed on the PC's default printer.
     /// </summary>
     public class PrintReceipt : System.Windows.Forms.Form
     {
@@ -22,13 +22,13 @@ namespace K700PCGateway
         public PrintReceipt()
         {
             InitializeComponent();
-            MeterBalances balances = K700Utilities.K700MeterBalances;
+            MeterBalances balances = K700Utilities.K700OOBMeterBalances;
             labelReceipt.Text = balances.date + " " + balances.time + Environment.NewLine +
-                                "Meter serial number: " + balances.meterSerialNumber + Environment.NewLine +
-                                "Account: " + balances.accountNumber + Environment.NewLine +
-                                "Refill amount: " + K700Utilities.GetCurrencyString(K700Utilities.LastRefillPostageAmount, K700Utilities.CurrencyStringFormat.All) + Environment.NewLine +
-                                "Postage in meter: " + K700Utilities.GetCurrencyString(balances.postage, K700Utilities.CurrencyStringFormat.All) + Environment.NewLine +
-                                "Account balance: " + K700Utilities.GetCurrencyString(balances.accountBalance, K700Utilities.CurrencyStringFormat.All);
+                                K700Utilities.GetResource(Resources.Infor_RefillReceiptMeterSerialNumber, balances.meterSerialNumber) + Environment.NewLine +
+                                K700Utilities.GetResource(Resources.Infor_RefillReceiptAccount, balances.accountNumber) + Environment.NewLine +
+                                K700Utilities.GetResource(Resources.Infor_RefillReceiptRefillAmount, K700Utilities.GetCurrencyString(balances.refillPostageAmount, K700Utilities.CurrencyStringFormat.All)) + Environment.NewLine +
+                                K700Utilities.GetResource(Resources.Infor_RefillReceiptPostageInMeter, K700Utilities.GetCurrencyString(balances.postage, K700Utilities.CurrencyStringFormat.All)) + Environment.NewLine +
+                                K700Utilities.GetResource(Resources.Infor_RefillReceiptAccountBalance, K700Utilities.GetCurrencyString(balances.accountBalance, K700Utilities.CurrencyStringFormat.All));
         }
 
         protected override void Dispose(bool disposing)
@@ -77,7 +77,7 @@ namespace K700PCGateway
             this.k700ButtonPrint.Location = new System.Drawing.Point(190, 180);
             this.k700ButtonPrint.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonPrint.Name = "k700ButtonPrint";
-            this.k700ButtonPrint.Text = "Print";
+            this.k700ButtonPrint.Text = Resources.Infor_RefillReceiptPrint;
             this.k700ButtonPrint.ButtonClick += new System.EventHandler(this.k700ButtonPrint_ButtonClick);
             // 
             // k700ButtonClose
@@ -92,7 +92,7 @@ namespace K700PCGateway
             this.k700ButtonClose.Location = new System.Drawing.Point(290, 180);
             this.k700ButtonClose.Size = new System.Drawing.Size(90, 30);
             this.k700ButtonClose.Name = "k700ButtonClose";
-            this.k700ButtonClose.Text = "Close";
+            this.k700ButtonClose.Text = Resources.Infor_RefillReceiptClose;
             this.k700ButtonClose.ButtonClick += new System.EventHandler(this.k700ButtonClose_ButtonClick);
             // 
             // PrintReceipt

@@ -1321,6 +1321,48 @@ namespace ELDALIA.K700.UI.Properties {
             }
         }
         
+        internal static string Infor_RefillReceiptAccount {
+            get {
+                return ResourceManager.GetString("Infor_RefillReceiptAccount", resourceCulture);
+            }
+        }
+        
+        internal static string Infor_RefillReceiptAccountBalance {
+            get {
+                return ResourceManager.GetString("Infor_RefillReceiptAccountBalance", resourceCulture);
+            }
+        }
+        
+        internal static string Infor_RefillReceiptClose {
+            get {
+                return ResourceManager.GetString("Infor_RefillReceiptClose", resourceCulture);
+            }
+        }
+        
+        internal static string Infor_RefillReceiptMeterSerialNumber {
+            get {
+                return ResourceManager.GetString("Infor_RefillReceiptMeterSerialNumber", resourceCulture);
+            }
+        }
+        
+        internal static string Infor_RefillReceiptPostageInMeter {
+            get {
+                return ResourceManager.GetString("Infor_RefillReceiptPostageInMeter", resourceCulture);
+            }
+        }
+        
+        internal static string Infor_RefillReceiptPrint {
+            get {
+                return ResourceManager.GetString("Infor_RefillReceiptPrint", resourceCulture);
+            }
+        }
+        
+        internal static string Infor_RefillReceiptRefillAmount {
+            get {
+                return ResourceManager.GetString("Infor_RefillReceiptRefillAmount", resourceCulture);
+            }
+        }
+        
         internal static string Infor_RetrieveBalances {
             get {
                 return ResourceManager.GetString("Infor_RetrieveBalances", resourceCulture);
