@@ -503,7 +503,7 @@ namespace MyMeterPanel
 			mainForm.LabelError = "";
 			try
 			{
-				Process.Start(K700Utilities.objSetting.MyAccountURL);
+				Process.Start(K700Utilities.GetContentPerLocale(K700Utilities.objSetting.MyAccountURL));
 			}
 			catch (Exception ex)
 			{

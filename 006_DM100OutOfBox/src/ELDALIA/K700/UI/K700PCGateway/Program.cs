@@ -1070,7 +1070,7 @@ namespace ELDALIA.K700.UI.K700PCGateway
                 {
                     try
                     {
-                        String url = K700Utilities.objSetting.WeighingDemoURL;
+                        String url = K700Utilities.GetContentPerLocale(K700Utilities.objSetting.WeighingDemoURL);
                         System.Diagnostics.Process.Start(url);
                     }
                     catch (Exception ex)
