@@ -8,7 +8,8 @@ namespace ELDALIA.K700.Core.Modules
     /// <summary>
     /// One data-centre service checked by the connection test: a request to URL + URI (a POST of
     /// PostData when there is one), through the HTTP proxy when ProxyEnabled, that succeeds when
-    /// the reply holds Expect.
+    /// the reply holds Expect. ProxyAuthenticationRequired tells whether the proxy refused it for
+    /// want of a sign-in.
     /// </summary>
     public class PBServer
     {
@@ -23,6 +24,7 @@ namespace ELDALIA.K700.Core.Modules
         public int ProxyHTTPPort = 0;
         public string ProxyUserName = "";
         public string ProxyPassword = "";
+        public bool ProxyAuthenticationRequired = false;
 
         public PBServer(string url, string errorCode)
         {
@@ -65,6 +67,10 @@ namespace ELDALIA.K700.Core.Modules
             }
             catch (Exception ex)
             {
+                HttpWebResponse refusal = ex is WebException ? ((WebException)ex).Response as HttpWebResponse : null;
+                // A proxy asks for a sign-in with 407; tinyproxy refuses a wrong name or password with 401.
+                ProxyAuthenticationRequired = refusal != null && (refusal.StatusCode == HttpStatusCode.ProxyAuthenticationRequired
+                    || (ProxyEnabled && refusal.StatusCode == HttpStatusCode.Unauthorized));
                 Utils.LogDebugDetails(errorCode + ": " + sUrl + ": " + ex.Message);
             }
             return false;

@@ -3179,6 +3179,7 @@ namespace K700PCGateway
                 // Connect to DST source              
                 if (!DSTServer.ExecuteServerRequest())
                 {
+                    bProxyAuthenticationRequired = DSTServer.ProxyAuthenticationRequired;
                     return false;
                 }
 
@@ -3206,6 +3207,7 @@ namespace K700PCGateway
                 // Connect to PBP source              
                 if (!PBPServer.ExecuteServerRequest())
                 {
+                    bProxyAuthenticationRequired = PBPServer.ProxyAuthenticationRequired;
                     return false;
                 }
 
@@ -3225,6 +3227,7 @@ namespace K700PCGateway
                 // Connect to PRD source              
                 if (!PRDServer.ExecuteServerRequest())
                 {
+                    bProxyAuthenticationRequired = PRDServer.ProxyAuthenticationRequired;
                     return false;
                 }
 
