@@ -28,6 +28,9 @@ namespace ELDALIA.Tests
             TestData.Install();
         }
 
+        /// <summary>The name by which the program's connection check calls the data-centre stand-in.</summary>
+        internal static string CheckHost = "127.0.0.1";
+
         /// <summary>
         /// Runs Program.Main in an application domain of its own (the program keeps its state in statics), on the
         /// meter stand-in and the data-centre stand-in. watch runs on the program's thread every 200 ms and tells what
@@ -54,7 +57,7 @@ namespace ELDALIA.Tests
             {
                 AppDomain domain = AppDomain.CreateDomain("PCMeterConnect", null, AppDomain.CurrentDomain.SetupInformation);
                 Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                string seen = runner.Run(watch, mainArgs, dataCentre.Url + "/");
+                string seen = runner.Run(watch, mainArgs, dataCentre.Url.Replace("127.0.0.1", CheckHost) + "/");
                 // As MeterLink.StopProxy: the program's link is closed before the stand-in ends, so no
                 // reconnect poller is left behind for the next test's meter.
                 standIn.WaitFor("PC disconnected", standIn.Count("PC connected"));
