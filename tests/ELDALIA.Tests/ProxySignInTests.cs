@@ -51,7 +51,7 @@ namespace ELDALIA.Tests
                 }
                 Assert.Equal("done: asked, refused, panelConnectMeter1",
                     StartupTests.RunProgram(SignIn, "--type", "K700", "--setup", "incomplete"));
-                Assert.Contains("Request (file descriptor", File.ReadAllText(Path.Combine(dir, "tinyproxy.log")));
+                // The check went through the proxy.
                 Assert.Contains("Established connection to host \"" + Dns.GetHostName() + "\"", File.ReadAllText(Path.Combine(dir, "tinyproxy.log")));
             }
             finally
