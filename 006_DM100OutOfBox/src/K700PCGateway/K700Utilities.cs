@@ -3181,6 +3181,7 @@ namespace K700PCGateway
                 // Connect to DST source              
                 if (!DSTServer.ExecuteServerRequest())
                 {
+                    bProxyAuthenticationRequired = DSTServer.ProxyAuthenticationRequired;
                     return false;
                 }
 
@@ -3208,6 +3209,7 @@ namespace K700PCGateway
                 // Connect to PBP source              
                 if (!PBPServer.ExecuteServerRequest())
                 {
+                    bProxyAuthenticationRequired = PBPServer.ProxyAuthenticationRequired;
                     return false;
                 }
 
@@ -3227,6 +3229,7 @@ namespace K700PCGateway
                 // Connect to PRD source              
                 if (!PRDServer.ExecuteServerRequest())
                 {
+                    bProxyAuthenticationRequired = PRDServer.ProxyAuthenticationRequired;
                     return false;
                 }
 
