@@ -166,7 +166,9 @@ namespace ELDALIA.Tests
                     }
             };
             dialogCloser.Start();
-            // The settings of the meter's PCN file, as the program's start reads them.
+            // The data folder (its pictures: the progress bar's frames) and the settings of the meter's PCN file, as
+            // the program's start finds them.
+            typeof(K700Utilities).GetField("appDataFolder", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, TestData.DataFolder);
             FieldInfo setting = typeof(K700Utilities).GetField("objSetting");
             setting.SetValue(null, setting.FieldType.GetMethod("ReadFromBinary").Invoke(null,
                 new object[] { Path.Combine(TestData.DataFolder, "PCNS", "K700.Bin") }));
