@@ -787,16 +787,17 @@ namespace ELDALIA.K700.MeterInterface
 		UI,
 
 		// The main program's names (Program, K700Utilities, the K700 wizard's completion step).
-		// Values of their own (3-6): rates is K700Utilities' fallback when the meter does not
-		// report its features; WindowsOOB (K700) and kDM150 (DM100) run the wizard's full flow;
-		// Unknown shows MeterNotCompatible.
+		// Values of their own (3-5): rates is K700Utilities' fallback when the meter does not
+		// report its features; WindowsOOB (K700) and kDM150 (DM100) run the wizard's full flow.
+		// Unknown is a mode not yet known (mailstation.xml without one; Program.Init starts it as
+		// ProxyOnly) or a meter without features (MeterNotCompatible).
 		none = NoFeatures,
+		Unknown = NoFeatures,
 		MailstationOnly = UI,
 		AllFeatures = UI,
 		rates = 3,
 		WindowsOOB = 4,
-		kDM150 = 5,
-		Unknown = 6
+		kDM150 = 5
 	}
 	/// <summary>
 	/// Store preset status.

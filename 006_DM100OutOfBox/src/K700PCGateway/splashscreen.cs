@@ -324,8 +324,10 @@ namespace K700PCGateway
                 if (K700Utilities.k700Driver != null)
                 {
                     // Replays the current status once. If it is a cancel or terminal status this
-                    // sets closeForm before any request is made.
-                    OnMeterStatus(K700Utilities.K700MeterStatus);
+                    // sets closeForm before any request is made. The driver's NoStatus (-1) before
+                    // the meter's first status (the main window opens ahead of it) is no problem.
+                    if (K700Utilities.K700MeterStatus.status != K700StatusEnum.NoStatus)
+                        OnMeterStatus(K700Utilities.K700MeterStatus);
                     string warningMsg;
                     if (K700Utilities.CheckMeterReady(out warningMsg))
                     {
