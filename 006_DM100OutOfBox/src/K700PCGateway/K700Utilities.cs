@@ -1697,6 +1697,14 @@ namespace K700PCGateway
             }
         }
 
+        internal static void RaiseInternetConnectionChanged(bool connected)
+        {
+            if (InternetConnectionChanged != null)
+            {
+                InternetConnectionChanged(connected);
+            }
+        }
+
         internal static bool InternetConnected
         {
             get

@@ -646,6 +646,8 @@ namespace ELDALIA.K700.UI.K700PCGateway
                 Program.ChangeLanguageEvent += new ChangeLanguageDelegate(Program_ChangeLanguageEvent);
 
                 NetworkChange.NetworkAddressChanged += new NetworkAddressChangedEventHandler(NetworkChange_NetworkAddressChanged);
+                // Mono on Linux tells of an interface going down or up only as an availability change.
+                NetworkChange.NetworkAvailabilityChanged += new NetworkAvailabilityChangedEventHandler(NetworkChange_NetworkAddressChanged);
 
                 //for 32-bit 
                 if (IntPtr.Size == 4)
@@ -720,16 +722,13 @@ namespace ELDALIA.K700.UI.K700PCGateway
             try
             {
                 // NetworkAddressChanged is raised off the UI thread. The Invoke below runs
-                // CheckInternetConnectionToRaiseEvent on k700Main's thread.
+                // CheckInternetConnectionToRaiseEvent on the window thread.
                 toggle = K700Utilities.CheckInternetConnectedState();
 
                 K700Utilities_InternetConnectionChanged(toggle);
 
-                if (k700Main != null)
-                {
-                    safeThread st = new safeThread(CheckInternetConnectionToRaiseEvent);
-                    k700Main.Invoke(st, new object[] { toggle });
-                }
+                safeThread st = new safeThread(CheckInternetConnectionToRaiseEvent);
+                Invoke(st, new object[] { toggle });
 
             }
             catch (Exception ex)
@@ -740,6 +739,12 @@ namespace ELDALIA.K700.UI.K700PCGateway
 
         private void CheckInternetConnectionToRaiseEvent(object toggle)
         {
+            // The main window, its Postage tab and an open wizard get the new state; the tray has
+            // had it in NetworkChange_NetworkAddressChanged, so its own handler is left out and
+            // shows no second balloon.
+            K700Utilities.InternetConnectionChanged -= new YesNo(K700Utilities_InternetConnectionChanged);
+            K700Utilities.RaiseInternetConnectionChanged((bool)toggle);
+            K700Utilities.InternetConnectionChanged += new YesNo(K700Utilities_InternetConnectionChanged);
         }
 
         void Program_ChangeLanguageEvent()
