@@ -5,12 +5,13 @@
 //
 //   mono MeterStandIn.exe [--type K700|DM100|G900] [--pcn PCN] [--serial NUMBER]
 //                         [--setup complete|incomplete] [--port N] [--datacenter URL]
-//                         [--updates UIC,RM,...] [--last-inspection DAYS]
+//                         [--updates UIC,RM,...] [--last-inspection DAYS] [--status N]
 //
 // The port defaults to METER_STANDIN_PORT, else 45700; --port 0 takes a free one. The data centre
 // (stubs/DataCenterStandIn) defaults to http://127.0.0.1:8780. --updates lists the updates waiting
 // for the meter, --last-inspection the days since its last inspection (default 30; one is due
-// after 90). The first line printed is "MeterStandIn listening on 127.0.0.1:<port>".
+// after 90); --status the set-up meter's status (e.g. 210, a mechanical error, which RebootMeter
+// clears). The first line printed is "MeterStandIn listening on 127.0.0.1:<port>".
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -40,6 +41,7 @@ namespace MeterStandIn
                     case "--updates": state.PendingUpdates.AddRange(args[i + 1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); break;
                     case "--features": state.ConfiguredFeatures = int.Parse(args[i + 1]); break;
                     case "--last-inspection": state.LastInspection = DateTime.Now.AddDays(-int.Parse(args[i + 1])); break;
+                    case "--status": state.Status = int.Parse(args[i + 1]); break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);
                         return 2;
@@ -60,9 +62,12 @@ namespace MeterStandIn
             Console.WriteLine("MeterStandIn listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
             Console.WriteLine("meter " + state.Type + " PCN " + state.Pcn + " serial " + state.Serial +
                               " setup " + (state.SetupComplete ? "complete" : "incomplete"));
+            meter.Listener = listener;
             while (true)
             {
-                TcpClient client = listener.AcceptTcpClient();
+                TcpClient client;
+                try { client = meter.Listener.AcceptTcpClient(); }
+                catch (Exception) { Thread.Sleep(200); continue; }   // stopped while the meter restarts
                 Thread t = new Thread(delegate() { Serve(meter, client); });
                 t.IsBackground = true;
                 t.Start();
@@ -85,6 +90,7 @@ namespace MeterStandIn
                     stream.Write(bytes, 0, bytes.Length);
                 Console.WriteLine("-> " + msg);
             };
+            meter.Unplug = client.Close;
             meter.Connected(send);
             StringBuilder pending = new StringBuilder();
             byte[] buffer = new byte[4096];
