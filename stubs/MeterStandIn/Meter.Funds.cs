@@ -84,7 +84,8 @@ namespace MeterStandIn
         [Command("ReportAccountBalance")]
         private string ReportAccountBalance(XmlElement msg)
         {
-            if (State.Calling)
+            // Busy with a call, or a set-up meter that is not idle (an error, until it restarts).
+            if (State.Calling || (State.SetupComplete && State.Status != 1))
                 return ReportStatus(null);
             bool setup = State.SetupComplete;
             if (setup)

@@ -50,14 +50,16 @@ namespace ELDALIA.Tests
                 if (channel is IpcChannel)
                     ChannelServices.UnregisterChannel(channel);
             using (DataCentre dataCentre = new DataCentre(dataCentreArgs))
-            using (StandIn standIn = new StandIn(standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
+            // Without stand-in arguments no meter is there at the start (the test brings its own).
+            using (StandIn standIn = standInArgs.Length == 0 ? null : new StandIn(standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
             {
                 AppDomain domain = AppDomain.CreateDomain("PCMeterConnect", null, AppDomain.CurrentDomain.SetupInformation);
                 Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
                 string seen = runner.Run(watch, mainArgs, dataCentre.Url + "/");
                 // As MeterLink.StopProxy: the program's link is closed before the stand-in ends, so no
                 // reconnect poller is left behind for the next test's meter.
-                standIn.WaitFor("PC disconnected", standIn.Count("PC connected"));
+                if (standIn != null)
+                    standIn.WaitFor("PC disconnected", standIn.Count("PC connected"));
                 Thread.Sleep(500);
                 return seen;
             }
