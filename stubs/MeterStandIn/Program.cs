@@ -12,8 +12,9 @@
 // (stubs/DataCenterStandIn) defaults to http://127.0.0.1:8780. --updates lists the updates waiting
 // for the meter, --last-inspection the days since its last inspection (default 30; one is due
 // after 90). --features is the mode the meter reports (1 proxy only, 2 the full program); --status
-// the status it reports while idle (301 to 305: an inspection or upload required, until the PC
-// acknowledges it). The first line printed is "MeterStandIn listening on 127.0.0.1:<port>".
+// the set-up meter's status instead of idle: 301 to 305 (an inspection or upload required, until
+// the PC acknowledges it), an error such as 210 (a mechanical error, which RebootMeter clears). The
+// first line printed is "MeterStandIn listening on 127.0.0.1:<port>".
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -64,9 +65,12 @@ namespace MeterStandIn
             Console.WriteLine("MeterStandIn listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
             Console.WriteLine("meter " + state.Type + " PCN " + state.Pcn + " serial " + state.Serial +
                               " setup " + (state.SetupComplete ? "complete" : "incomplete"));
+            meter.Listener = listener;
             while (true)
             {
-                TcpClient client = listener.AcceptTcpClient();
+                TcpClient client;
+                try { client = meter.Listener.AcceptTcpClient(); }
+                catch (Exception) { Thread.Sleep(200); continue; }   // stopped while the meter restarts
                 Thread t = new Thread(delegate() { Serve(meter, client); });
                 t.IsBackground = true;
                 t.Start();
@@ -89,6 +93,7 @@ namespace MeterStandIn
                     stream.Write(bytes, 0, bytes.Length);
                 Console.WriteLine("-> " + msg);
             };
+            meter.Unplug = client.Close;
             meter.Connected(send);
             StringBuilder pending = new StringBuilder();
             byte[] buffer = new byte[4096];

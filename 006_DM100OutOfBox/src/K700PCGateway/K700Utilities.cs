@@ -1699,6 +1699,14 @@ namespace K700PCGateway
             }
         }
 
+        internal static void RaiseInternetConnectionChanged(bool connected)
+        {
+            if (InternetConnectionChanged != null)
+            {
+                InternetConnectionChanged(connected);
+            }
+        }
+
         internal static bool InternetConnected
         {
             get
