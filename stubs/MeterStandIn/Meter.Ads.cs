@@ -95,20 +95,8 @@ namespace MeterStandIn
                 return Reply("GetGraphicInfoRsp", new XElement("Status", -1));
             int width, height;
             byte[] data = Graphic(item.Name, out width, out height);
-            int size = State.GraphicBytesPerChunk;
-            int total = (data.Length + size - 1) / size;
-            List<string> chunks = new List<string>();
-            for (int n = 0; n < total; n++)
-            {
-                chunks.Add(Reply("GetGraphicInfoRsp",
-                    new XElement("Status", 0),
-                    new XElement("Width", width),
-                    new XElement("Height", height),
-                    new XElement("TotalChunks", total),
-                    new XElement("ChunkNumber", n + 1),
-                    new XElement("Base64", Convert.ToBase64String(data, n * size, Math.Min(size, data.Length - n * size)))));
-            }
-            return StartTransfer("Graphic", chunks);
+            return StartTransfer("Graphic", "GetGraphicInfoRsp", data, State.GraphicBytesPerChunk,
+                new XElement("Status", 0), new XElement("Width", width), new XElement("Height", height));
         }
 
         [Command("GetGraphicInfoAck")]

@@ -22,16 +22,7 @@ namespace MeterStandIn
                 return Reply("GetFileRsp", new XElement("Status", -1));
             byte[] log = Encoding.ASCII.GetBytes(MeterLog());
             string name = State.Type + "_" + State.Serial + ".log";
-            int total = (log.Length + LogChunkBytes - 1) / LogChunkBytes;
-            List<string> chunks = new List<string>();
-            for (int n = 0; n < total; n++)
-                chunks.Add(Reply("GetFileRsp",
-                    new XElement("Status", 0),
-                    new XElement("FileName", name),
-                    new XElement("TotalChunks", total),
-                    new XElement("ChunkNumber", n + 1),
-                    new XElement("Base64", Convert.ToBase64String(log, n * LogChunkBytes, Math.Min(LogChunkBytes, log.Length - n * LogChunkBytes)))));
-            return StartTransfer("File", chunks);
+            return StartTransfer("File", "GetFileRsp", log, LogChunkBytes, new XElement("Status", 0), new XElement("FileName", name));
         }
 
         [Command("GetFileAck")]

@@ -58,6 +58,19 @@ namespace MeterStandIn
             return chunks[0];
         }
 
+        /// <summary>Data in Base64 chunks of size bytes: each the command with the fields given, then TotalChunks, ChunkNumber, Base64.</summary>
+        protected string StartTransfer(string kind, string cmd, byte[] data, int size, params XElement[] fields)
+        {
+            int total = (data.Length + size - 1) / size;
+            List<string> chunks = new List<string>();
+            for (int n = 0; n < total; n++)
+                chunks.Add(Reply(cmd, fields.Concat(new object[] {
+                    new XElement("TotalChunks", total),
+                    new XElement("ChunkNumber", n + 1),
+                    new XElement("Base64", Convert.ToBase64String(data, n * size, Math.Min(size, data.Length - n * size))) }).ToArray()));
+            return StartTransfer(kind, chunks);
+        }
+
         protected string NextChunk(string kind, XmlElement ack)
         {
             List<string> chunks;

@@ -75,7 +75,7 @@ namespace ELDALIA.Tests
             string seen = StartupTests.RunProgram(delegate
             {
                 k700Form main = StartupTests.MainWindowWithFunds();
-                if (main == null || main.dlgSS != null)
+                if (main == null)
                     return "no main window";
                 Label status = (Label)main.Controls.Find("lblStatus", true)[0];
                 NotifyIcon tray = (NotifyIcon)typeof(Program).GetField("mailstationNotifyIcon", Private).GetValue(K700Utilities.mainProgram);
@@ -105,7 +105,7 @@ namespace ELDALIA.Tests
             {
                 string log = Path.Combine(TestData.DataFolder, "log", "K700_0401234.log");
                 k700Form main = StartupTests.MainWindowWithFunds();
-                if (main == null || main.dlgSS != null || StartupTests.Open<frmGetFile>() != null)
+                if (main == null || StartupTests.Open<frmGetFile>() != null)
                     return "retrieving, step " + step;
                 if (File.Exists(log))
                 {
@@ -140,7 +140,7 @@ namespace ELDALIA.Tests
                 string seen = StartupTests.RunProgram(delegate
                 {
                     k700Form main = StartupTests.MainWindowWithFunds();
-                    if (step == 0 && main != null && main.dlgSS == null)
+                    if (step == 0 && main != null)
                     {
                         step = 1;
                         // As the main window on a mechanical or electronic error, and MeterError's OK.
