@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -54,7 +55,7 @@ namespace ELDALIA.Tests
                     ChannelServices.UnregisterChannel(channel);
             using (DataCentre dataCentre = new DataCentre(dataCentreArgs))
             // Without stand-in arguments no meter is there at the start (the test brings its own).
-            using (StandIn standIn = standInArgs.Length == 0 ? null : new StandIn(standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
+            using (StandIn standIn = standInArgs.Length == 0 ? null : new StandIn(standInArgs.Contains("--datacenter") ? standInArgs : standInArgs.Concat(new string[] { "--datacenter", dataCentre.Url }).ToArray()))
             {
                 AppDomain domain = AppDomain.CreateDomain("PCMeterConnect", null, AppDomain.CurrentDomain.SetupInformation);
                 Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
@@ -201,6 +202,33 @@ namespace ELDALIA.Tests
             }, "--type", "K700", "--status", "301");
 
             Assert.Equal("done: warning closed, meter " + K700StatusEnum.MeterIdle, seen);
+        }
+
+        /// <summary>Set in the program's domain: Get balances was pressed, and the server-error boxes seen since.</summary>
+        private static bool pressed;
+        private static readonly HashSet<Form> boxes = new HashSet<Form>();
+
+        [Fact]
+        public void GetBalancesWithTheDataCentreDownShowsOneBoxAndTheWindowStaysUsable()
+        {
+            // The meter's data centre is a closed port. The balance view ends with the failure, the window is enabled
+            // again, and the exit ends Main (under Mono a dialog disposed in its ShowDialog kept both from happening).
+            string seen = RunProgram(delegate
+            {
+                k700Form main = Open<k700Form>();
+                if (!pressed)
+                {
+                    if (MainWindowWithFunds() == null || Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible))
+                        return "no main window";
+                    pressed = true;
+                    return WizardTests.Press(main, main.Controls.Find("k700ButtonGetBalance", true)[0]);
+                }
+                boxes.UnionWith(Application.OpenForms.OfType<ServerException>());
+                return boxes.Count > 0 && Open<PostagePanel.RetrieveBalance>() == null && main.Enabled
+                    ? "done: " + boxes.Count + " box, " + main.LabelError : boxes.Count + " boxes, enabled " + main.Enabled;
+            }, "--type", "K700", "--datacenter", "http://127.0.0.1:" + DataCentre.FreePort());
+
+            Assert.Equal("done: 1 box, " + ELDALIA.K700.UI.Properties.Resources.Error_GetBalanceUnsuccessful, seen);
         }
 
         [Fact]

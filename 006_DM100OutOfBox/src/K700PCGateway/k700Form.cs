@@ -806,7 +806,7 @@ namespace K700PCGateway
 
                 lblStatus.Visible = true;
                 lblStatus.Text = Resources.Infor_MeterNotDetected;
-                // Open meter dialogs are disposed and the in-progress flag is dropped, because no
+                // Open meter dialogs are closed and the in-progress flag is dropped, because no
                 // meter operation can finish without USB.
                 DismissActiveDialog();
                 K700Utilities.OperationInProgress = false;
@@ -846,7 +846,7 @@ namespace K700PCGateway
             else
             {
                 if (dlgUSB != null)
-                    this.dlgUSB.Dispose();
+                    this.dlgUSB.DialogResult = DialogResult.Cancel;
                 K700Utilities.RebootInProgress = false;
             }
         }
@@ -888,7 +888,7 @@ namespace K700PCGateway
                     //BUG 122930
                     DismissSpecificDialog(typeof(ServerException));
                     // When the internet drops, the server-exception and splash dialogs are
-                    // disposed first so the connection dialog is the only one left up.
+                    // closed first so the connection dialog is the only one left up.
                     DismissSpecificDialog(typeof(splashscreen));
 
                     lblStatus.Text = Resources.Info_InternetNotDetected;
@@ -972,31 +972,31 @@ namespace K700PCGateway
         }
 
         /// <summary>
-        /// Disposes every tracked modal dialog. Each open ShowDialog call then returns in its own
-        /// handler, which clears its own field.
+        /// Ends every tracked modal dialog as its Cancel would. Each open ShowDialog call then returns in
+        /// its own handler, which disposes it and clears its own field.
         /// </summary>
         public void DismissActiveDialog()
         {
             try
             {
                 if (dlgWarning != null)
-                    dlgWarning.Dispose();
+                    dlgWarning.DialogResult = DialogResult.Cancel;
                 if (dlgAd != null)
-                    dlgAd.Dispose();
+                    dlgAd.DialogResult = DialogResult.Cancel;
                 if (dlgError != null)
-                    dlgError.Dispose();
+                    dlgError.DialogResult = DialogResult.Cancel;
                 if (dlgServerException != null)
-                    dlgServerException.Dispose();
+                    dlgServerException.DialogResult = DialogResult.Cancel;
                 if (dlgLocked != null)
-                    dlgLocked.Dispose();
+                    dlgLocked.DialogResult = DialogResult.Cancel;
                 if (dlgSleeping != null)
-                    dlgSleeping.Dispose();
+                    dlgSleeping.DialogResult = DialogResult.Cancel;
                 if (dlgSS != null)
-                    dlgSS.Dispose();
+                    dlgSS.DialogResult = DialogResult.Cancel;
                 if (dlgYM != null)
-                    dlgYM.Dispose();
+                    dlgYM.DialogResult = DialogResult.Cancel;
                 if (dlgUSB != null)
-                    dlgUSB.Dispose();
+                    dlgUSB.DialogResult = DialogResult.Cancel;
             }
             catch
             {
@@ -1014,32 +1014,32 @@ namespace K700PCGateway
                 if (dialogType == typeof(Sleeping))
                 {
                     if (dlgSleeping != null)
-                        dlgSleeping.Dispose();
+                        dlgSleeping.DialogResult = DialogResult.Cancel;
                 }
                 else if (dialogType == typeof(Locked))
                 {
                     if (dlgLocked != null)
-                        dlgLocked.Dispose();
+                        dlgLocked.DialogResult = DialogResult.Cancel;
                 }
                 else if (dialogType == typeof(Warning))
                 {
                     if (dlgWarning != null)
-                        dlgWarning.Dispose();
+                        dlgWarning.DialogResult = DialogResult.Cancel;
                 }
                 else if (dialogType == typeof(WarningAd))
                 {
                     if (dlgAd != null)
-                        dlgAd.Dispose();
+                        dlgAd.DialogResult = DialogResult.Cancel;
                 }
                 else if (dialogType == typeof(USBConnection))
                 {
                     if (dlgUSB != null)
-                        dlgUSB.Dispose();
+                        dlgUSB.DialogResult = DialogResult.Cancel;
                 }
                 else if (dialogType == typeof(ServerException))
                 {
                     if (dlgServerException != null)
-                        dlgServerException.Dispose();
+                        dlgServerException.DialogResult = DialogResult.Cancel;
                 }
             }
             catch

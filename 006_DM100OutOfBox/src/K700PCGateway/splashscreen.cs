@@ -109,11 +109,12 @@ namespace K700PCGateway
             {
                 timerTicks++;
 
-                // Timer is stopped before Close so no further tick runs against a closing form.
+                // Timer is stopped before closing so no further tick runs against a closing form. Its
+                // DialogResult ends the splash's ShowDialog even while another dialog is open over it.
                 if (closeForm) //meter is processing new commands or ok button was clicked
                 {
                     timerProgress.Enabled = false;
-                    this.Close();
+                    this.DialogResult = DialogResult.Cancel;
                 }
                 else if (timerTicks == 6)
                 {
@@ -292,12 +293,20 @@ namespace K700PCGateway
             Application.DoEvents();
         }
                 
+        /// <summary>
+        /// Detaches every handler, so no meter or server event reaches the closed splash.
+        /// </summary>
         private void splashscreen_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
                 if (timerProgress.Enabled)
                     timerProgress.Enabled = false;
+                K700Utilities.MeterStatusForDialogsEvent -= OnMeterStatus;
+                K700Utilities.MeterExceptionEvent -= OnMeterException;
+                K700Utilities.AccountBalancesEvent -= K700Utilities_AccountBalancesEvent;
+                K700Utilities.ServerExceptionEvent -= K700Utilities_ServerExceptionEvent;
+                K700Utilities.UpdatesAvailable -= OnUpdatesAvailable;
             }
             catch (Exception ex)
             {

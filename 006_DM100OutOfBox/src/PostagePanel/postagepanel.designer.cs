@@ -1073,7 +1073,7 @@ namespace PostagePanel
             currentCommandToMeter = ELDALIA.K700.MeterInterface.K700DriverCommands.None;
             if (dlgRetrieveBalance != null)
             {
-                dlgRetrieveBalance.Dispose();
+                dlgRetrieveBalance.DialogResult = DialogResult.Cancel;
             }
             mainForm.LabelError = ELDALIA.K700.UI.Properties.Resources.Error_GetBalanceUnsuccessful;
             K700Utilities.OperationInProgress = false;
