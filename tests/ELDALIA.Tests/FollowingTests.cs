@@ -69,7 +69,7 @@ namespace ELDALIA.Tests
         }
 
         [Fact]
-        public void NetworkChangeReachesTheMainWindowWithoutASecondTrayCall()
+        public void NetworkChangeReachesTheTrayAndTheMainWindow()
         {
             step = 0;
             string seen = StartupTests.RunProgram(delegate
@@ -79,19 +79,17 @@ namespace ELDALIA.Tests
                     return "no main window";
                 Label status = (Label)main.Controls.Find("lblStatus", true)[0];
                 NotifyIcon tray = (NotifyIcon)typeof(Program).GetField("mailstationNotifyIcon", Private).GetValue(K700Utilities.mainProgram);
-                if (tray.Text == Resources.Info_InternetNotDetected)
-                    return "done: the tray was told again";
-                bool lost = status.Visible && status.Text == Resources.Info_InternetNotDetected;
+                bool lost = status.Visible && status.Text == Resources.Info_InternetNotDetected && tray.Text == status.Text;
                 if (step == 0 || (step == 1 && lost))
                 {
-                    // As NetworkChange_NetworkAddressChanged does after telling the tray.
+                    // As NetworkChange_NetworkAddressChanged does.
                     bool connected = step++ == 1;
                     main.BeginInvoke(new MethodInvoker(delegate
                     {
                         typeof(Program).GetMethod("CheckInternetConnectionToRaiseEvent", Private).Invoke(K700Utilities.mainProgram, new object[] { connected });
                     }));
                 }
-                return step == 2 && !status.Visible ? "done: lost and back" : "step " + step;
+                return step == 2 && !status.Visible && tray.Text == Resources.Info_ProductName ? "done: lost and back" : "step " + step;
             }, "--type", "K700", "--setup", "complete");
 
             Assert.Equal("done: lost and back", seen);

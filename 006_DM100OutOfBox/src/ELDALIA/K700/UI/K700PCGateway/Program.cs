@@ -725,8 +725,6 @@ namespace ELDALIA.K700.UI.K700PCGateway
                 // CheckInternetConnectionToRaiseEvent on the window thread.
                 toggle = K700Utilities.CheckInternetConnectedState();
 
-                K700Utilities_InternetConnectionChanged(toggle);
-
                 safeThread st = new safeThread(CheckInternetConnectionToRaiseEvent);
                 Invoke(st, new object[] { toggle });
 
@@ -739,12 +737,8 @@ namespace ELDALIA.K700.UI.K700PCGateway
 
         private void CheckInternetConnectionToRaiseEvent(object toggle)
         {
-            // The main window, its Postage tab and an open wizard get the new state; the tray has
-            // had it in NetworkChange_NetworkAddressChanged, so its own handler is left out and
-            // shows no second balloon.
-            K700Utilities.InternetConnectionChanged -= new YesNo(K700Utilities_InternetConnectionChanged);
+            // The tray (its balloon), the main window, its Postage tab and an open wizard get the new state.
             K700Utilities.RaiseInternetConnectionChanged((bool)toggle);
-            K700Utilities.InternetConnectionChanged += new YesNo(K700Utilities_InternetConnectionChanged);
         }
 
         void Program_ChangeLanguageEvent()
