@@ -1306,11 +1306,10 @@ namespace ELDALIA.K700.MeterInterface
                                             break;
                                     }
 
-                                    // read error code or print error code if not out of box error status
+                                    // read error code of an error status, and the description of every status
                                     if (((int)status >= 200 && (int)status <= 220) || ((int)status >= 2200 && (int)status <= 2220))
                                         m.errorCode = GetXmlNodeValue(strMessage, "ErrCode");
-                                    else
-                                        m.description = GetXmlNodeValue(strMessage, "Desc");
+                                    m.description = GetXmlNodeValue(strMessage, "Desc");
 
 
                                     // A status of 1000 or more keeps out-of-box marked incomplete

@@ -32,8 +32,7 @@ namespace MeterStandIn
                 {
                     if (State.SetupComplete)
                     {
-                        State.Status = 1;
-                        State.ErrorCode = "";
+                        State.SetStatus(1);
                     }
                     Listener = new TcpListener(at);
                     Listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);

@@ -55,7 +55,8 @@ namespace MeterStandIn
             bool error = (status >= 200 && status <= 220) || (status >= 2200 && status <= 2220);
             return Reply("MeterStatus",
                 new XElement("Status", status.ToString("D4")),
-                error ? new XElement("ErrCode", State.ErrorCode) : new XElement("Desc", status == 300 ? ShownWarning().ToString() : StatusText(status)),
+                error ? new XElement("ErrCode", State.ErrorCode) : null,
+                new XElement("Desc", error ? State.ErrorDescription : status == 300 ? ShownWarning().ToString() : StatusText(status)),
                 new XElement("DescReg", Money(State.DescendingRegister)),
                 Warnings().Select(w => new XElement("Warning", w)));
         }

@@ -53,7 +53,22 @@ namespace MeterStandIn
         public int OutOfBoxStep = 1000;
         /// <summary>The status once set up: 1 idle, 2 busy, 3 locked, ...; 200-220 errors.</summary>
         public int Status = 1;
-        public string ErrorCode = "";
+        /// <summary>The error the meter is in (SetStatus): its code and its description; empty when none.</summary>
+        public string ErrorCode = "", ErrorDescription = "";
+
+        /// <summary>
+        /// Puts the meter in a status; an error status (200 general, 210 mechanical, 220 electronic) with the
+        /// meter's code and description of the fault. Code 10 would be the program's out of ink (OutOfInkErrorCode).
+        /// </summary>
+        public void SetStatus(int status)
+        {
+            Status = status;
+            string[] error = status == 200 ? new[] { "0201", "General error: the meter stopped its work" }
+                : status == 210 ? new[] { "2104", "Mechanical error: an envelope is jammed in the feed path" }
+                : status == 220 ? new[] { "2203", "Electronic error: the print head does not answer" } : new[] { "", "" };
+            ErrorCode = error[0];
+            ErrorDescription = error[1];
+        }
 
         // Funds
         public decimal DescendingRegister = 125.50m;

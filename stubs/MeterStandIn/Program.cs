@@ -43,7 +43,7 @@ namespace MeterStandIn
                     case "--datacenter": state.DataCenterUrl = args[i + 1]; break;
                     case "--updates": state.PendingUpdates.AddRange(args[i + 1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); break;
                     case "--features": state.ConfiguredFeatures = int.Parse(args[i + 1]); break;
-                    case "--status": state.Status = int.Parse(args[i + 1]); break;
+                    case "--status": state.SetStatus(int.Parse(args[i + 1])); break;
                     case "--last-inspection": state.LastInspection = DateTime.Now.AddDays(-int.Parse(args[i + 1])); break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);

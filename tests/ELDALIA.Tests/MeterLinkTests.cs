@@ -61,6 +61,19 @@ namespace ELDALIA.Tests
             }
         }
 
+        [Fact]
+        public void AMeterErrorStatusCarriesItsCodeAndDescription()
+        {
+            using (MeterLink link = new MeterLink("--status", "210"))
+            {
+                link.Driver.StartProxy();
+                Assert.True(link.WaitForEvent(K700DriverEventType.EventTypeUSBConnection, o => (bool)o));
+                link.Driver.GetMeterStatus();
+                Assert.True(link.WaitForEvent(K700DriverEventType.EventTypeMeterStatus,
+                    o => ((MeterStatus)o).errorCode == "2104" && ((MeterStatus)o).description.StartsWith("Mechanical error")));
+            }
+        }
+
         /// <summary>An outside program's callback: the Shipping Assistant role.</summary>
         private class StatusSink : ProxyEventSink
         {

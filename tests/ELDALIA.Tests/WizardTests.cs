@@ -67,7 +67,7 @@ namespace ELDALIA.Tests
 
         // Kept in the program's application domain (a new one for each test).
         private static bool wizardSeen, closing;
-        private static string clicked, asked, shown, firstScreen;
+        private static string clicked, asked, shown, firstScreen, refillMessage;
         private static DateTime clickedAt, shownAt, closedAt;
 
         /// <summary>Clicks the wizard through; once it has closed, tells where the program went and whether the meter is set up.</summary>
@@ -85,6 +85,9 @@ namespace ELDALIA.Tests
                 return Press(warning, warning.Controls.Find("k700ButtonOK", true)[0]);
             if (!wizardSeen)
                 return "no wizard";
+            // The DM100's "Postage added" page names the refill (the first choice, $50.00).
+            if (refillMessage != null && refillMessage != "$50.00 of postage has been added to the meter. Do you want to print a receipt?")
+                return "done: " + refillMessage;
             if (K700Utilities.K700MeterStatus.status != K700StatusEnum.MeterIdle)
                 return "meter at " + K700Utilities.K700MeterStatus.status;
             return MainWindow() ? "done: main window, meter set up"
@@ -150,6 +153,7 @@ namespace ELDALIA.Tests
             if (button == null || DateTime.Now < shownAt.AddSeconds(0.7)
                 || (seen + button.Name == clicked && DateTime.Now < clickedAt.AddSeconds(5)) || new StackTrace().GetFrames().Any(f => f.GetMethod().Name == "DoEvents"))
                 return seen;
+            refillMessage = wizard.Controls.Find("labelTPMRefillMessage", true).Where(l => l.Visible).Select(l => l.Text).FirstOrDefault() ?? refillMessage;
             clicked = seen + button.Name;
             clickedAt = DateTime.Now;
             return seen + ": " + Press(wizard, button);
