@@ -48,8 +48,33 @@ namespace ELDALIA.Tests
         [Fact]
         public void G900WizardOpensTheMainWindowWithTheMeterSetUp()
         {
+            // The G900 plays its set-up by itself; a real one's start outlasts the wizard's internet check (a set-up
+            // ended before closes the wizard).
+            Environment.SetEnvironmentVariable("METER_STANDIN_SETUP_SECONDS", "12");
             Assert.Equal("done: main window, meter set up",
                 StartupTests.RunProgram(WalkThrough, "--type", "G900", "--setup", "incomplete"));
+        }
+
+        [Fact]
+        public void G900SetUpEndingUnderTheWizardsRetryBoxClosesTheWizard()
+        {
+            // The wizard's check cannot reach the online services (a closed address): its Retry box is open when the
+            // meter ends its set-up.
+            Environment.SetEnvironmentVariable("METER_STANDIN_SETUP_SECONDS", "8");
+            StartupTests.CheckHost = "127.0.0.2";
+            try
+            {
+                Assert.Equal("done: the main window alone", StartupTests.RunProgram(delegate
+                {
+                    Form wizard = Wizard();
+                    return !wizardSeen || StartupTests.Open<k700Form>() == null ? "wizard seen: " + wizardSeen
+                        : "done: the main window " + (wizard == null ? "alone" : "and the wizard");
+                }, "--type", "G900", "--setup", "incomplete"));
+            }
+            finally
+            {
+                StartupTests.CheckHost = "127.0.0.1";
+            }
         }
 
         [Theory]
@@ -78,7 +103,7 @@ namespace ELDALIA.Tests
                 iconMenu.DialogResult = DialogResult.OK;
             Form wizard = Wizard();
             if (wizard != null)
-                return Click(wizard);
+                return StartupTests.Open<k700Form>() != null ? "done: a main window behind the wizard" : Click(wizard);
             // The G900 set-up adds no postage: the main window warns of the meter's low funds, and the user clicks OK.
             Warning warning = StartupTests.Open<Warning>();
             if (warning != null)

@@ -796,40 +796,40 @@ namespace G900OutOfBox
         }
 
         /// <summary>
-        /// Disposes every tracked dialog so that the USB error can take over. Only the last three
+        /// Cancels every tracked dialog so that the USB error or a close can take over. Only the last three
         /// fields are cleared here. The first four are set to null by their own show methods.
         /// </summary>
         internal void DismissActiveDialog ()
         {
             if (dlgWarning != null)
             {
-                dlgWarning.Dispose ();			
+                dlgWarning.DialogResult = DialogResult.Cancel;			
             }
             if (dlgError != null)
             {
-                dlgError.Dispose ();			
+                dlgError.DialogResult = DialogResult.Cancel;			
             }
             if (dlgServerException != null)
             {
-                dlgServerException.Dispose ();			
+                dlgServerException.DialogResult = DialogResult.Cancel;			
             }
             if (dlgYesNo != null)
             {
-                dlgYesNo.Dispose ();			
+                dlgYesNo.DialogResult = DialogResult.Cancel;			
             }
             if(dlgBuziMessageBox != null)
             {
-                dlgBuziMessageBox.Dispose();
+                dlgBuziMessageBox.DialogResult = DialogResult.Cancel;
                 dlgBuziMessageBox = null;
             }
             if (dlgUnableConnectPBServer != null)
             {
-                dlgUnableConnectPBServer.Dispose();
+                dlgUnableConnectPBServer.DialogResult = DialogResult.Cancel;
                 dlgUnableConnectPBServer = null;
             }
             if (dlgOOBProxyAuthenticationSetting != null)
             {
-                dlgOOBProxyAuthenticationSetting.Dispose();
+                dlgOOBProxyAuthenticationSetting.DialogResult = DialogResult.Cancel;
                 dlgOOBProxyAuthenticationSetting = null;
             }
         }

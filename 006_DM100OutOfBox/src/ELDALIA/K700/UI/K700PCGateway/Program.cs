@@ -1939,6 +1939,7 @@ namespace ELDALIA.K700.UI.K700PCGateway
                                 //
                                 // Tell out of box to close.
                                 //
+                                G900OutOfBox.DismissActiveDialog();
                                 G900OutOfBox.Close();
                                 //
                                 // Safe side check if we need to enable
@@ -2027,6 +2028,7 @@ namespace ELDALIA.K700.UI.K700PCGateway
                     {
                         if (k700Main != null)
                         {
+                            k700Main.DismissActiveDialog();
                             k700Main.Close();
                         }
 
