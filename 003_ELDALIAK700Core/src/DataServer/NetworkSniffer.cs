@@ -362,6 +362,7 @@ namespace ELDALIA.K700.Core.DataServer
                                 }
                             }
                         }
+                        m_httpsSentSignal.Reset();
                         m_oServer.DataToSend = realHttpData;
                         request.BeginGetRequestStream(new AsyncCallback(GetRequestStreamCallback), request);
 
@@ -426,6 +427,7 @@ namespace ELDALIA.K700.Core.DataServer
 
                 ThreadPool.QueueUserWorkItem(new WaitCallback(NotifyMeterNetworkError), evt);
                 ThreadPool.QueueUserWorkItem(new WaitCallback(NetworkException), evt);
+                m_httpsSentSignal.Set();
             }
             finally
             {
@@ -1528,7 +1530,7 @@ namespace ELDALIA.K700.Core.DataServer
                             {
                                 if (chunkLengthInside)
                                 {
-                                    NextChunkLength = Int16.Parse(dataLengthHexa[i], System.Globalization.NumberStyles.HexNumber);
+                                    NextChunkLength = Int32.Parse(dataLengthHexa[i], System.Globalization.NumberStyles.HexNumber);
                                     chunkBufferLength += NextChunkLength;
                                     chunkLengthInside = false;
                                 }
@@ -1558,7 +1560,7 @@ namespace ELDALIA.K700.Core.DataServer
                     //Get chunk length
                     if (chunkLength)
                     {
-                        NextChunkLength = Int16.Parse(sDataPkt, System.Globalization.NumberStyles.HexNumber);
+                        NextChunkLength = Int32.Parse(sDataPkt, System.Globalization.NumberStyles.HexNumber);
                         chunkBufferLength += NextChunkLength;
                         chunkLength = false;
                         chunkLengthInside = false;
