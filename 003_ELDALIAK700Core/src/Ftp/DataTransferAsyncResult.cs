@@ -168,12 +168,13 @@ namespace ELDALIA.K700.Core.Ftp
                     Utils.LogDebugDetails("IDataTransferAsyncResult: Socket.Receive: " + read);
 					// The byte count is the raw number received, before any ASCII conversion.
 					bytesTx += read;
+					byte[] write_data = read_data;
 					if(ascii)
 					{
-						read_data = ToAscii(read_data,0,read);
-						read = read_data.Length;
+						write_data = ToAscii(read_data,0,read);
+						read = write_data.Length;
 					}// if
-					fileStream.Write(read_data,0,read);
+					fileStream.Write(write_data,0,read);
                     Utils.LogDebugDetails("Inside : DataTransferAsyncResult.Download:dataConnection.Available: " + dataConnection.Available);
 				}// while
 			    
