@@ -137,9 +137,9 @@ namespace ELDALIA.K700.Core.Ftp
             if (!String.IsNullOrEmpty(wcd))
 			{
 				ftpConnStream.Write(FtpCommand.Cwd+" "+wcd);
-				serverReply = ftpConnStream.Read();
-				// Only 250 is accepted for CWD; this read does not drain continuation lines of a
-				// multi-line reply.
+				serverReply = ftpConnStream.ReadAll();
+				// Only 250 is accepted for CWD; a multi-line reply is read whole, so its final
+				// line carries the code.
 				if(serverReply.ReplyCode!=250)
 				{
 					throw(new ApplicationException(serverReply.ToString()));
