@@ -216,11 +216,18 @@ namespace ELDALIA.K700.Core.Ftp
 			
 			FtpPacket pkt = Read();
 			StringBuilder data = new StringBuilder();
-			while(pkt.MultipleLines)
+			if(pkt.MultipleLines)
 			{
+				string code = pkt.ReplyCode.ToString();
 				data.Append(pkt.ReplyMessage + CRLF);
-				pkt = Read();
-			}// while
+				string line = ReadLine();
+				while(!line.StartsWith(code + " "))
+				{
+					data.Append((line.StartsWith(code + "-") ? new FtpPacket(line).ReplyMessage : line) + CRLF);
+					line = ReadLine();
+				}// while
+				pkt = new FtpPacket(line);
+			}// if
 			data.Append(pkt.ReplyMessage);
 			string pktStr = pkt.ReplyCode+" "+data.ToString();
 			
