@@ -663,7 +663,7 @@ namespace ELDALIA.K700.MeterInterface
         public void SetTime(string strTime, DateTime date)
         {
             msg = Resources.PCSetTime;
-            msg = SetXmlValue(msg, "Date", date.ToString("MM/dd/yyyy"));
+            msg = SetXmlValue(msg, "Date", date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
             msg = SetXmlValue(msg, "Time", strTime);
             SendMessageToMeter(msg);
         }
@@ -1579,7 +1579,7 @@ namespace ELDALIA.K700.MeterInterface
 
                             case K700MessageType.K700MessageTypeDownloadStatus:
                                 var m1 = new MeterStatus();
-                                var strDStatus = GetXmlNodeValue(strMessage, "/PcHostToMeterMsg/File/Status");
+                                var strDStatus = GetXmlNodeValue(strMessage, "File/Status");
                                 // Only status "1" produces an event, as DownloadFileFailed. Any
                                 // other value is ignored.
                                 if (strDStatus == "1")
