@@ -120,9 +120,9 @@ namespace ELDALIA.K700.ProxyServer
                 ProxyServerStatus stat;
                 stat = new ProxyServerStatus();
                 string command = req.Command;
-                // Written before the command is handled, so concurrent requests may overwrite it;
-                // the local value is what gets passed to prx.Send.
-                cmdSender = req.Sender;
+                // Copied to a local before the command is handled, so concurrent requests cannot
+                // overwrite it; the local value is what gets passed to prx.Send.
+                string cmdSender = this.cmdSender = req.Sender;
                 Utils.LogMessagning(cmdSender, "ProxyServer", " Command:" + command);
 
 
