@@ -7,6 +7,7 @@ using System.Runtime.Remoting;
 using System.Xml.Serialization;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
+using System.Security.Principal;
 
 namespace ELDALIA.K700.ProxyServer
 {
@@ -266,6 +267,7 @@ namespace ELDALIA.K700.ProxyServer
                 BinaryClientFormatterSinkProvider clientProv = new BinaryClientFormatterSinkProvider();
                 Hashtable serverProps = new Hashtable();    
                 serverProps["portName"] = "K700ProxyServer";
+                serverProps["authorizedGroup"] = WindowsIdentity.GetCurrent().Name;
                  IpcChannel chn = new IpcChannel(serverProps, clientProv, serverProv);                   
                  ChannelServices.RegisterChannel(chn);            				
                  prxSrv = new ProxyServer(oProxy);								
