@@ -557,8 +557,11 @@ namespace DM100OutOfBox
                     ErrorClose = true;
                     this.Close();
                 }
-                dlgDownloadFileFail.Dispose();
-                dlgDownloadFileFail = null;
+                if (dlgDownloadFileFail != null)
+                {
+                    dlgDownloadFileFail.Dispose();
+                    dlgDownloadFileFail = null;
+                }
             }
         }
 
