@@ -304,6 +304,7 @@ namespace DM100OutOfBox
                         comboBoxSCScaleLocatonCode.Visible = true;
                         comboBoxSCScaleLocatonCodeOther.Visible = false;
                         pictureBoxSCPicture.Visible = false;
+                        this.scaleLocationCode = Int32.Parse(arrayCodeItems[0]);
                         return;
                     }
                     else if (arrayCodeItems.Length > 1)
