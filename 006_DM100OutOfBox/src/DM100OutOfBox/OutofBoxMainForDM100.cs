@@ -283,6 +283,10 @@ namespace DM100OutOfBox
                         labelProgress.Size = new Size(249, 20);
                         this.shownImageNumber = 13;
                     }
+                    if (tick >= this.shownImageNumber)
+                    {
+                        tick = 0;
+                    }
                     this.showElapsedTime = showElapsedTime;
                     if (this.showElapsedTime)
                     {
