@@ -106,7 +106,7 @@ namespace G900OutOfBox
                 this.mainForm.labelCom_CMC_3_Continue.Visible = true;
                 this.mainForm.labelCom_CMC_3_Wait.Visible = false;
 
-                buttonStatus(Resources.Status_False, Resources.Status_False, Resources.Status_True);
+                buttonStatus(Resources.Status_False, Resources.Status_True, Resources.Status_True);
                 // Repaints the check marks and labels before the sleep below blocks the thread.
                 Application.DoEvents();
                 // Keeps the detected state on screen for 1.5 seconds before returning.
