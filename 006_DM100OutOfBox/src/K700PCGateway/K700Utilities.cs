@@ -183,9 +183,15 @@ namespace K700PCGateway
 
                 if (process.Length > 1)
                 {
-                    Process proc = process[0];
-                    if (proc != null)
-                        processID = proc.Id;
+                    int currentID = Process.GetCurrentProcess().Id;
+                    foreach (Process proc in process)
+                    {
+                        if (proc != null && proc.Id != currentID)
+                        {
+                            processID = proc.Id;
+                            break;
+                        }
+                    }
 
                     return true;
                 }
@@ -490,6 +496,7 @@ namespace K700PCGateway
             catch (Exception e)
             {
                 WriteMessage(e.StackTrace + " - " + e.Message);
+                configInfo = new ConfigInfo();
                 configInfo.LastRefillAmount = 0.0;
                 configInfo.OutOfBoxComplete = false;
                 configInfo.LastLowInkDisplay = DateTime.Parse("0001-01-01T00:00:00");
