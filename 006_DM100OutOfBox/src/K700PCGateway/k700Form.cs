@@ -128,8 +128,8 @@ namespace K700PCGateway
                 //
                 // Required for Windows Form Designer support
                 //
-                currentPanel = postagePanel;
                 InitializeComponent();
+                currentPanel = postagePanel;
                 LoadProgressImages();
 
                 // The label bounds are captured once, after InitializeComponent has applied the
@@ -593,13 +593,16 @@ namespace K700PCGateway
 
                     try
                     {
-                        Warning dlgWarning = new Warning(K700Utilities.GetStatusMessageText((int)meterStatus.status));
-                        dlgWarning.Owner = this;
-                        dlgWarning.ShowDialog(this);
-                        // ShowDialog blocks until the user closes the dialog. The field stays
-                        // non-null for that whole time, so status events that arrive meanwhile see
-                        // the open dialog and do not stack a second one.
-                        dlgWarning.Dispose(); dlgWarning = null;
+                        if (dlgWarning == null)
+                        {
+                            dlgWarning = new Warning(K700Utilities.GetStatusMessageText((int)meterStatus.status));
+                            dlgWarning.Owner = this;
+                            dlgWarning.ShowDialog(this);
+                            // ShowDialog blocks until the user closes the dialog. The field stays
+                            // non-null for that whole time, so status events that arrive meanwhile see
+                            // the open dialog and do not stack a second one.
+                            dlgWarning.Dispose(); dlgWarning = null;
+                        }
 
                         //by pass further error display , to prevent operation in progress to be True 
                         K700Utilities.OperationInProgress = false;                      
