@@ -347,6 +347,8 @@ namespace K700PCGateway
                     else
                         closeForm = true;
                 }
+                else
+                    closeForm = true;
             }
             catch (Exception ex)
             {
