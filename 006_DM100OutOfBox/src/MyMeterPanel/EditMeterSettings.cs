@@ -932,6 +932,7 @@ namespace MyMeterPanel
                 string timeStr = string.Format(
                     "{0:HH:mm}",
                     this.dateTimePickerTimeValue.Value);
+                K700Utilities.SetTime(timeStr, this.dateTimePickerTimeValue.Value);
                 isTimeChanged = false;
                 isSetTimeResp = false;
             }
