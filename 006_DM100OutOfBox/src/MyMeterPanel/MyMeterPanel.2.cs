@@ -53,6 +53,7 @@ namespace MyMeterPanel
                     datePicker.Enabled = false;
                     datePickerCalendar.Visible = false;
                     timePicker.Enabled = false;
+                    this.m_bSetDateSuccess = false;
 
                     // Each handler removes itself when its response arrives. Every click adds one
                     // more subscription, and a response that never comes leaves it attached.
@@ -72,7 +73,7 @@ namespace MyMeterPanel
                         // The date comes from the calendar selection and always uses the fixed
                         // "MM/dd/yyyy" pattern, whatever the meter's display format is. For
                         // example, 3 March 2024 becomes "03/03/2024".
-                        string dateString = String.Format("{0:MM/dd/yyyy}", this.datePickerCalendar.SelectionStart);
+                        string dateString = String.Format("{0:MM'/'dd'/'yyyy}", this.datePickerCalendar.SelectionStart);
 
                         K700Utilities.SetDate(dateString);
                     }
@@ -725,6 +726,7 @@ namespace MyMeterPanel
             {
                 // A failed chunk leaves the progress indicators showing. The buffer is cleared so
                 // the next download starts empty.
+                K700Utilities.EventGetGraphicsInfo -= this.K700Utilities_EventGetGraphicsInfo;
                 this.k700LabelProgress.Visible = true;
                 this.progressBarGettingImage.Visible = true;
 
@@ -857,6 +859,7 @@ namespace MyMeterPanel
             }
             catch (Exception ex)
             {
+                K700Utilities.EventGetGraphicsInfo -= this.K700Utilities_EventGetGraphicsInfoInsc;
                 this.k700LabelProgress.Visible = false;
                 this.progressBarGettingImage.Visible = false;
 
