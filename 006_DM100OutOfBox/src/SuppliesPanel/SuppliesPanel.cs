@@ -169,6 +169,7 @@ namespace SuppliesPanel
         {
             try
             {
+                Image oldImage = panelSupplies.BackgroundImage;
                 if (sender is K700Label.k700Label)
                 {
                     selectedChoice = (K700Label.k700Label)sender;
@@ -253,6 +254,10 @@ namespace SuppliesPanel
                             ELDALIA.K700.UI.Properties.Settings.Default.ImageInkToner);
                     }
                 }
+                if (oldImage != null && oldImage != panelSupplies.BackgroundImage)
+                {
+                    oldImage.Dispose();
+                }
                 panel1.Invalidate();
             }
             catch (Exception err)
@@ -269,7 +274,12 @@ namespace SuppliesPanel
         private void OnLeaveChoice(object sender, EventArgs e)
         {
             selectedChoice = null;
+            Image previousImage = panelSupplies.BackgroundImage;
             panelSupplies.BackgroundImage = null;
+            if (previousImage != null)
+            {
+                previousImage.Dispose();
+            }
             panel1.Invalidate();
         }
 
@@ -277,6 +287,11 @@ namespace SuppliesPanel
         private void OnLabelClick(Object sender, EventArgs e)
         {
             string url;
+
+            if (K700Utilities.objSetting == null)
+            {
+                return;
+            }
 
             // The page follows selectedChoice set by OnEnterChoice, not the sender; with no
             // selection the cleaning-kit page opens.
