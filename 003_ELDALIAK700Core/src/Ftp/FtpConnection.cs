@@ -39,7 +39,7 @@ namespace ELDALIA.K700.Core.Ftp
 			FtpPacket serverReply;
 			try
 			{
-				serverReply = ftpConnStream.Read();
+				serverReply = ftpConnStream.ReadAll();
 			}// try
 			catch(Exception e)
 			{
@@ -49,47 +49,16 @@ namespace ELDALIA.K700.Core.Ftp
 
             Utils.LogDebugDetails(serverReply.ToString());
 			
-			while(serverReply.MultipleLines)
-			{
-				try
-				{
-					serverReply = ftpConnStream.Read();
-					Utils.LogDebugDetails(serverReply.ToString());
-				}// try
-				catch(Exception e)
-				{
-					string strExcep = "An error occurred while sending or receiving data from the FTP server. " + e.Message;
-					throw(new ApplicationException(strExcep));
-				}// catch
-			}
-			
-			// Only the last line of a multi-line greeting carries the final code, so the check
-			// runs after the loop has consumed every continuation line. 220 is the only accepted
-			// ready reply.
+			// Only the last line of a multi-line greeting carries the final code, and ReadAll has
+			// read every continuation line. 220 is the only accepted ready reply.
 			if(serverReply.ReplyCode!=220)
 			{
 				throw(new System.ApplicationException(serverReply.ToString()));
 			}	// if
 
 			ftpConnStream.Write(FtpCommand.User + " " + username);
-			serverReply = ftpConnStream.Read();
+			serverReply = ftpConnStream.ReadAll();
             Utils.LogDebugDetails(serverReply.ToString());
-			
-			try
-			{
-				while(serverReply.MultipleLines)
-				{
-					serverReply = ftpConnStream.Read();
-				}// while
-			}// try
-			
-			catch(Exception e)
-			{				
-				string strExcep = "An error occurred while receiving data from the FTP server. " + e.Message;
-				throw(new ApplicationException(strExcep));
-			}// catch
-			
-             Utils.LogDebugDetails(serverReply.ToString());
 			
 			// 331 means a password is still required and 230 means the user is already logged in;
 			// any other code aborts the login before PASS is sent.
@@ -113,12 +82,8 @@ namespace ELDALIA.K700.Core.Ftp
             password = password.PadLeft(passLen,'X');
 			try
 			{
-				serverReply = ftpConnStream.Read();
+				serverReply = ftpConnStream.ReadAll();
                 Utils.LogDebugDetails(serverReply.ToString());
-				while(serverReply.MultipleLines)
-				{
-					serverReply = ftpConnStream.Read();
-				}// while
 			}// try
 
 			catch(Exception e)
@@ -420,17 +385,7 @@ namespace ELDALIA.K700.Core.Ftp
 		/// </returns>
 		public FtpPacket ReceiveReply()
 		{
-			FtpPacket packet = m_ftpConnStream.Read();
-			System.Text.StringBuilder reply = new System.Text.StringBuilder(packet.ReplyMessage);
-			while(packet.MultipleLines)
-			{
-				packet = m_ftpConnStream.Read();
-				reply.Append("\r\n" + packet.ReplyMessage);
-			}// while
-			// The single space after the code makes the rebuilt string parse as a single-line
-			// packet, because position 3 is not '-'.
-			string replyStr = packet.ReplyCode + " "+reply.ToString();
-			return new FtpPacket(replyStr);
+			return m_ftpConnStream.ReadAll();
 		}
 
 		protected FtpStream ConnectionStream
