@@ -918,9 +918,9 @@ namespace MyMeterPanel
             if (isDateChanged)
             {
                 // The date is always sent as MM/dd/yyyy, whatever display format the meter uses.
-                // In a custom format, "/" is the current culture's date separator.
+                // The quoted "/" stays a slash whatever the current culture's date separator.
                 string dateStr = string.Format(
-                    "{0:MM/dd/yyyy}",
+                    "{0:MM'/'dd'/'yyyy}",
                     this.dateTimePickerDateValue.Value);
                 K700Utilities.SetDate(dateStr);
                 isDateChanged = false;
