@@ -29,11 +29,16 @@ namespace ELDALIA.Tests
             Directory.CreateDirectory(root);
             new Random(5).NextBytes(data);
             port = FreePort();
-            server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u meter -P secret -d " + root) { UseShellExecute = false, RedirectStandardError = true });
+            server = Serve("-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u meter -P secret -d " + root, port);
+        }
+
+        private static Process Serve(string arguments, short port)
+        {
+            Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", arguments) { UseShellExecute = false, RedirectStandardError = true });
             server.BeginErrorReadLine();
             for (int i = 0; ; i++)
             {
-                try { new TcpClient("127.0.0.1", port).Close(); break; }
+                try { new TcpClient("127.0.0.1", port).Close(); return server; }
                 catch (SocketException) { if (i == 100) throw; System.Threading.Thread.Sleep(100); }
             }
         }
@@ -97,6 +102,36 @@ namespace ELDALIA.Tests
             Assert.Equal(data.Length, new ActiveFileUpload(connection, local, "sync.bin", FileTransfer.TransferMode.Append).Upload());
             Assert.Equal(data.Concat(data), File.ReadAllBytes(Path.Combine(root, "sync.bin")));
             connection.Close();
+        }
+
+        [Fact]
+        public void RepliesOverSeveralLinesAreReadWhole()
+        {
+            // A greeting and a sign-in reply whose middle lines carry no code, as RFC 959 allows.
+            string script = Path.Combine(dir, "server.py");
+            File.WriteAllText(script, string.Join("\n", "import sys",
+                "from pyftpdlib.authorizers import DummyAuthorizer",
+                "from pyftpdlib.handlers import FTPHandler",
+                "from pyftpdlib.servers import FTPServer",
+                "FTPHandler.authorizer = DummyAuthorizer()",
+                "FTPHandler.authorizer.add_user('meter', 'secret', sys.argv[2], msg_login='Welcome\\r\\n files are kept for 30 days\\r\\n' + 'signed in ' * 8)",
+                "FTPHandler.banner = 'Meter file service\\r\\n transfers are logged\\r\\n' + 'ready ' * 12",
+                "FTPServer(('127.0.0.1', int(sys.argv[1])), FTPHandler).serve_forever()"));
+            short other = FreePort();
+            Process multiLine = Serve(script + " " + other + " " + root, other);
+            try
+            {
+                File.WriteAllBytes(Path.Combine(root, "in.bin"), data);
+                FtpConnection connection = FtpConnection.Open("127.0.0.1", other, "meter", "secret", null);
+                Assert.Equal(data.Length, new PassiveFileDownload(connection, local, "in.bin", FileTransfer.TransferMode.Overwrite).Download());
+                Assert.Equal(data, File.ReadAllBytes(local));
+                connection.Close();
+            }
+            finally
+            {
+                multiLine.Kill();
+                multiLine.WaitForExit();
+            }
         }
 
         [Fact]

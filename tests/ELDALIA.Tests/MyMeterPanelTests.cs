@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using ELDALIA.K700.MeterInterface;
 using K700PCGateway;
@@ -88,7 +89,11 @@ namespace ELDALIA.Tests
 
                 DateTime wanted = time.Value.AddMinutes(45);
                 time.Value = wanted;
+                // On a PC whose date separator is not a slash: the meter still reads MM/dd/yyyy.
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 tab.Click("k700ButtonApplyDateTime_ButtonClick");
+                CultureInfo.CurrentCulture = culture;
                 Assert.True(tab.Pump(() => tab.Standin.Count("<Cmd>SetDateRsp</Cmd>") == 1 && !K700Utilities.OperationInProgress));
 
                 tab.Click("k700LabelDateAndTime_LabelClick");
