@@ -13,7 +13,7 @@ using Resources = ELDALIA.K700.UI.Properties.Resources;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The program follows the meter (issue 14), through Program.Main: a meter connected after the start,
+    /// The program follows the meter, through Program.Main: a meter connected after the start,
     /// updates waiting at the start, a network change, the meter's log, the meter's restart.
     /// </summary>
     [Collection("data folder")]

@@ -13,7 +13,7 @@ using MeterStatus = ELDALIA.K700.MeterInterface.MeterStatus;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The meter link (issue 3): 004's K700Driver and 005's remoting server reach the meter
+    /// The meter link: 004's K700Driver and 005's remoting server reach the meter
     /// stand-in through 003's Proxy and the Win32 stand-in.
     /// </summary>
     public class MeterLinkTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The main window's My Meter tab (issue 6): each job of MyMeterPanel, started as its label or
+    /// The main window's My Meter tab: each job of MyMeterPanel, started as its label or
     /// button would, against the meter stand-in through 004's driver and K700Utilities.
     /// </summary>
     public class MyMeterPanelTests : IClassFixture<MyMeterPanelTests.MyMeterTab>

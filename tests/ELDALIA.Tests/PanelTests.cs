@@ -16,7 +16,7 @@ using Program = ELDALIA.K700.UI.K700PCGateway.Program;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The main window's Postage, Supplies and Support tabs (issue 6): each job through the panel's own
+    /// The main window's Postage, Supplies and Support tabs: each job through the panel's own
     /// controls, against the meter and data-centre stand-ins; the links through stubs/UrlOpener.
     /// </summary>
     public class PanelTests : IClassFixture<PanelTests.Tabs>

@@ -16,7 +16,7 @@ using Resources = ELDALIA.K700.UI.Properties.Resources;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The PC software update (issue 8): the tray's "Update PC software" of the main program against the update
+    /// The PC software update: the tray's "Update PC software" of the main program against the update
     /// server (the data-centre stand-in), 001's silent install through the msiexec stand-in, the restart with DONE.
     /// </summary>
     [Collection("data folder")]

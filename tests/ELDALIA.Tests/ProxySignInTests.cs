@@ -12,7 +12,7 @@ using Xunit;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The proxy sign-in (issue 15): with a proxy that asks for one (Debian's tinyproxy with BasicAuth, started here
+    /// The proxy sign-in: with a proxy that asks for one (Debian's tinyproxy with BasicAuth, started here
     /// on a free port) chosen in the program's network settings, the K700 wizard's internet step opens the sign-in
     /// dialog; a wrong password brings it back with its error, the right one lets the check through the proxy to the
     /// data-centre stand-in, and the wizard goes on.

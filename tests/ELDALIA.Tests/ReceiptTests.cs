@@ -7,7 +7,7 @@ using Xunit;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The refill receipt (issue 15): after a refill on the Postage tab, "Print receipt" shows the meter's own
+    /// The refill receipt: after a refill on the Postage tab, "Print receipt" shows the meter's own
     /// refill receipt, with the balances after the refill.
     /// </summary>
     [Collection("data folder")]

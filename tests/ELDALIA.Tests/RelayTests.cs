@@ -16,7 +16,7 @@ using Settings = ELDALIA.K700.UI.Properties.Settings;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The meter's internet traffic (issue 5): a refill or balance asked of the meter stand-in reaches the
+    /// The meter's internet traffic: a refill or balance asked of the meter stand-in reaches the
     /// data-centre stand-in through the Win32 stand-in, 003's Proxy and NetworkSniffer, and back; the main
     /// program's internet check and proxy settings.
     /// </summary>

@@ -18,7 +18,7 @@ using Program = ELDALIA.K700.UI.K700PCGateway.Program;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The main program's start (issue 4): Program.Main on the meter stand-in, up to the main window, a switch of
+    /// The main program's start: Program.Main on the meter stand-in, up to the main window, a switch of
     /// the meter's feature mode, a meter without its PCN file.
     /// </summary>
     [Collection("data folder")]

@@ -8,7 +8,7 @@ using UpdatesTab = ELDALIA.Tests.MyMeterPanelTests.MyMeterTab;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The main window's Updates tab (issue 8): the meter update check, the download and install of
+    /// The main window's Updates tab: the meter update check, the download and install of
     /// the meter's updates and the meter inspection, started as their labels would, against the
     /// meter stand-in through 004's driver and K700Utilities.
     /// </summary>

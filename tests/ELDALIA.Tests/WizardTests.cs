@@ -13,7 +13,7 @@ using Program = ELDALIA.K700.UI.K700PCGateway.Program;
 namespace ELDALIA.Tests
 {
     /// <summary>
-    /// The out-of-box set-up wizards (issue 7): Program.Main on a meter stand-in whose set-up is not complete opens
+    /// The out-of-box set-up wizards: Program.Main on a meter stand-in whose set-up is not complete opens
     /// the wizard of the meter's type, which is clicked through as its user would, against the stand-in's set-up.
     /// </summary>
     [Collection("data folder")]
