@@ -1058,19 +1058,19 @@ namespace ELDALIA.AutoUpdateInstaller
             bool status;
             try
             {
-                String googleUpdatePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                googleUpdatePath = AppendTerminalBackSlash(googleUpdatePath) + "\\LorriRa\\PC Meter Connect\\Update";
-                googleUpdatePath = AppendTerminalBackSlash(googleUpdatePath);
+                String updateFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+                updateFolder = AppendTerminalBackSlash(updateFolder) + "\\LorriRa\\PC Meter Connect\\Update";
+                updateFolder = AppendTerminalBackSlash(updateFolder);
 
                 //Load client manifest
-                if (IsFileExists(googleUpdatePath + CLT_MANIFEST_NAME))
+                if (IsFileExists(updateFolder + CLT_MANIFEST_NAME))
                 {
-                    appManifest = LoadAppClientManifest(googleUpdatePath + CLT_MANIFEST_NAME);
+                    appManifest = LoadAppClientManifest(updateFolder + CLT_MANIFEST_NAME);
                 }
                 appManifest.FileUpdateRequests.PCID = "PC" + meterSerialNumber;
                 appManifest.FileUpdateRequests.ProductPCN = meterPCN;
 
-                status = SaveClientManifest(googleUpdatePath + CLT_MANIFEST_NAME, appManifest, appLogPath);
+                status = SaveClientManifest(updateFolder + CLT_MANIFEST_NAME, appManifest, appLogPath);
             }
             catch (Exception ex)
             {

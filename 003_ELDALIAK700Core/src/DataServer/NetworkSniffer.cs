@@ -165,8 +165,8 @@ namespace ELDALIA.K700.Core.DataServer
                         if(bResponse100Continue)
                         {
                             Thread.Sleep(ProxyResources.GEN_DELAY_MS);
-                            string sootrsp = "HTTP/1.1 100 Continue\r\n\r\n";
-                            ProxyEventArgs evt2 = new ProxyEventArgs(true, sootrsp, "NW", "");
+                            string continueReply = "HTTP/1.1 100 Continue\r\n\r\n";
+                            ProxyEventArgs evt2 = new ProxyEventArgs(true, continueReply, "NW", "");
                             NetworkReadNotifyEvent(evt2);
                             bResponse100Continue = false;
                         }
@@ -568,8 +568,8 @@ namespace ELDALIA.K700.Core.DataServer
                                     if (bResponse100Continue)
                                     {
                                         Thread.Sleep(ProxyResources.GEN_DELAY_MS);
-                                        string sootrsp = "HTTP/1.1 100 Continue\r\n\r\n";
-                                        ProxyEventArgs evt = new ProxyEventArgs(true, sootrsp, "NW", "");
+                                        string continueReply = "HTTP/1.1 100 Continue\r\n\r\n";
+                                        ProxyEventArgs evt = new ProxyEventArgs(true, continueReply, "NW", "");
                                         NetworkReadNotifyEvent(evt);
                                         bResponse100Continue = false;
                                     }
