@@ -29,11 +29,6 @@ namespace ELDALIA.K700.ProxyServer
         private bool activeUI = false;
         private string prxCapturedBy = "";
         /// <summary>
-        /// Overwritten by each queued request, so it holds whichever sender was processed most
-        /// recently.
-        /// </summary>
-        string cmdSender = "";
-        /// <summary>
         /// Holds one registered application's callback; replies, status and busy notices all go
         /// through it.
         /// </summary>
@@ -117,12 +112,11 @@ namespace ELDALIA.K700.ProxyServer
             try
             {
                 RequestToMeter req = (RequestToMeter)objReq;
-                ProxyServerStatus stat;
-                stat = new ProxyServerStatus();
+                ProxyServerStatus stat = new ProxyServerStatus();
                 string command = req.Command;
                 // Copied to a local before the command is handled, so concurrent requests cannot
                 // overwrite it; the local value is what gets passed to prx.Send.
-                string cmdSender = this.cmdSender = req.Sender;
+                string cmdSender = req.Sender;
                 Utils.LogMessagning(cmdSender, "ProxyServer", " Command:" + command);
 
 

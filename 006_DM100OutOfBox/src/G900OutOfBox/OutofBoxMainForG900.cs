@@ -315,7 +315,7 @@ namespace G900OutOfBox
             // tick stays below 13, because it resets once it reaches shownImageNumber, which is at
             // most 13. A value left over from a long run, such as 11, is still a valid index when
             // the short mode is on, and it wraps back to 0 on the next tick.
-            labelProgress.Image = (System.Drawing.Image)progressImages[tick];
+            labelProgress.Image = progressImages[tick];
             tick++;
 
             if (tick >= this.shownImageNumber)

@@ -599,7 +599,7 @@ namespace K700PCGateway
                 {
                     FileSecurity fileSecurity = new FileSecurity();
                     fileSecurity.SetAccessRule(SetFullControlForEveryone());
-                    stream = File.Create(ApplicationDataFolder + Path.DirectorySeparatorChar + Settings.Default.FileName_MailStationXML, System.Convert.ToInt32(5000), FileOptions.None, fileSecurity);
+                    stream = File.Create(ApplicationDataFolder + Path.DirectorySeparatorChar + Settings.Default.FileName_MailStationXML, 5000, FileOptions.None, fileSecurity);
                 }
                 else
                 {
@@ -1194,7 +1194,7 @@ namespace K700PCGateway
                     case K700DriverEventType.e_FileTransferProgressChange:
                         FileTransferProgress ftProg = (FileTransferProgress)obj;
                         string transferStatus = "";
-                        float PercentComplete = ((float)ftProg.chunkNumber / (float)ftProg.totalChunks) * 100;
+                        float PercentComplete = ((float)ftProg.chunkNumber / ftProg.totalChunks) * 100;
                         transferStatus = GetResource(Properties.Resources.Infor_fileTransferProgressDescription, ftProg.fileName, ((int)PercentComplete).ToString());
                         bool transferBool = ftProg.status;
                         if (FileTransferStatus != null)
@@ -1978,7 +1978,7 @@ namespace K700PCGateway
                     {
                         FileSecurity filesec = new FileSecurity();
                         filesec.SetAccessRule(SetFullControlForEveryone());
-                        stream = File.Create(ApplicationDataFolder + Path.DirectorySeparatorChar + Settings.Default.FolderName_Log + Path.DirectorySeparatorChar + Settings.Default.FileName_K700DriveMessagesTXTUI, Convert.ToInt32(5000), FileOptions.None, filesec);
+                        stream = File.Create(ApplicationDataFolder + Path.DirectorySeparatorChar + Settings.Default.FolderName_Log + Path.DirectorySeparatorChar + Settings.Default.FileName_K700DriveMessagesTXTUI, 5000, FileOptions.None, filesec);
                     }
 
                     wStream = new StreamWriter(stream);
