@@ -1307,7 +1307,7 @@ namespace ELDALIA.K700.MeterInterface
                                     }
 
                                     // read error code of an error status, and the description of every status
-                                    if (((int)status >= 200 && (int)status <= 220) || ((int)status >= 2200 && (int)status <= 2220))
+                                    if ((status >= K700StatusEnum.MeterError1 && status <= K700StatusEnum.MeterError3) || (status >= K700StatusEnum.OutOfBoxMeterError1 && status <= K700StatusEnum.OutOfBoxMeterError3))
                                         m.errorCode = GetXmlNodeValue(strMessage, "ErrCode");
                                     m.description = GetXmlNodeValue(strMessage, "Desc");
 
@@ -1317,7 +1317,7 @@ namespace ELDALIA.K700.MeterInterface
                                     // incomplete at any time. Any status below 1000 marks it
                                     // complete, and after that, statuses of 1000 or more other
                                     // than OutOfBoxStart leave it complete.
-                                    if ((int)status >= 1000 && (OutOfBoxComplete == false || status == K700StatusEnum.OutOfBoxStart))
+                                    if (status >= K700StatusEnum.OutOfBoxStart && (OutOfBoxComplete == false || status == K700StatusEnum.OutOfBoxStart))
                                     {
                                         OutOfBoxComplete = false;
                                     }

@@ -672,10 +672,10 @@ namespace K700PCGateway
                     errorMessage = Properties.Resources.Infor_MeterBusyMessage;
                 }
                 else if (K700MeterStatus.status == K700StatusEnum.k700status_ready ||
-                   (int)K700MeterStatus.status == -1 ||
-                   (int)K700MeterStatus.status == -2 ||
-                   (int)K700MeterStatus.status == 1130 ||
-                   (int)K700MeterStatus.status == 1150)
+                   K700MeterStatus.status == K700StatusEnum.NoStatus ||
+                   K700MeterStatus.status == K700StatusEnum.MeterNotConnected ||
+                   K700MeterStatus.status == K700StatusEnum.OutOfBoxInstallSuccessful ||
+                   K700MeterStatus.status == K700StatusEnum.OutOfBoxInstallComplete)
                 {
                     return true;
                 }
@@ -691,7 +691,7 @@ namespace K700PCGateway
         internal static bool CheckMeterUnableStatus()
         {
             if (
-                (((int)K700MeterStatus.status >= 301) && ((int)K700MeterStatus.status <= 308)))
+                ((K700MeterStatus.status >= K700StatusEnum.InspectionRequired) && (K700MeterStatus.status <= K700StatusEnum.NeedWeight)))
             {
                 return false;
             }
@@ -717,14 +717,14 @@ namespace K700PCGateway
                     errorMessage = Properties.Resources.Infor_MeterBusyMessage;
                 }
                 else if (K700MeterStatus.status == K700StatusEnum.k700status_ready ||
-                   (int)K700MeterStatus.status == -1 ||
-                   (int)K700MeterStatus.status == -2 ||
-                   (int)K700MeterStatus.status == 1130 ||
-                   (int)K700MeterStatus.status == 1150)
+                   K700MeterStatus.status == K700StatusEnum.NoStatus ||
+                   K700MeterStatus.status == K700StatusEnum.MeterNotConnected ||
+                   K700MeterStatus.status == K700StatusEnum.OutOfBoxInstallSuccessful ||
+                   K700MeterStatus.status == K700StatusEnum.OutOfBoxInstallComplete)
                 {
                     return true;
                 }
-                else if (((int)K700MeterStatus.status >= 301) && ((int)K700MeterStatus.status <= 308))
+                else if ((K700MeterStatus.status >= K700StatusEnum.InspectionRequired) && (K700MeterStatus.status <= K700StatusEnum.NeedWeight))
                 {
                     return true;
                 }

@@ -638,7 +638,7 @@ namespace K700PCGateway
                 // For status 300, the description field holds a warning index as text and is
                 // parsed with int.Parse. A non-numeric description throws, and the outer catch
                 // then swallows it, so the warning list stays cleared.
-                if ((int)meterStatus.status == 300)
+                if (meterStatus.status == K700StatusEnum.MeterWarning)
                 {
                     int index = int.Parse(meterStatus.description);
 

@@ -158,11 +158,11 @@ namespace K700PCGateway
         /// </summary>
         private void OnMeterStatus(MeterStatus meterStatus)
         {
-            if (((int)meterStatus.status == 200) || //Cancel was clicked
-                ((int)meterStatus.status == 210) || //OK with options was clicked
-                ((int)meterStatus.status == 220) || //Cancel with options was clicked
-                ((int)meterStatus.status == 230) || //OK with options was clicked
-                ((int)meterStatus.status == -1) ||  //meter has a problem vcdc_ErrorUnablePrintStampDueInk
+            if ((meterStatus.status == StatusCodes.GenericError) ||
+                (meterStatus.status == StatusCodes.MechanicalError) ||
+                (meterStatus.status == StatusCodes.ElectronicError) ||
+                (meterStatus.status == StatusCodes.NetworkError) ||
+                (meterStatus.status == K700StatusEnum.NoStatus) ||
                 (meterStatus.status == K700StatusEnum.CopyingDassFile) ||
                 (meterStatus.status == K700StatusEnum.DriverConnectionHandleCreated)
                 )
