@@ -364,8 +364,8 @@ namespace ELDALIA.K700.ProxyServer
                             // Example: status 210 or 1500 fills ErrorCode; status 1 or 300 fills
                             // Description. If Status is missing it keeps its default value and
                             // falls into the Description branch.
-                            if (((int)(stat.Status) >= 200 && (int)(stat.Status) <= 220) ||
-                                    (int)(stat.Status) >= 1000 )
+                            if ((stat.Status >= MeterStatusEnum.MeterError1 && stat.Status <= MeterStatusEnum.MeterError3) ||
+                                    stat.Status >= MeterStatusEnum.InstallInProgress )
                             {
                                 stat.ErrorCode = Utils.ParseItemByString(lines, Constants.TAG_ERROR_CODE);
                                 dbgMsg = dbgMsg + " ErrorCode:" + stat.ErrorCode;

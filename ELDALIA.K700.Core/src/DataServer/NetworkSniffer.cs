@@ -1113,7 +1113,7 @@ namespace ELDALIA.K700.Core.DataServer
 
                     if (proxyServer1.SocClient != null)
                     {
-                        proxyServer1.SocClient.BeginReceive(socketPacket1.dataBuffer, 0, 1024, 0,
+                        proxyServer1.SocClient.BeginReceive(socketPacket1.dataBuffer, 0, SocketPacket.bufferSize, 0,
                             new AsyncCallback(OnDataReceivedCallback), socketPacket1);
                     }
                     else
