@@ -498,8 +498,8 @@ namespace G900OutOfBox
                         dlgBuziMessageBox = new ELDALIA.K700.UI.K700PCGateway.BuziMessageBox(ELDALIA.K700.UI.Properties.Resources.DM100_OOB_CloseConfirm, 1);
 
                         dlgBuziMessageBox.ShowDialog(this); // Form Modal
-                        // While the modal dialog runs, a USB error can dispose of the dialog and
-                        // set the field to null. The result is read only if it is still present.
+                        // While the modal dialog runs, a USB error can end it through DismissActiveDialog,
+                        // which sets the field to null. The result is read only if it is still present.
                         DialogResult result = DialogResult.None;
                         if (dlgBuziMessageBox != null)
                         {

@@ -274,11 +274,11 @@ namespace SuppliesPanel
         private void OnLeaveChoice(object sender, EventArgs e)
         {
             selectedChoice = null;
-            Image previousImage = panelSupplies.BackgroundImage;
+            Image oldImage = panelSupplies.BackgroundImage;
             panelSupplies.BackgroundImage = null;
-            if (previousImage != null)
+            if (oldImage != null)
             {
-                previousImage.Dispose();
+                oldImage.Dispose();
             }
             panel1.Invalidate();
         }
