@@ -13,8 +13,8 @@
  *   its buffer size; the last read of a message is shorter (0 bytes when the message filled the
  *   reads before it), as a USB short packet ends a transfer.
  * - GetOverlappedResult copies the data into the reader's buffer (inside the caller's pinning) and
- *   fills Internal/InternalHigh. When it is woken while the read still pends (the event is shared
- *   with the cancel and stop events), it returns TRUE with 0 bytes, as Windows does, and the read
+ *   fills Internal/InternalHigh. When it is woken while the read still pends (someone else set the
+ *   read's event), it returns TRUE with 0 bytes, as Windows does, and the read
  *   is dropped then, so nothing is written into a buffer its owner has let go; data that comes
  *   later waits for the next read. CancelIo drops the pending read and keeps the data.
  * - WriteFile sends the bytes and finishes at once (TRUE). A closed connection gives

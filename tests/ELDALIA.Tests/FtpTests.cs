@@ -101,6 +101,10 @@ namespace ELDALIA.Tests
             Assert.Equal(data, File.ReadAllBytes(Path.Combine(root, "sync.bin")));
             Assert.Equal(data.Length, new ActiveFileUpload(connection, local, "sync.bin", FileTransfer.TransferMode.Append).Upload());
             Assert.Equal(data.Concat(data), File.ReadAllBytes(Path.Combine(root, "sync.bin")));
+            // A resume sends only the part that the server lacks.
+            File.WriteAllBytes(Path.Combine(root, "part.bin"), data.Take(70000).ToArray());
+            Assert.Equal(data.Length - 70000, new ActiveFileUpload(connection, local, "part.bin", FileTransfer.TransferMode.Resume).Upload());
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(root, "part.bin")));
             connection.Close();
         }
 
@@ -131,6 +135,41 @@ namespace ELDALIA.Tests
             {
                 multiLine.Kill();
                 multiLine.WaitForExit();
+            }
+        }
+
+        [Fact]
+        public void ADataConnectionThatStallsFailsTheTransfer()
+        {
+            // The server sends 20,000 bytes a second, in bursts that leave the data connection silent for longer than
+            // the client waits.
+            string script = Path.Combine(dir, "slow.py");
+            File.WriteAllText(script, string.Join("\n", "import sys",
+                "from pyftpdlib.authorizers import DummyAuthorizer",
+                "from pyftpdlib.handlers import FTPHandler, ThrottledDTPHandler",
+                "from pyftpdlib.servers import FTPServer",
+                "ThrottledDTPHandler.write_limit = 20000",
+                "FTPHandler.dtp_handler = ThrottledDTPHandler",
+                "FTPHandler.authorizer = DummyAuthorizer()",
+                "FTPHandler.authorizer.add_user('meter', 'secret', sys.argv[2])",
+                "FTPServer(('127.0.0.1', int(sys.argv[1])), FTPHandler).serve_forever()"));
+            short other = FreePort();
+            Process slow = Serve(script + " " + other + " " + root, other);
+            int timeout = ELDALIA.K700.Core.Modules.ProxyResources.FTP_DATA_CONNECTION_SOCKET_RECEIVE_TIMEOUT;
+            ELDALIA.K700.Core.Modules.ProxyResources.FTP_DATA_CONNECTION_SOCKET_RECEIVE_TIMEOUT = 300;
+            try
+            {
+                File.WriteAllBytes(Path.Combine(root, "in.bin"), data);
+                FtpConnection connection = FtpConnection.Open("127.0.0.1", other, "meter", "secret", null);
+                FileDownload download = new PassiveFileDownload(connection, local, "in.bin", FileTransfer.TransferMode.Overwrite);
+                Assert.Throws<SocketException>(() => download.EndDownload(download.BeginDownload(null)));
+                connection.Close();
+            }
+            finally
+            {
+                ELDALIA.K700.Core.Modules.ProxyResources.FTP_DATA_CONNECTION_SOCKET_RECEIVE_TIMEOUT = timeout;
+                slow.Kill();
+                slow.WaitForExit();
             }
         }
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using ELDALIA.K700.Common;
 using ELDALIA.K700.Core;
@@ -29,6 +31,27 @@ namespace ELDALIA.Tests
                 Assert.True(link.WaitForEvent(K700DriverEventType.EventTypeUSBConnection, o => (bool)o));
                 Assert.True(link.Driver.UsbConnection);
             }
+        }
+
+        [Fact]
+        public void AMeterWhoseFirstReadFailsIsReportedOffUntilItAnswers()
+        {
+            // A device that opens and then fails its first read, as a meter switched off does.
+            TcpListener dropping = new TcpListener(IPAddress.Loopback, 0);
+            dropping.Start();
+            new Thread(delegate() { try { while (true) dropping.AcceptSocket().Close(); } catch (SocketException) { } }) { IsBackground = true }.Start();
+            using (MeterLink link = new MeterLink())
+            {
+                string meterPort = Environment.GetEnvironmentVariable("METER_STANDIN_PORT");
+                Environment.SetEnvironmentVariable("METER_STANDIN_PORT", ((IPEndPoint)dropping.LocalEndpoint).Port.ToString());
+                Thread start = new Thread(delegate() { link.Driver.StartProxy(); }) { IsBackground = true };
+                start.Start();
+                Assert.True(start.Join(Timeout));
+                Assert.True(link.WaitForEvent(K700DriverEventType.EventTypeUSBConnection, o => !(bool)o));
+                Environment.SetEnvironmentVariable("METER_STANDIN_PORT", meterPort);
+                Assert.True(link.WaitForEvent(K700DriverEventType.EventTypeUSBConnection, o => (bool)o));
+            }
+            dropping.Stop();
         }
 
         [Fact]

@@ -75,6 +75,14 @@ namespace ELDALIA.Tests
                 tab.Click("k700ButtonSavePreset_ButtonClick");
                 string stored = ELDALIA.K700.UI.Properties.Resources.InfoPresetName;
                 Assert.True(tab.Pump(() => presetClass.Text == stored.Substring(0, Math.Min(16, stored.Length))));
+
+                // Save while the meter is busy sends nothing, and Save can be clicked again.
+                Control save = tab.Get<Control>("k700ButtonSavePreset");
+                Assert.True(tab.Pump(() => save.Enabled && !K700Utilities.OperationInProgress));
+                K700Utilities.OperationInProgress = true;
+                tab.Click("k700ButtonSavePreset_ButtonClick");
+                K700Utilities.OperationInProgress = false;
+                Assert.True(save.Enabled);
             }
         }
 

@@ -16,6 +16,8 @@ namespace ELDALIA.K700.Core.Ftp
         private string lclFilename;
         private string rmtFilename;
         private TransferMode txMode;
+        /// <summary>Where a resumed upload starts reading: the remote file's size, named in REST.</summary>
+        protected long restOffset;
 
         /// <summary>
         /// Null checks run after the base constructor, which has already stored ftpConnection.
@@ -79,9 +81,8 @@ namespace ELDALIA.K700.Core.Ftp
                         return;
                     case TransferMode.Resume:
                         this.file = new System.IO.FileStream(this.LocalFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                        // Resume starts reading at the end of the file, so the upload sends no
-                        // bytes unless Position is changed later.
-                        this.file.Position = this.file.Length;
+                        // Resume sends the part of the file past what the server already holds.
+                        this.file.Position = this.restOffset;
                         return;
 
                     case TransferMode.Append:
@@ -134,8 +135,9 @@ namespace ELDALIA.K700.Core.Ftp
         }
 
         /// <summary>
-        /// Blocks until the transfer thread finishes and reads the server's completion reply, as
-        /// Transfer does, then closes the local file even when validation throws.
+        /// Blocks until the transfer thread finishes, rethrows the worker's error and reads the
+        /// server's completion reply, as Transfer does, then closes the local file even when
+        /// validation throws.
         /// </summary>
         protected long EndTransfer(IDataTransferAsyncResult asyncResult)
         {
@@ -155,6 +157,10 @@ namespace ELDALIA.K700.Core.Ftp
                     throw new ArgumentException("This IDataTransferAsyncResult object was not created by calling BeginTransfer on this class.");
                 }
                 result.Thread.Join();
+                if (result.Error != null)
+                {
+                    throw result.Error;
+                }
                 Utils.LogDebugDetails("Inside FileTransfer.EndTransfer:" + this.Connection.ReceiveReply());
                 Utils.LogDebugDetails("Inside FileTransfer.EndTransfer:result.BytesTransferred" + result.BytesTransferred.ToString());
                 bytesTransferred = result.BytesTransferred;

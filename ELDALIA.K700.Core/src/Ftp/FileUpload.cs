@@ -5,8 +5,8 @@ namespace ELDALIA.K700.Core.Ftp
     using System.Net.Sockets;
 
     /// <summary>
-    /// Sends STOR, REST or APPE on the control connection, then streams the local file over the
-    /// data socket.
+    /// Sends STOR (for a resume SIZE, REST and STOR) or APPE on the control connection, then
+    /// streams the local file over the data socket.
     /// </summary>
     public abstract class FileUpload : FileTransfer
     {
@@ -37,12 +37,24 @@ namespace ELDALIA.K700.Core.Ftp
                     }
                 case FileTransfer.TransferMode.Resume:
                     {
-                        // REST is given the local file's own length, and OpenFile also starts
-                        // reading at that length.
-                        long length = new FileInfo(this.LocalFilename).Length;
-                        base.Connection.SendCommand(FtpCommand.Rest, length.ToString());
+                        // REST is given the remote file's size, where OpenFile starts reading, and
+                        // STOR stores from there.
+                        base.Connection.SendCommand(FtpCommand.Size, base.RemoteFilename);
+                        FtpPacket sizePacket = base.Connection.ReceiveReply();
+                        if (sizePacket.ReplyCode != 213)
+                        {
+                            throw new ApplicationException(sizePacket.ToString());
+                        }
+                        base.restOffset = long.Parse(sizePacket.ReplyMessage.Trim());
+                        base.Connection.SendCommand(FtpCommand.Rest, base.restOffset.ToString());
                         FtpPacket packet2 = base.Connection.ReceiveReply();
                         if (!base.Connection.IsSuccess(FtpCommand.Rest, packet2))
+                        {
+                            throw new ApplicationException(packet2.ToString());
+                        }
+                        base.Connection.SendCommand(FtpCommand.Stor, base.RemoteFilename);
+                        packet2 = base.Connection.ReceiveReply();
+                        if (!base.Connection.IsSuccess(FtpCommand.Stor, packet2))
                         {
                             throw new ApplicationException(packet2.ToString());
                         }
@@ -80,6 +92,10 @@ namespace ELDALIA.K700.Core.Ftp
                 throw new ArgumentException("This IDataTransferAsyncResult object was not created by calling BeginUpload on this class.");
             }
             result.Thread.Join();
+            if (result.Error != null)
+            {
+                throw result.Error;
+            }
             base.Connection.ReceiveReply();
             return result.BytesTransferred;
         }
@@ -107,10 +123,22 @@ namespace ELDALIA.K700.Core.Ftp
                         }
                     case FileTransfer.TransferMode.Resume:
                         {
-                            long length = new FileInfo(this.LocalFilename).Length;
-                            base.Connection.SendCommand(FtpCommand.Rest, length.ToString());
+                            base.Connection.SendCommand(FtpCommand.Size, base.RemoteFilename);
+                            FtpPacket sizePacket = base.Connection.ReceiveReply();
+                            if (sizePacket.ReplyCode != 213)
+                            {
+                                throw new ApplicationException(sizePacket.ToString());
+                            }
+                            base.restOffset = long.Parse(sizePacket.ReplyMessage.Trim());
+                            base.Connection.SendCommand(FtpCommand.Rest, base.restOffset.ToString());
                             FtpPacket packet2 = base.Connection.ReceiveReply();
                             if (!base.Connection.IsSuccess(FtpCommand.Rest, packet2))
+                            {
+                                throw new ApplicationException(packet2.ToString());
+                            }
+                            base.Connection.SendCommand(FtpCommand.Stor, base.RemoteFilename);
+                            packet2 = base.Connection.ReceiveReply();
+                            if (!base.Connection.IsSuccess(FtpCommand.Stor, packet2))
                             {
                                 throw new ApplicationException(packet2.ToString());
                             }

@@ -31,6 +31,7 @@ namespace ELDALIA.K700.Core.Ftp
 		Rest, 
 		Pasv,
 		Syst, 
-		Noop
+		Noop,
+		Size
 	};
 }

@@ -290,16 +290,15 @@ namespace ELDALIA.K700.Core.Meter
                         iStart = iStart + iMaxMessageSize;
                     }
 
-                    if (iRemainder > 0)
+                    if (iRemainder > 0 && blSendStatus)
                     {
                         sDataStr = sMsgToSent.Substring(iStart, iRemainder);
                         Thread.Sleep(600);
                         blSendStatus = SendToMeter(sSource, sDataStr, OverlappedWriteStruct, umOverlappedWriteStruct);
                     }
 
-                    // When the last remainder is sent, only its result is checked, because a
-                    // failure in the loop breaks out before the remainder send overwrites the
-                    // status.
+                    // A failed chunk ends the loop, and the remainder goes only when every full
+                    // chunk went out, so a failure anywhere is reported here.
                     if (!blSendStatus)
                     {
                         // Notify the GUI that write has failed.
@@ -352,12 +351,15 @@ namespace ELDALIA.K700.Core.Meter
                     }
                 }
                 byte[] szData = System.Text.Encoding.ASCII.GetBytes(sMeterData);
-                
+                // A pending write goes on reading the buffer after WriteFile returns: it stays
+                // pinned until the write is complete.
+                GCHandle pinnedData = GCHandle.Alloc(szData, GCHandleType.Pinned);
                 blSendStatus = PInvoke.WriteFile(m_hDeviceObject, szData, (uint)szData.Length, out BytesSent, umOverlappedWriteStruct);
                 if (!blSendStatus)
                 {
                     blSendStatus = DeviceWriteCompleteIO(OverlappedWriteStruct, umOverlappedWriteStruct, out BytesSent, 500);
                 }
+                pinnedData.Free();
 
                 if (blSendStatus)
                 {
@@ -593,13 +595,13 @@ namespace ELDALIA.K700.Core.Meter
                                     else if (dwWaitResult == 1)
                                     {
                                         // Cancel from the writer: abort the pending read and end
-                                        // the inner loop, so the outer loop can park on the write
-                                        // handshake.
+                                        // the inner loop as a read of no bytes, so the outer loop
+                                        // can park on the write handshake.
                                         PInvoke.ResetEvent(m_hCancelIoEvent);
                                         PInvoke.ResetEvent(m_hRxThreadTerm);
                                         PInvoke.CancelIo(m_hDeviceObject);
                                         Utils.LogDebugDetails("Cancel IO:"+System.Text.Encoding.ASCII.GetString(sReadBuffer));
-                                        blBoolStatus = false;
+                                        blBoolStatus = true;
                                     }
                                     else if (dwWaitResult == 2)
                                     {
@@ -836,6 +838,7 @@ namespace ELDALIA.K700.Core.Meter
             rxThread.IsBackground = true;
             rxThread.Priority = ThreadPriority.AboveNormal;
             rxThread.Start();
+            Thread reader = rxThread;
             this.BackColor = Color.GreenYellow;
 
             // Blocks the caller, pumping UI messages, until the reader has a read pending. The
@@ -848,8 +851,15 @@ namespace ELDALIA.K700.Core.Meter
                 {
                     break;
                 }
+                // The reader left before its first wait (the first read failed) and has reported
+                // the meter off: sniffing did not start.
+                if (!reader.IsAlive)
+                {
+                    return;
+                }
                 Thread.Sleep(200);
             }
+            sniffingStarted = true;
 
             ProxyResources.MeterNotActiveNotified = false;
             //Write to USB to give the status of meter.
@@ -866,7 +876,8 @@ namespace ELDALIA.K700.Core.Meter
         /// <summary>
         /// Opens the device for overlapped read and write, with no sharing, and creates four
         /// manual-reset, initially unsignalled events. On success it starts the sniffer, which
-        /// blocks until the first command is sent.
+        /// blocks until the first command is sent. False when the device does not open, or when
+        /// its first read fails.
         /// </summary>
         private bool Connect()
         {
@@ -884,17 +895,16 @@ namespace ELDALIA.K700.Core.Meter
 
             if (m_hDeviceObject != Constants.INVALID_HANDLE_VALUE)
             {
-                // All four CreateEvent calls pass the same name. By Win32 rules, the later calls
-                // open the event the first call created, so the four handles refer to one kernel
-                // event.
-                m_hOverlappedWriteEvent = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, "K700Proxy");
-                m_hOverlappedReadEvent = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, "K700Proxy");
-                m_hCancelIoEvent = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, "K700Proxy");
-                m_hRxThreadTerm = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, "K700Proxy");
-                blRetVal        = true;
+                // Four unnamed events: a name would make the later calls open the first call's
+                // event, and the reader could not tell a read, a cancel and a stop apart.
+                m_hOverlappedWriteEvent = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, null);
+                m_hOverlappedReadEvent = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, null);
+                m_hCancelIoEvent = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, null);
+                m_hRxThreadTerm = PInvoke.CreateEvent(Constants.NULL_SECURITY_ATTRIBUTES, true, false, null);
                 sniffingStarted = false;
                 wrCount         = 0;
                 StartSniffer();
+                blRetVal        = sniffingStarted;
             }
             return blRetVal;
         }

@@ -341,8 +341,8 @@ namespace MyMeterPanel
 		}
 		
 		/// <summary>
-		/// Save is disabled at once to block double clicks. It is re-enabled only by the store
-		/// reply.
+		/// Save is disabled at once to block double clicks. It is re-enabled by the store reply, or
+		/// at once when the meter cannot take the request.
 		/// </summary>
 		private void k700ButtonSavePreset_ButtonClick(object sender, EventArgs e)
 		{
@@ -358,6 +358,11 @@ namespace MyMeterPanel
 					K700Utilities.StorePresetRespEvent += new OverallEventHandler<K700StorePresetStatus>(K700Utilities_StorePresetRespEvent);
 					// Stores to slot 0, the same slot that the detail requests read.
 					K700Utilities.StorePreset(0, Resources.InfoPresetName);
+				}
+				else
+				{
+					// No store request went out, so no reply will enable Save again.
+					k700ButtonSavePreset.Enabled = true;
 				}
 			}
 			catch (Exception exp)
