@@ -59,6 +59,24 @@ namespace ELDALIA.Tests
             }
         }
 
+        /// <summary>
+        /// A pyftpdlib server from a script, on a free port: the user meter (secret, on the root folder, with these
+        /// further add_user arguments), after lines that set up FTPHandler.
+        /// </summary>
+        private Process ServeScript(string userOptions, out short scriptPort, params string[] setup)
+        {
+            string script = Path.Combine(dir, "server.py");
+            File.WriteAllText(script, string.Join("\n", new[] { "import sys",
+                "from pyftpdlib.authorizers import DummyAuthorizer",
+                "from pyftpdlib.handlers import FTPHandler, ThrottledDTPHandler",
+                "from pyftpdlib.servers import FTPServer",
+                "FTPHandler.authorizer = DummyAuthorizer()",
+                "FTPHandler.authorizer.add_user('meter', 'secret', sys.argv[2]" + userOptions + ")" }
+                .Concat(setup).Concat(new[] { "FTPServer(('127.0.0.1', int(sys.argv[1])), FTPHandler).serve_forever()" })));
+            scriptPort = FreePort();
+            return Serve(script + " " + scriptPort + " " + root, scriptPort);
+        }
+
         private FtpConnection Open(string password = "secret")
         {
             return FtpConnection.Open("127.0.0.1", port, "meter", password, null);
@@ -112,17 +130,9 @@ namespace ELDALIA.Tests
         public void RepliesOverSeveralLinesAreReadWhole()
         {
             // A greeting and a sign-in reply whose middle lines carry no code, as RFC 959 allows.
-            string script = Path.Combine(dir, "server.py");
-            File.WriteAllText(script, string.Join("\n", "import sys",
-                "from pyftpdlib.authorizers import DummyAuthorizer",
-                "from pyftpdlib.handlers import FTPHandler",
-                "from pyftpdlib.servers import FTPServer",
-                "FTPHandler.authorizer = DummyAuthorizer()",
-                "FTPHandler.authorizer.add_user('meter', 'secret', sys.argv[2], msg_login='Welcome\\r\\n files are kept for 30 days\\r\\n' + 'signed in ' * 8)",
-                "FTPHandler.banner = 'Meter file service\\r\\n transfers are logged\\r\\n' + 'ready ' * 12",
-                "FTPServer(('127.0.0.1', int(sys.argv[1])), FTPHandler).serve_forever()"));
-            short other = FreePort();
-            Process multiLine = Serve(script + " " + other + " " + root, other);
+            short other;
+            Process multiLine = ServeScript(", msg_login='Welcome\\r\\n files are kept for 30 days\\r\\n' + 'signed in ' * 8", out other,
+                "FTPHandler.banner = 'Meter file service\\r\\n transfers are logged\\r\\n' + 'ready ' * 12");
             try
             {
                 File.WriteAllBytes(Path.Combine(root, "in.bin"), data);
@@ -143,18 +153,8 @@ namespace ELDALIA.Tests
         {
             // The server sends 20,000 bytes a second, in bursts that leave the data connection silent for longer than
             // the client waits.
-            string script = Path.Combine(dir, "slow.py");
-            File.WriteAllText(script, string.Join("\n", "import sys",
-                "from pyftpdlib.authorizers import DummyAuthorizer",
-                "from pyftpdlib.handlers import FTPHandler, ThrottledDTPHandler",
-                "from pyftpdlib.servers import FTPServer",
-                "ThrottledDTPHandler.write_limit = 20000",
-                "FTPHandler.dtp_handler = ThrottledDTPHandler",
-                "FTPHandler.authorizer = DummyAuthorizer()",
-                "FTPHandler.authorizer.add_user('meter', 'secret', sys.argv[2])",
-                "FTPServer(('127.0.0.1', int(sys.argv[1])), FTPHandler).serve_forever()"));
-            short other = FreePort();
-            Process slow = Serve(script + " " + other + " " + root, other);
+            short other;
+            Process slow = ServeScript("", out other, "ThrottledDTPHandler.write_limit = 20000", "FTPHandler.dtp_handler = ThrottledDTPHandler");
             int timeout = ELDALIA.K700.Core.Modules.ProxyResources.FTP_DATA_CONNECTION_SOCKET_RECEIVE_TIMEOUT;
             ELDALIA.K700.Core.Modules.ProxyResources.FTP_DATA_CONNECTION_SOCKET_RECEIVE_TIMEOUT = 300;
             try

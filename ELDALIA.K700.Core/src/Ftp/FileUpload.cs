@@ -37,27 +37,7 @@ namespace ELDALIA.K700.Core.Ftp
                     }
                 case FileTransfer.TransferMode.Resume:
                     {
-                        // REST is given the remote file's size, where OpenFile starts reading, and
-                        // STOR stores from there.
-                        base.Connection.SendCommand(FtpCommand.Size, base.RemoteFilename);
-                        FtpPacket sizePacket = base.Connection.ReceiveReply();
-                        if (sizePacket.ReplyCode != 213)
-                        {
-                            throw new ApplicationException(sizePacket.ToString());
-                        }
-                        base.restOffset = long.Parse(sizePacket.ReplyMessage.Trim());
-                        base.Connection.SendCommand(FtpCommand.Rest, base.restOffset.ToString());
-                        FtpPacket packet2 = base.Connection.ReceiveReply();
-                        if (!base.Connection.IsSuccess(FtpCommand.Rest, packet2))
-                        {
-                            throw new ApplicationException(packet2.ToString());
-                        }
-                        base.Connection.SendCommand(FtpCommand.Stor, base.RemoteFilename);
-                        packet2 = base.Connection.ReceiveReply();
-                        if (!base.Connection.IsSuccess(FtpCommand.Stor, packet2))
-                        {
-                            throw new ApplicationException(packet2.ToString());
-                        }
+                        this.StartResumedStore();
                         break;
                     }
                 case FileTransfer.TransferMode.Append:
@@ -123,25 +103,7 @@ namespace ELDALIA.K700.Core.Ftp
                         }
                     case FileTransfer.TransferMode.Resume:
                         {
-                            base.Connection.SendCommand(FtpCommand.Size, base.RemoteFilename);
-                            FtpPacket sizePacket = base.Connection.ReceiveReply();
-                            if (sizePacket.ReplyCode != 213)
-                            {
-                                throw new ApplicationException(sizePacket.ToString());
-                            }
-                            base.restOffset = long.Parse(sizePacket.ReplyMessage.Trim());
-                            base.Connection.SendCommand(FtpCommand.Rest, base.restOffset.ToString());
-                            FtpPacket packet2 = base.Connection.ReceiveReply();
-                            if (!base.Connection.IsSuccess(FtpCommand.Rest, packet2))
-                            {
-                                throw new ApplicationException(packet2.ToString());
-                            }
-                            base.Connection.SendCommand(FtpCommand.Stor, base.RemoteFilename);
-                            packet2 = base.Connection.ReceiveReply();
-                            if (!base.Connection.IsSuccess(FtpCommand.Stor, packet2))
-                            {
-                                throw new ApplicationException(packet2.ToString());
-                            }
+                            this.StartResumedStore();
                             break;
                         }
                     case FileTransfer.TransferMode.Append:
@@ -162,6 +124,33 @@ namespace ELDALIA.K700.Core.Ftp
             finally
             {
                 base.CloseSocket(dataConnection);
+            }
+        }
+
+        /// <summary>
+        /// Starts a resumed store: REST is given the remote file's size, where OpenFile starts
+        /// reading, and STOR stores from there.
+        /// </summary>
+        private void StartResumedStore()
+        {
+            base.Connection.SendCommand(FtpCommand.Size, base.RemoteFilename);
+            FtpPacket sizePacket = base.Connection.ReceiveReply();
+            if (sizePacket.ReplyCode != 213)
+            {
+                throw new ApplicationException(sizePacket.ToString());
+            }
+            base.restOffset = long.Parse(sizePacket.ReplyMessage.Trim());
+            base.Connection.SendCommand(FtpCommand.Rest, base.restOffset.ToString());
+            FtpPacket packet2 = base.Connection.ReceiveReply();
+            if (!base.Connection.IsSuccess(FtpCommand.Rest, packet2))
+            {
+                throw new ApplicationException(packet2.ToString());
+            }
+            base.Connection.SendCommand(FtpCommand.Stor, base.RemoteFilename);
+            packet2 = base.Connection.ReceiveReply();
+            if (!base.Connection.IsSuccess(FtpCommand.Stor, packet2))
+            {
+                throw new ApplicationException(packet2.ToString());
             }
         }
     }
