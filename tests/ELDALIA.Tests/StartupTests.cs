@@ -218,7 +218,9 @@ namespace ELDALIA.Tests
                 k700Form main = Open<k700Form>();
                 if (!pressed)
                 {
-                    if (MainWindowWithFunds() == null || Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible))
+                    // The meter answers a balance request with busy while its start-up call to the data centre lasts.
+                    if (MainWindowWithFunds() == null || Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible)
+                        || K700Utilities.K700MeterStatus.status != K700StatusEnum.MeterIdle)
                         return "no main window";
                     pressed = true;
                     return WizardTests.Press(main, main.Controls.Find("k700ButtonGetBalance", true)[0]);
